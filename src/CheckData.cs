@@ -54,9 +54,7 @@ namespace SoldeVex.PriveBex.Data.Element
             if (whereClause != null)
             {
                 obj = db.GetDataCountExistRecord(tableName, whereClause);
-                // The count returned by the database is converted to a 16-bit value, so any count
-                // above 32767 makes Convert throw an OverflowException.
-                returnValue = Convert.ToInt16(obj);
+                returnValue = Convert.ToInt32(obj);
             }
             return returnValue;
         }

@@ -185,6 +185,11 @@ namespace SoldeVex.PriveBex.Data.Element
                     IEnumerable<Dictionary<string, object>> tableIdentity = SaveTableData(tableName, dataHeader, action, Token, ref errorMessage);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
+                    // The number the header row was given in its PCMBSENTERPRISENUMBERDOC field is
+                    // handed back through docNo.
+                    Dictionary<string, object> numberDoc = db.GetData("PCMBSENTERPRISENUMBERDOC", new List<WhereClause>() { new WhereClause() { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName } }).FirstOrDefault();
+                    if (numberDoc != null && dataHeader.First().ContainsKey(numberDoc["FieldName"].ToString()))
+                    { docNo = dataHeader.First()[numberDoc["FieldName"].ToString()].ToString(); }
 
                     // When the header table has an identity column, the value goes into the single
                     // relation field named by RelationIdentity. Otherwise header key values are
@@ -229,17 +234,14 @@ namespace SoldeVex.PriveBex.Data.Element
                         foreach (var item in tableIdentity)
                         {
                             Dictionary<string, object> RowData = item;
-                            int countRowData = RowData.Count();
                             foreach (var itemDetail in dataDetail)
                             {
                                 Dictionary<string, object> DictionaryRowData = itemDetail;
-                                // Only the first countRowData entries of each detail row are
-                                // examined, where countRowData is the number of header key values
-                                // returned.
-                                for (int i = 0; i < countRowData; i++)
+                                // Each header key value is copied into each detail row that has
+                                // that key.
+                                foreach (var dataf in RowData)
                                 {
-                                    var dataf = DictionaryRowData.ElementAt(i);
-                                    if (RowData.ContainsKey(dataf.Key))
+                                    if (DictionaryRowData.ContainsKey(dataf.Key))
                                     {
                                         // Key values are copied as strings, whatever type the
                                         // header returned.

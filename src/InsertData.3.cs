@@ -6,13 +6,8 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using SoldeVex.PriveBex.Core.Application.Message;
-using SoldeVex.PriveBex.Core.Data;
-using SoldeVex.PriveBex.Core.EntityEngine;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Data.Core;
-using SoldeVex.PriveBex.HR.Entities.DataContract;
-using SoldeVex.PriveBex.HR.Entities.Employee;
-using SoldeVex.PriveBex.HR.Entities.Model;
 using SoldeVex.PriveBex.HR.SysData;
 using SoldeVex.PriveBex.Core.Util;
 

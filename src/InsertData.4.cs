@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SoldeVex.PriveBex.Data.Access;
-using SoldeVex.PriveBex.HR.Entities;
 using SoldeVex.PriveBex.Data.Core;
 using SoldeVex.PriveBex.Service.Data.Contract;
 using SoldeVex.PriveBex.Core.Security;
@@ -755,7 +754,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             var maxSeqData = db.GetData(tableName,columnSelect, dkey).FirstOrDefault();
                             var maxSeq = maxSeqData["Sequence"].ToString();
                             int maxSeqInt = 0;
-                            if (maxSeq != "" || maxSeq != null)
+                            if (maxSeq != "" && maxSeq != null)
                             {
                                 maxSeqInt = int.Parse(maxSeq.ToString());
                             }
@@ -905,9 +904,9 @@ namespace SoldeVex.PriveBex.Data.Element
 
                     if (recDup == 0)
                     {
-                        // A first insert under A0 is only queued here and is not saved in this
-                        // call.
+                        // A first insert under A0 is saved as it is.
                         sysData.NewDataRows = Idata.ToList();
+                        sysData.SaveNonCommit(Token);
                     }
                     else
                     {

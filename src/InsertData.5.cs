@@ -1,14 +1,8 @@
-using SoldeVex.PriveBex.Business.Core.Common.Generic;
-using SoldeVex.PriveBex.Common;
-using SoldeVex.PriveBex.Common.Constants;
 using SoldeVex.PriveBex.Core.Application.Message;
-using SoldeVex.PriveBex.Core.DataAccess;
 using SoldeVex.PriveBex.Core.ExportImportExcel;
 using SoldeVex.PriveBex.Core.Util;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Data.Core;
-using SoldeVex.PriveBex.Data.Core.Security.Business;
-using SoldeVex.PriveBex.Data.Core.Security.Business.DataAccess;
 using System;
 using System.Collections.Generic;
 

@@ -4,13 +4,13 @@ using System.Dynamic;
 using System.Collections.Generic;
 using System.Linq;
 using SoldeVex.PriveBex.Core.Util;
-using SoldeVex.PriveBex.Common.SysCache.BusinessRule;
 using SoldeVex.PriveBex.Data.Core;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Business.Core;
 using SoldeVex.PriveBex.Core.Application;
 using SoldeVex.PriveBex.Core.Application.Message;
-using SoldeVex.PriveBex.Common;
+using MinovaMessage = SoldeVex.PriveBex.Core.Application.Message.SolreraMessage;
+using MinovaDataField = SoldeVex.PriveBex.Data.Access.SolreraDataField;
 
 namespace SoldeVex.PriveBex.Data.Element
 {

@@ -4,35 +4,16 @@ using System.Linq;
 using SoldeVex.PriveBex.Data.Access;
 using System.Data;
 using SoldeVex.PriveBex.Data.Core;
-using System.Data.SqlClient;
 using SoldeVex.PriveBex.Core.Util;
 using System.Configuration;
 using SoldeVex.PriveBex.Core.Application.Message;
-using SoldeVex.PriveBex.HR.Entities;
 using System.Xml.Linq;
 using SoldeVex.PriveBex.Business.Core;
 using SoldeVex.PriveBex.HR.SysData;
-using SoldeVex.PriveBex.HR.Entities.POS;
-using SoldeVex.PriveBex.HR.Entities.OM;
-using SoldeVex.PriveBex.HR.Entities.PA;
-using SoldeVex.PriveBex.HR.Entities.GA;
-using SoldeVex.PriveBex.HR.Entities.GA.Facility.Amenity;
-using SoldeVex.PriveBex.HR.Entities.PY.AssemblyUSTax;
-using SoldeVex.PriveBex.HR.Entities.PY.ER;
-using SoldeVex.PriveBex.HR.Entities.PY.Payroll;
-using SoldeVex.PriveBex.HR.Entities.PY.PayrollATM;
-using SoldeVex.PriveBex.HR.Entities.PY.Tax;
-using SoldeVex.PriveBex.HR.Entities.System;
-using SoldeVex.PriveBex.HR.Entities.TL.Time;
 using System.Text;
 using SoldeVex.PriveBex.Business.AuthorizationObject;
-using SoldeVex.PriveBex.HR.Entities.TL.Time.TimeSheet;
-using SoldeVex.PriveBex.Core.Security.Xml;
 using SoldeVex.PriveBex.Business.WorkFlow;
-using System.Data.Odbc;
 using SoldeVex.PriveBex.Service.Data.Contract.Workflow;
-using SoldeVex.PriveBex.HR.Entities.TR.TrainingEvaluation;
-using SoldeVex.PriveBex.Service.Data.Contract.PY;
 
 namespace SoldeVex.PriveBex.Data.Element
 {
@@ -263,7 +244,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                           AND req.EndDate >= '" + d1 + @"'
                                                           AND req.ObjectClass = 'J'
                                                           AND req.QualType = '0001'
-                                            LEFT JOIN PHROM0001 AS des_q ON req.ObjectID = des_q.ObjectID
+                                            LEFT JOIN PHROM0001 AS des_q ON req.RelationshipObject = des_q.ObjectID
                                                            AND des_q.ObjectClass = 'Q'
                                     WHERE   p.VacancyStatus = 'V'
                                             AND p.Job = '" + EscapeSqlValue(_params) + @"'
@@ -664,7 +645,7 @@ namespace SoldeVex.PriveBex.Data.Element
             var d1 = DateConverter.Instance.DatetimeToDateStrDB8(DateTime.Now);
 
 
-            query = string.Format(@"SELECT DISTINCT md15.EmployeeID , md15.EmployeeID AS UserName, 'HR' AS UserType, '1' AS AuthType, '{3}'  AS Roles, u.EmployeeID AS UserEmployee , us.UserLicenseCode, us.ClientID, md1.Picture, md1.FullName, {2} AS Password FROM    dbo.PHRPA0015 AS md15
+            query = string.Format(@"SELECT DISTINCT md15.EmployeeID , md15.EmployeeID AS UserName, 'HR' AS UserType, '1' AS AuthType, '{3}'  AS Roles, u.EmployeeID AS UserEmployee , u.UserLicenseCode, u.ClientID, md1.Picture, md1.FullName, {2} AS Password FROM    dbo.PHRPA0015 AS md15
         LEFT JOIN dbo.SUSERGENERALDATA AS u {1}ON md15.EmployeeID = u.EmployeeID
         INNER JOIN dbo.PHRPA0002 AS md2 {1} ON md15.EmployeeID = md2.EmployeeID
                                            AND md2.EmployeeStatus = '01'
@@ -803,7 +784,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append("                                   ) AS LastActionPIC , ");
             sQuery.Append("                                   ( SELECT TOP ( 1 ) ");
             sQuery.Append("                                           CASE WHEN ( ExecuteDate IS NOT NULL ");
-            sQuery.Append("                                                       OR ExecuteDate <> '' ");
+            sQuery.Append("                                                       AND ExecuteDate <> '' ");
             sQuery.Append("                                                   ) THEN ExecuteDate ");
             sQuery.Append("                                               ELSE InboundDate ");
             sQuery.Append("                                           END ");
@@ -1013,7 +994,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append("        ) AS LastActionPIC , ");
             sQuery.Append("        ( SELECT TOP ( 1 ) ");
             sQuery.Append("                    CASE WHEN ( ExecuteDate IS NOT NULL ");
-            sQuery.Append("                                OR ExecuteDate <> '' ");
+            sQuery.Append("                                AND ExecuteDate <> '' ");
             sQuery.Append("                              ) THEN ExecuteDate ");
             sQuery.Append("                         ELSE InboundDate ");
             sQuery.Append("                    END ");
@@ -1117,7 +1098,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append("        ) AS LastActionPIC , ");
             sQuery.Append("        ( SELECT TOP ( 1 ) ");
             sQuery.Append("                    CASE WHEN ( ExecuteDate IS NOT NULL ");
-            sQuery.Append("                                OR ExecuteDate <> '' ");
+            sQuery.Append("                                AND ExecuteDate <> '' ");
             sQuery.Append("                              ) THEN ExecuteDate ");
             sQuery.Append("                         ELSE InboundDate ");
             sQuery.Append("                    END ");
@@ -1387,7 +1368,6 @@ namespace SoldeVex.PriveBex.Data.Element
             Query.Append("      )  ");
             Query.AppendFormat("  AND ( (runapv.EmployeeID = '{0}'    ", EscapeSqlValue(EmployeeID));
             Query.Append("        AND runapv.EmployeeID != '')  ");
-            Query.Append("      )  ");
             Query.AppendFormat("  OR ( runapv.position = '{0}'  ", EscapeSqlValue(Position));
             Query.Append("       AND runapv.position != ''  ");
             Query.Append("     )   ");
@@ -1398,6 +1378,7 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 Query.AppendFormat(" OR (runapv.Groups != '' AND runapv.Groups = '{0}' ) ", EscapeSqlValue(row));
             }
+            Query.Append("      )  ");
 
             var runmains = db.GetDataDictionaryByQuery(Query.ToString(), ref err);
             item = runmains.ToList();
@@ -1639,8 +1620,8 @@ namespace SoldeVex.PriveBex.Data.Element
             Query.Append("                                                         FROM  dbo.PHRPA0001 m ");
             Query.Append("                                                               WITH ( NOLOCK ) ");
             Query.Append("                                                         WHERE m.EmployeeID = p.PICEmpID ");
-            Query.Append("                                                               AND m.StartDate <= '' ");
-            Query.Append("                                                               AND EndDate >= '' ");
+            Query.Append("                                                               AND m.StartDate <= '"+d1+"' ");
+            Query.Append("                                                               AND EndDate >= '"+d1+"' ");
             Query.Append("                                                       ) ) ");
             Query.Append("                                         END ");
             Query.Append("                                 FROM    dbo.PCMWFRUNPIC p WITH ( NOLOCK ) ");
@@ -1805,7 +1786,7 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 sQuery.Append(mainQuery);
             }
-            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
+            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
             return item;
         }

@@ -1,0 +1,11 @@
+
+namespace SoldeVex.PriveBex.Data.Access
+{
+    /// <summary>
+    /// Database product named by the SolreraDataAccess section.
+    /// </summary>
+    public enum DatabaseType
+    {
+        SQLServer
+    }
+}
