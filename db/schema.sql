@@ -1787,13 +1787,15 @@ CREATE PROCEDURE PFILOGENGLACCOUNTCOMPUPLOAD
 AS
 BEGIN
     DECLARE @UserName VARCHAR(50)
+    DECLARE @Now VARCHAR(14)
     SET @UserName = (SELECT UserName FROM SUSER WHERE Token = @Token)
+    SET @Now = REPLACE(REPLACE(REPLACE(CONVERT(VARCHAR(19), GETDATE(), 120), '-', ''), ' ', ''), ':', '')
     UPDATE PCMFICOMPGL
-    SET Description = @Description, COAID = @COAID, ChangeBy = @UserName
+    SET Description = @Description, COAID = @COAID, ChangeBy = @UserName, ChangeDate = @Now
     WHERE GlAccount = @GlAccount
       AND CompanyID IN (SELECT CompanyID FROM PCMFICOMPCOA WHERE COAID = @COAID)
-    INSERT INTO PCMFICOMPGL (CompanyID, GlAccount, COAID, Description, CreateBy, ChangeBy)
-    SELECT c.CompanyID, @GlAccount, @COAID, @Description, @UserName, @UserName
+    INSERT INTO PCMFICOMPGL (CompanyID, GlAccount, COAID, Description, CreateBy, CreateDate, ChangeBy, ChangeDate)
+    SELECT c.CompanyID, @GlAccount, @COAID, @Description, @UserName, @Now, @UserName, @Now
     FROM PCMFICOMPCOA c
     WHERE c.COAID = @COAID
       AND NOT EXISTS (SELECT 1 FROM PCMFICOMPGL g WHERE g.CompanyID = c.CompanyID AND g.GlAccount = @GlAccount)

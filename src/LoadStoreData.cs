@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
 using System.Text;
 using SoldeVex.PriveBex.Core.Util;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Core.Security;
-using SoldeVex.PriveBex.HR.Entities;
 
 namespace SoldeVex.PriveBex.Data.Element
 {
@@ -1536,7 +1534,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 var nilai = string.Empty;
                 if (row["Valuation"].ToString() == "I1")
                 {
-                    var w = whereClauses;
+                    var w = new List<WhereClause>();
                     w.Add(new WhereClause() { FieldName = "WageType", Operator = WhereClauseOperator.Equal, TargetValue = row["WageType"].ToString() });
                     var rowResult = db.GetData("PHRPYCU0303", w).FirstOrDefault();
                     w.Clear();
@@ -1550,7 +1548,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
                 else if (row["Valuation"].ToString() == "I2")
                 {
-                    var w = whereClauses;
+                    var w = new List<WhereClause>();
                     w.Add(new WhereClause() { FieldName = "WageType", Operator = WhereClauseOperator.Equal, TargetValue = row["WageType"].ToString() });
                     var rowResult = db.GetData("PHRPYCU0304", w).FirstOrDefault();
                     w.Clear();
@@ -1626,7 +1624,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 var nilai = string.Empty;
                 if (row["Valuation"].ToString() == "I1")
                 {
-                    var w = whereClauses;
+                    var w = new List<WhereClause>();
                     w.Add(new WhereClause() { FieldName = "WageType", Operator = WhereClauseOperator.Equal, TargetValue = row["WageType"].ToString() });
                     var rowResult = db.GetData("PHRPYCU0303", w).FirstOrDefault();
                     w.Clear();
@@ -1640,7 +1638,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
                 else if (row["Valuation"].ToString() == "I2")
                 {
-                    var w = whereClauses;
+                    var w = new List<WhereClause>();
                     w.Add(new WhereClause() { FieldName = "WageType", Operator = WhereClauseOperator.Equal, TargetValue = row["WageType"].ToString() });
                     var rowResult = db.GetData("PHRPYCU0304", w).FirstOrDefault();
                     w.Clear();
@@ -2333,14 +2331,14 @@ namespace SoldeVex.PriveBex.Data.Element
                          "   )) AS RequestName , " +
                          "   CONVERT(VARCHAR(100), runmain.EmpIDAs" +
                          "   + ' - ' + pers.FullName) AS OnBehalfName , " +
-                         "   ( select TaskID from PCMWFRUNTASK where Sequence = (" +
-                         "   	SELECT MAX(Sequence) - MIN(Sequence)as s  FROM PCMWFRUNTASK )) as LastAction,  " +
+                         "   ( select TaskID from PCMWFRUNTASK where RegID = runmain.RegID and Sequence = (" +
+                         "   	SELECT MAX(Sequence) as s  FROM PCMWFRUNTASK where RegID = runmain.RegID )) as LastAction,  " +
                          "    " +
-                         "   (select PICUser from PCMWFRUNPIC where Sequence = (" +
-                         "   	SELECT MAX(Sequence) - MIN(Sequence)as s  FROM PCMWFRUNPIC )) as LastActionPIC, " +
+                         "   (select PICUser from PCMWFRUNPIC where RegID = runmain.RegID and Sequence = (" +
+                         "   	SELECT MAX(Sequence) as s  FROM PCMWFRUNPIC where RegID = runmain.RegID )) as LastActionPIC, " +
                          "    	" +
-                         "   (select ExecuteDt from PCMWFRUNPIC where Sequence = (" +
-                         "   	SELECT MAX(Sequence) - MIN(Sequence)as s  FROM PCMWFRUNPIC )) as LastActionDate,  " +
+                         "   (select ExecuteDt from PCMWFRUNPIC where RegID = runmain.RegID and Sequence = (" +
+                         "   	SELECT MAX(Sequence) as s  FROM PCMWFRUNPIC where RegID = runmain.RegID )) as LastActionDate,  " +
                          "    " +
                          "   (select substring (CreateDate, 1,8) from PCMWFRUNMAIN where RegID = runmain.RegID ) as StartDate,                               " +
                          "	(select substring (CreateDate, 1,8) from PCMWFRUNMAIN where RegID = runmain.RegID) as EndDate,                                        " +

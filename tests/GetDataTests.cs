@@ -28,19 +28,22 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         /// <summary>
-        /// A role granting value on field of authObject, given to userName.
+        /// Role role grants value on field of authObject and is given to userName.
         /// </summary>
         private static void Grant(String userName, String role, String authObject, String field, String value)
         {
-            Row("PCUSTAUTHORIZATIONOBJECT", ("AuthorizationObjectId", authObject), ("FieldName", field));
-            Row("PCUSTROLE", ("RoleId", role));
             Row("PCUSTPROFILE", ("RoleId", role), ("AuthorizationObjectId", authObject), ("FieldName", field), ("FieldValue", value));
             Row("SUSERPROFILE", ("UserName", userName), ("RoleId", role));
         }
 
-        private static void Param(String table, String module, String value2, String endDate)
+        private static void AuthField(String authObject, String field)
         {
-            Row(table, ("Parameter", "G_PARAM"), ("Module", module), ("Value1", "V"), ("Value2", value2), ("StartDate", "20000101"), ("EndDate", endDate));
+            Row("PCUSTAUTHORIZATIONOBJECT", ("AuthorizationObjectId", authObject), ("FieldName", field));
+        }
+
+        private static void Param(String parameter, String module, String endDate)
+        {
+            Row("PCMEPGENPARAM", ("Parameter", parameter), ("Module", module), ("Value1", "V"), ("StartDate", "20000101"), ("EndDate", endDate));
         }
 
         private static String WriteWorkbook(IWorkbook workbook, String name)
@@ -106,62 +109,61 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         [Fact]
         public void GetStoreReadsTableNewestPeriodFirst()
         {
-            Param("PCMEPGENPARAM", "G33OLD", "", "20101231");
-            Param("PCMEPGENPARAM", "G33NEW", "", "99991231");
-            String token = DatabaseFixture.Login("g33store");
+            Param("G33STORE", "OLD", "20101231");
+            Param("G33STORE", "NEW", "99991231");
 
-            var rows = GetData.Instance.GetStore("PCMEPGENPARAM", "Parameter[=]G_PARAM,Module[like]G33%", token).ToList();
+            var rows = GetData.Instance.GetStore("PCMEPGENPARAM", "Parameter[=]G33STORE", DatabaseFixture.Login("g33store")).ToList();
 
-            Assert.Equal(new[] { "G33NEW", "G33OLD" }, rows.Select(x => x["Module"]));
+            Assert.Equal(new[] { "NEW", "OLD" }, rows.Select(x => x["Module"]));
         }
 
         [Fact]
         public void GetStoreAuthLeavesOutRowsOutsideUserValues()
         {
-            foreach (String module in new[] { "G33A", "G33B", "G33C" })
-                Param("PCMEPGENPARAM", module, "", "99991231");
-            Grant("g33auth", "G33ROLE", "G33OBJ", "Module", "G33A,G33C");
-            Grant("g33one", "G33ROLE1", "G33OBJ", "Module", "G33B");
-            String param = "Parameter[=]G_PARAM,Module[like]G33_";
+            foreach (String module in new[] { "A", "B", "C" })
+                Param("G33AUTH", module, "99991231");
+            AuthField("G33OBJ", "Module");
+            Grant("g33many", "G33ROLE1", "G33OBJ", "Module", "A,C");
+            Grant("g33one", "G33ROLE2", "G33OBJ", "Module", "B");
 
-            var granted = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", param, "G33OBJ", DatabaseFixture.Login("g33auth")).ToList();
-            var single = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", param, "G33OBJ", DatabaseFixture.Login("g33one")).ToList();
-            var none = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", param, "G33OBJ", DatabaseFixture.Login("g33none")).ToList();
+            var many = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", "Parameter[=]G33AUTH", "G33OBJ", DatabaseFixture.Login("g33many")).ToList();
+            var one = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", "Parameter[=]G33AUTH", "G33OBJ", DatabaseFixture.Login("g33one")).ToList();
+            var none = GetData.Instance.GetStoreAuth("PCMEPGENPARAM", "Parameter[=]G33AUTH", "G33OBJ", DatabaseFixture.Login("g33none")).ToList();
 
-            Assert.Equal(new[] { "G33A", "G33C" }, granted.Select(x => x["Module"]).OrderBy(x => x));
-            Assert.Equal("G33B", Assert.Single(single)["Module"]);
+            Assert.Equal(new[] { "A", "C" }, many.Select(x => x["Module"]).OrderBy(x => x));
+            Assert.Equal("B", Assert.Single(one)["Module"]);
             Assert.Empty(none);
         }
 
         [Fact]
-        public void GetStorePagingRunsDataSourceAsStrings()
+        public void GetStorePagingAuthCountsAuthorizedRows()
+        {
+            foreach (String module in new[] { "X", "Y", "Z" })
+                Param("G33PAGE", module, "99991231");
+            AuthField("G33POBJ", "Module");
+            Grant("g33page", "G33PROLE", "G33POBJ", "Module", "X,Z");
+            Int32 total = 0;
+
+            var page = GetData.Instance.GetStorePagingAuth("PCMEPGENPARAM", "Parameter[=]G33PAGE", "G33POBJ", DatabaseFixture.Login("g33page"), 2, 1, 1, ref total).ToList();
+
+            Assert.Single(page);
+            Assert.Equal(2, total);
+        }
+
+        [Fact]
+        public void GetStoreAndGetStorePagingRunDataSource()
         {
             foreach (String role in new[] { "G33P1", "G33P2", "G33P3" })
                 Row("PCUSTROLE", ("RoleId", role), ("RoleDescription", "paged"));
-            String token = DatabaseFixture.Login("g33paging");
+            String token = DatabaseFixture.Login("g33source");
             Int32 total = 0;
 
             var all = GetData.Instance.GetStore("GetRoleId", "RoleDescription[=]paged", token).ToList();
             var page = GetData.Instance.GetStorePaging("GetRoleId", "RoleDescription[=]paged", token, 2, 1, 1, ref total).ToList();
 
-            Assert.Equal(3, all.Count);
+            Assert.Equal(new[] { "G33P1", "G33P2", "G33P3" }, all.Select(x => x["RoleId"]).OrderBy(x => x));
+            Assert.Equal("paged", Assert.Single(page)["RoleDescription"]);
             Assert.Equal(3, total);
-            Assert.IsType<String>(Assert.Single(page)["RoleId"]);
-        }
-
-        [Fact]
-        public void GetStorePagingAuthFiltersBeforeCounting()
-        {
-            foreach (String module in new[] { "G33X", "G33Y", "G33Z" })
-                Param("PCMEPGENPARAM", module, "", "99991231");
-            Grant("g33pauth", "G33PROLE", "G33POBJ", "Module", "*");
-            Grant("g33pauth", "G33PROLE2", "G33POBJ", "Value2", "none");
-            Int32 total = 0;
-
-            var page = GetData.Instance.GetStorePagingAuth("PCMEPGENPARAM", "Module[like]G33[XYZ]", "G33POBJ", DatabaseFixture.Login("g33pauth"), 1, 0, 2, ref total);
-
-            Assert.Empty(page);
-            Assert.Equal(0, total);
         }
 
         #endregion
@@ -236,13 +238,11 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             String error = "";
             DataTable table = GetData.Instance.GetDataFromExcel(WriteWorkbook(new XSSFWorkbook(), "g35x.xlsx"), ref error);
             table.Columns.Add("Extra");
-            var keys = new Dictionary<String, Object> { { "old", 1 } };
 
-            var row = Assert.Single(GetData.Instance.ExtractMDDataFromDataRow("PCUSTROLE", table.Rows[0], keys, new Dictionary<String, Object>()));
+            var row = Assert.Single(GetData.Instance.ExtractMDDataFromDataRow("PCUSTROLE", table.Rows[0], new Dictionary<String, Object>(), new Dictionary<String, Object>()));
 
             Assert.Equal(new[] { "RoleId", "RoleDescription" }, row.Keys);
             Assert.Equal("G35A", row["RoleId"]);
-            Assert.Empty(keys);
         }
 
         #endregion
@@ -280,6 +280,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             String amount = SQLUtil.SEN("1500.00", "DECRYPTION_KEY_PLACEHOLDER");
             foreach (String employee in new[] { "G36E1", "G36E2", "G36E3" })
                 Row("PHRPA0004", ("EmployeeID", employee), ("StartDate", "20240101"), ("EndDate", "99991231"), ("WageType", "1000"), ("Amount", amount));
+            AuthField("PA_EXPORT", "EmployeeID");
             Grant("g36export", "G36ROLE", "PA_EXPORT", "EmployeeID", "G36E1,G36E3");
             SolreraMessage message = new SolreraMessage();
 

@@ -96,6 +96,14 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             return String.IsNullOrEmpty(error);
         }
 
+        /// <summary>Drops the index that AddIndexOnTable made on the field; true when it was there.</summary>
+        private static Boolean DropIndex(String table, String field)
+        {
+            String error = "";
+            DatabaseFactory.Create().GetDataDictionaryByQuery("DROP INDEX IX_" + table + "_" + field + " ON " + table, ref error);
+            return String.IsNullOrEmpty(error);
+        }
+
         #endregion
 
         #region J19 create table
@@ -115,6 +123,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             db.InsertData("TESTCREATE", new List<SolreraDataField> { new SolreraDataField { FieldName = "Code", DataValue = "A" } });
             db.InsertData("TESTCREATE", new List<SolreraDataField> { new SolreraDataField { FieldName = "Code", DataValue = "B" } });
             Assert.Equal(2L, Convert.ToInt64(Rows("TESTCREATE", "Code", "B").Single()["Id"]));
+            Assert.True(DropIndex("TESTCREATE", "Code"));
         }
 
         [Fact]
@@ -156,6 +165,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
                 new SolreraDataField { FieldName = "Line", DataValue = 2 } });
             Assert.Equal(2, Rows("TESTALTER", "Code", "A").Count);
             Assert.DoesNotContain("Note", Rows("TESTALTER").First().Keys);
+            Assert.True(DropIndex("TESTALTER", "Name"));
         }
 
         [Fact]
@@ -281,6 +291,11 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
             saveMasterData(ActionSave.Delimit, Period("E1", "20200101", "99991231", "A"));
             Assert.Equal("CM0006", message.id);
+
+            // The last period cannot be deleted: the delete is rolled back.
+            saveMasterData(ActionSave.Delete, Period("E1", "20200101", "99991231", "A"));
+            Assert.Equal("CM0005", message.id);
+            Assert.Equal(new[] { "20200101-99991231:A" }, Periods("TESTMDN1", "E1"));
         }
 
         [Fact]

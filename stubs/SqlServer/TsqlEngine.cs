@@ -288,8 +288,6 @@ namespace SqlServerStandIn
                 case "@@IDENTITY": return LastIdentity();
                 case "@@ROWCOUNT": return db.LastRowCount.ToString(Inv);
                 case "@@TRANCOUNT": return db.TransactionCount.ToString(Inv);
-                case "@@ERROR": return "0";
-                case "@@VERSION": return SqlTranslator.Lit("SQL Server stand-in on SQLite " + db.Connection.ServerVersion);
                 default: throw SqlTranslator.NotSupported(global, global.Name);
             }
         }
@@ -434,6 +432,7 @@ namespace SqlServerStandIn
                         TableModel.Column column = model2.Find(alter.ColumnIdentifier.Value)
                             ?? throw new SqlServerException("Cannot find the column '" + alter.ColumnIdentifier.Value + "' in table '" + model2.Name + "'.");
                         column.Type = TableModel.TypeText(alter.DataType);
+                        model2.IdentType = String.Equals(model2.IdentCol, column.Name, StringComparison.OrdinalIgnoreCase) ? column.Type : model2.IdentType;
                         column.NotNull = alter.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull || model2.Pk.Contains(column.Name, StringComparer.OrdinalIgnoreCase);
                         return new List<String>();
                     });
@@ -548,8 +547,9 @@ namespace SqlServerStandIn
                     Type type = declared[i] ?? Infer(rows, i);
                     try
                     {
-                        foreach (Object[] row in rows)
-                            row[i] = To(type, row[i]);
+                        Object[] values = rows.Select(row => To(type, row[i])).ToArray();
+                        for (Int32 r = 0; r < rows.Count; r++)
+                            rows[r][i] = values[r];
                     }
                     catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException || e is SqlServerException)
                     {
