@@ -1832,3 +1832,101 @@ GO
 INSERT INTO PCMBSENTERPRISENUMBERDOC (TableName, FieldName, CurrentID) VALUES
     ('PMDSL0001', 'SubLedgerID', '0000000000')
 GO
+
+-- Issue B (LoadStoreData): gender codes that GetEmployeeGender counts ('01' men, '02' women)
+INSERT INTO PHRPAGENDER (Gender, Description) VALUES
+    ('01', 'Male'),
+    ('02', 'Female')
+GO
+
+-- Issue G (GetData): catalog and column dictionary of the pay-slip password table
+INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
+    ('PHRPYSLIPPASS', 'Pay-slip passwords', '01', 'MD', '1', '1', 'N', '')
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRPYSLIPPASS', 'EmployeeID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'EmployeeID', '', '', '', '', '0', 1, 1),
+    ('PHRPYSLIPPASS', 'Kode', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'Kode', '', '', '', '', '0', 1, 2),
+    ('PHRPYSLIPPASS', 'StartDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'StartDate', '', '', '', 'date', '0', 1, 3),
+    ('PHRPYSLIPPASS', 'EndDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'EndDate', '', '', '', 'date', '0', 1, 4),
+    ('PHRPYSLIPPASS', 'Password', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Password', '', '', '', '', '0', 1, 5)
+GO
+
+-- Issue E (InsertData travel maintenance): catalog and column dictionary of the travel request tables
+INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
+    ('PHRTV0001', 'Travel requests', '01', 'TRX', '1', '1', 'N', ''),
+    ('PHRTV0002', 'Travel request routes', '01', 'TRX', '1', '1', 'N', ''),
+    ('PHRTV0003', 'Travel request accommodations', '01', 'TRX', '1', '1', 'N', ''),
+    ('PHRTV0004', 'Travel request costs', '01', 'TRX', '1', '1', 'N', '')
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRTV0001', 'TravelID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'TravelID', '', '', '', '', '0', 1, 1),
+    ('PHRTV0001', 'EmployeeID', '10', '20', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'EmployeeID', '', '', '', '', '0', 1, 2),
+    ('PHRTV0001', 'StartDate', '10', '8', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'StartDate', '', '', '', 'date', '0', 1, 3),
+    ('PHRTV0001', 'EndDate', '10', '8', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'EndDate', '', '', '', 'date', '0', 1, 4),
+    ('PHRTV0001', 'Purpose', '10', '255', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Purpose', '', '', '', '', '0', 1, 5),
+    ('PHRTV0001', 'CreateBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateBy', '', '', '', '', '0', 1, 6),
+    ('PHRTV0001', 'CreateDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateDate', '', '', '', '', '0', 1, 7),
+    ('PHRTV0001', 'ChangeBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeBy', '', '', '', '', '0', 1, 8),
+    ('PHRTV0001', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 9)
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRTV0002', 'TravelID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'TravelID', '', '', '', '', '0', 1, 1),
+    ('PHRTV0002', 'Sequence', '11', '10', '10', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'Sequence', '', '', '', '', '0', 1, 2),
+    ('PHRTV0002', 'DepartureDate', '10', '8', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'DepartureDate', '', '', '', 'date', '0', 1, 3),
+    ('PHRTV0002', 'Origin', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Origin', '', '', '', '', '0', 1, 4),
+    ('PHRTV0002', 'Destination', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Destination', '', '', '', '', '0', 1, 5),
+    ('PHRTV0002', 'TransportType', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'TransportType', '', '', '', '', '0', 1, 6),
+    ('PHRTV0002', 'TransportClass', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'TransportClass', '', '', '', '', '0', 1, 7),
+    ('PHRTV0002', 'TransportProvider', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'TransportProvider', '', '', '', '', '0', 1, 8),
+    ('PHRTV0002', 'CreateBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateBy', '', '', '', '', '0', 1, 9),
+    ('PHRTV0002', 'CreateDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateDate', '', '', '', '', '0', 1, 10),
+    ('PHRTV0002', 'ChangeBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeBy', '', '', '', '', '0', 1, 11),
+    ('PHRTV0002', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 12)
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRTV0003', 'TravelID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'TravelID', '', '', '', '', '0', 1, 1),
+    ('PHRTV0003', 'Sequence', '11', '10', '10', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'Sequence', '', '', '', '', '0', 1, 2),
+    ('PHRTV0003', 'CheckInDate', '10', '8', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CheckInDate', '', '', '', 'date', '0', 1, 3),
+    ('PHRTV0003', 'CheckOutDate', '10', '8', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CheckOutDate', '', '', '', 'date', '0', 1, 4),
+    ('PHRTV0003', 'Location', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Location', '', '', '', '', '0', 1, 5),
+    ('PHRTV0003', 'AccommodationType', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'AccommodationType', '', '', '', '', '0', 1, 6),
+    ('PHRTV0003', 'AccommodationClass', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'AccommodationClass', '', '', '', '', '0', 1, 7),
+    ('PHRTV0003', 'CreateBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateBy', '', '', '', '', '0', 1, 8),
+    ('PHRTV0003', 'CreateDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateDate', '', '', '', '', '0', 1, 9),
+    ('PHRTV0003', 'ChangeBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeBy', '', '', '', '', '0', 1, 10),
+    ('PHRTV0003', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 11)
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRTV0004', 'TravelID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'TravelID', '', '', '', '', '0', 1, 1),
+    ('PHRTV0004', 'Sequence', '11', '10', '10', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'Sequence', '', '', '', '', '0', 1, 2),
+    ('PHRTV0004', 'CostType', '10', '10', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CostType', '', '', '', '', '0', 1, 3),
+    ('PHRTV0004', 'Amount', '12', '20', '18', '2', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Amount', '', '', '', 'amount', '0', 1, 4),
+    ('PHRTV0004', 'Currency', '10', '3', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Currency', '', '', '', '', '0', 1, 5),
+    ('PHRTV0004', 'CreateBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateBy', '', '', '', '', '0', 1, 6),
+    ('PHRTV0004', 'CreateDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateDate', '', '', '', '', '0', 1, 7),
+    ('PHRTV0004', 'ChangeBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeBy', '', '', '', '', '0', 1, 8),
+    ('PHRTV0004', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 9)
+GO
+
+-- Issue F (InsertData.SaveAbsenQuota): the absence quota table, its dictionary and its time rule (N1 per employee and quota type)
+INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
+    ('PHRTMABSQUOTA', 'Absence quotas', '01', 'MD', '1', '1', 'Y', '')
+GO
+INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale, AllowNull, IsPrimaryKey, IsIdentity, IsIndexKey, IsDescIndexKey, IsRequired, IsHidden, ReadOnly, IsCustomizationFilter, DataRef, TableRef, FixedValue, SearchType, FormatRef, ValueField, ColumnNo, Sequence) VALUES
+    ('PHRTMABSQUOTA', 'EmployeeID', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'EmployeeID', '', '', '', '', '1', 1, 1),
+    ('PHRTMABSQUOTA', 'QuotaType', '10', '10', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'QuotaType', '', '', '', '', '0', 1, 2),
+    ('PHRTMABSQUOTA', 'StartDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'StartDate', '', '', '', 'date', '0', 1, 3),
+    ('PHRTMABSQUOTA', 'EndDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'EndDate', '', '', '', 'date', '0', 1, 4),
+    ('PHRTMABSQUOTA', 'Quota', '12', '20', '18', '2', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Quota', '', '', '', '', '0', 1, 5),
+    ('PHRTMABSQUOTA', 'CreateBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateBy', '', '', '', '', '0', 1, 6),
+    ('PHRTMABSQUOTA', 'CreateDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'CreateDate', '', '', '', '', '0', 1, 7),
+    ('PHRTMABSQUOTA', 'ChangeBy', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeBy', '', '', '', '', '0', 1, 8),
+    ('PHRTMABSQUOTA', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 9)
+GO
+INSERT INTO PCMEPMDCON (TableName, TimeConstraint, MdSubFieldName, Payroll) VALUES
+    ('PHRTMABSQUOTA', 'N1', '', '0')
+GO
+
+-- Issue H (UploadData): the valuations a wage-type definition may take (the master-data upload checks them)
+UPDATE SDATATABLEFIELD SET FixedValue = 'I1=Valuation table 1,I2=Valuation table 2' WHERE TableName = 'PHRPYCU0300' AND FieldName = 'Valuation'
+GO

@@ -1801,3 +1801,93 @@ BEGIN
       AND NOT EXISTS (SELECT 1 FROM PCMFICOMPGL g WHERE g.CompanyID = c.CompanyID AND g.GlAccount = @GlAccount)
 END
 GO
+
+-- Issue G (GetData): pay-slip passwords, read by GetData.GetPaySlipPassword (IQueryString.QueryGetPaySlipPassword):
+-- the password of an employee for a pay-slip code, valid from StartDate to EndDate
+CREATE TABLE PHRPYSLIPPASS (
+    EmployeeID VARCHAR(20) NOT NULL,
+    Kode VARCHAR(20) NOT NULL,
+    StartDate VARCHAR(8) NOT NULL,
+    EndDate VARCHAR(8) NOT NULL,
+    Password VARCHAR(100) NULL,
+    CONSTRAINT PK_PHRPYSLIPPASS PRIMARY KEY (EmployeeID, Kode, StartDate, EndDate)
+)
+GO
+
+-- Issue E (InsertData travel maintenance, TravelManagement): travel requests, a header with its routes,
+-- accommodations and costs, all keyed by TravelID
+CREATE TABLE PHRTV0001 (
+    TravelID VARCHAR(20) NOT NULL,
+    EmployeeID VARCHAR(20) NULL,
+    StartDate VARCHAR(8) NULL,
+    EndDate VARCHAR(8) NULL,
+    Purpose VARCHAR(255) NULL,
+    CreateBy VARCHAR(50) NULL,
+    CreateDate VARCHAR(14) NULL,
+    ChangeBy VARCHAR(50) NULL,
+    ChangeDate VARCHAR(14) NULL,
+    CONSTRAINT PK_PHRTV0001 PRIMARY KEY (TravelID)
+)
+GO
+
+CREATE TABLE PHRTV0002 (
+    TravelID VARCHAR(20) NOT NULL,
+    Sequence INT NOT NULL,
+    DepartureDate VARCHAR(8) NULL,
+    Origin VARCHAR(100) NULL,
+    Destination VARCHAR(100) NULL,
+    TransportType VARCHAR(10) NULL,
+    TransportClass VARCHAR(10) NULL,
+    TransportProvider VARCHAR(10) NULL,
+    CreateBy VARCHAR(50) NULL,
+    CreateDate VARCHAR(14) NULL,
+    ChangeBy VARCHAR(50) NULL,
+    ChangeDate VARCHAR(14) NULL,
+    CONSTRAINT PK_PHRTV0002 PRIMARY KEY (TravelID, Sequence)
+)
+GO
+
+CREATE TABLE PHRTV0003 (
+    TravelID VARCHAR(20) NOT NULL,
+    Sequence INT NOT NULL,
+    CheckInDate VARCHAR(8) NULL,
+    CheckOutDate VARCHAR(8) NULL,
+    Location VARCHAR(100) NULL,
+    AccommodationType VARCHAR(10) NULL,
+    AccommodationClass VARCHAR(10) NULL,
+    CreateBy VARCHAR(50) NULL,
+    CreateDate VARCHAR(14) NULL,
+    ChangeBy VARCHAR(50) NULL,
+    ChangeDate VARCHAR(14) NULL,
+    CONSTRAINT PK_PHRTV0003 PRIMARY KEY (TravelID, Sequence)
+)
+GO
+
+CREATE TABLE PHRTV0004 (
+    TravelID VARCHAR(20) NOT NULL,
+    Sequence INT NOT NULL,
+    CostType VARCHAR(10) NULL,
+    Amount DECIMAL(18, 2) NULL,
+    Currency VARCHAR(3) NULL,
+    CreateBy VARCHAR(50) NULL,
+    CreateDate VARCHAR(14) NULL,
+    ChangeBy VARCHAR(50) NULL,
+    ChangeDate VARCHAR(14) NULL,
+    CONSTRAINT PK_PHRTV0004 PRIMARY KEY (TravelID, Sequence)
+)
+GO
+
+-- Issue F (InsertData.SaveAbsenQuota): absence quotas of an employee per quota type, time-dependent
+CREATE TABLE PHRTMABSQUOTA (
+    EmployeeID VARCHAR(20) NOT NULL,
+    QuotaType VARCHAR(10) NOT NULL,
+    StartDate VARCHAR(8) NOT NULL,
+    EndDate VARCHAR(8) NOT NULL,
+    Quota DECIMAL(18, 2) NULL,
+    CreateBy VARCHAR(50) NULL,
+    CreateDate VARCHAR(14) NULL,
+    ChangeBy VARCHAR(50) NULL,
+    ChangeDate VARCHAR(14) NULL,
+    CONSTRAINT PK_PHRTMABSQUOTA PRIMARY KEY (EmployeeID, QuotaType, StartDate, EndDate)
+)
+GO

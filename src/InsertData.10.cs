@@ -29,7 +29,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 List<SolreraDataField> mdfCollection = new List<SolreraDataField>();
 
                 IEnumerable<TableKey> entityKeys = new List<TableKey>();
-                IEnumerable<TableStructure> entityStrs = new List<TableStructure>();
+                List<TableStructure> entityStrs = new List<TableStructure>();
                 string entName = "PHROM0002";
 
                 SolreraDataTable mdt = new SolreraDataTable(db, entName);
@@ -139,9 +139,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     // earlier step would target the wrong row.
                     condition = SystData.Instance.SetKeyEntity(entityKeys, dataList);
 
-                    this.UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
+                    UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
 
-                    this.UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
+                    UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
 
                 }
                 // New direction-B record: the parent points at the child from StartDate to EndDate
@@ -172,7 +172,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 condition.Clear();
                 condition = SystData.Instance.SetKeyEntity(entityKeys, dataList);
 
-                this.UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
 
                 where.Clear();
                 where.Add(new WhereClause()
@@ -233,9 +233,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     condition.Add("RelationshipObject", ParObj);
 
 
-                    this.UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
+                    UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
 
-                    this.UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
+                    UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
 
                 }
                 // New direction-A record from the child to the new parent. It is written with N3
@@ -264,7 +264,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 condition.Clear();
                 condition = SystData.Instance.SetKeyEntity(entityKeys, dataList);
 
-                this.UpdateUsingTimeconstraint(db, mdt, entName, "N3", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, mdt, entName, "N3", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
 
                 // Only when the new parent has class P is the employee linked to that parent
                 // (direction A, class E) moved with the unit. No other class triggers an employee
@@ -386,7 +386,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         dt.Clear();
                         dt = SystData.Instance.SetKeyEntity(keys, dataList);
 
-                        this.UpdateUsingTimeconstraint(db, mdtMD, entMD, "N1", "StartDate", "EndDate", keys, structures, dt, dataList, ActionSave.Insert, User, User.Token, false, false, ref Message);
+                        UpdateUsingTimeconstraint(db, mdtMD, entMD, "N1", "StartDate", "EndDate", keys, structures, dt, dataList, ActionSave.Insert, User, User.Token, false, false, ref Message);
                     }
                 }
             }

@@ -4,29 +4,14 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using SoldeVex.PriveBex.Business.TR;
-using SoldeVex.PriveBex.Common.Constanta;
 using SoldeVex.PriveBex.Core.Application.Message;
-using SoldeVex.PriveBex.Core.Templates.CalculationTemplate;
 using SoldeVex.PriveBex.Core.Util;
 using SoldeVex.PriveBex.Core.Web;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Data.Core;
-using SoldeVex.PriveBex.Data.Element.Utils;
-using SoldeVex.PriveBex.Data.Element.Utils.ModelData;
-using SoldeVex.PriveBex.HR.Entities.DataContract;
 using SoldeVex.PriveBex.HR.SysData;
-using Common = SoldeVex.PriveBex.HR.SysData.Common;
-using SoldeVex.PriveBex.HR.Entities;
-using SoldeVex.PriveBex.Core.Application.Report;
 using SoldeVex.PriveBex.Core.Security;
-using SoldeVex.PriveBex.Core.Security.AuthenticationObject;
-using SoldeVex.PriveBex.Common.Constanta.HR;
-using SoldeVex.PriveBex.Core.DateTimeUtil;
-using SoldeVex.PriveBex.Common.Exceptions;
-using SoldeVex.PriveBex.Data.Element.Utils.BusinessLogic.BL;
 using SoldeVex.PriveBex.Business.ORM;
-using SoldeVex.PriveBex.Data.Core.Entities.HR;
-using SoldeVex.PriveBex.Common.Entities.TR;
 
 namespace SoldeVex.PriveBex.Data.Element {
     public partial class InsertData {

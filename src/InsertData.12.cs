@@ -2,7 +2,6 @@ using SoldeVex.PriveBex.Core.Application.Message;
 using SoldeVex.PriveBex.Core.Util;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Data.Core;
-using SoldeVex.PriveBex.HR.Entities.DataContract;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -13,7 +12,6 @@ namespace SoldeVex.PriveBex.Data.Element
 {
     public partial class InsertData
     {
-        private static InsertData instance = null;
         public void DeleteObjectWithChild(string ObjectID, string ObjectClass, string StartDate, string EndDate, string DelimitDate, string _Action, string Token, ref SolreraMessage message)
         {
             try
@@ -104,6 +102,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         catch (Exception ex)
                         {
                             ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                            throw;
                         }
                         finally
                         {
@@ -174,7 +173,7 @@ namespace SoldeVex.PriveBex.Data.Element
         }
         /// <summary>
         /// Each unit is deleted in its own transaction. A failure in one unit rolls back only that
-        /// unit's tables, and units already committed stay deleted.
+        /// unit's tables and is reported through Message; units already committed stay deleted.
         /// </summary>
         private void DeleteOM(IDatabase db, List<Dictionary<string, string>> ListData, UserData User, ref SolreraMessage Message)
         {
@@ -249,6 +248,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         catch (Exception ex)
                         {
                             ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                            throw;
                         }
                         finally
                         {

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SoldeVex.PriveBex.Common;
 using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Data.Core;
 using SoldeVex.PriveBex.Core.Application.Message;
 using SoldeVex.PriveBex.Core.Util;
-using SoldeVex.PriveBex.Core.Security.Authenticate;
-using SoldeVex.PriveBex.Business.TR.ENT.U;
 using SoldeVex.PriveBex.Business.ORM;
 using SoldeVex.PriveBex.HR.SysData;
-using SoldeVex.PriveBex.HR.Entities.DataContract;
-using SoldeVex.PriveBex.Business.Core.Utility;
 
 namespace SoldeVex.PriveBex.Data.Element
 {
@@ -198,7 +193,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         FieldName = "ObjectID",
                                         Operator = WhereClauseOperator.Equal,
-                                        TargetValue = item_pos["ObjectID"].ToString()
+                                        TargetValue = item_pos["RelationshipObject"].ToString()
                                     });
 
                                     SWhere.Add(new WhereClause()
@@ -249,7 +244,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                             // On update, a head record found for the position
                                             // being edited is itself and is allowed. Only a
                                             // different head position is rejected.
-                                            if (item_pos["ObjectID"].ToString() != dr["ObjectID"].ToString())
+                                            if (item_pos["RelationshipObject"].ToString() != dr["ObjectID"].ToString())
                                             {
                                                 isValid = false;
                                                 message.type = MessageType.W;
@@ -1075,7 +1070,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 UpdateUsingTimeconstraint(db, postingDataTable, tableR, mdconfTab.TimeConstraint, "StartDate", "EndDate", pkList, fieldInfo, listOfKey, Idata2, ActionSave.Insert, user, Token, false, false, ref message);
 
                                 //opening new data relationshipdirectory B to O
-                                SaveRelationORM(db, postingDataTable, tableNamePos, "001"
+                                SaveRelationORM(db, new SolreraDataTable(db, tableNamePos), tableNamePos, "001"
                                 , o_objectid, vobject, dSiru["RelationshipObject"].ToString(), dSiru["RelationshipClass"].ToString()
                                 , start_date_loc, end_date_loc, ActionSave.Insert, user, Token, ref message);
 
@@ -1084,7 +1079,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     UpdateUsingTimeconstraint(db, postingDataTable, tableR, mdconfTab.TimeConstraint, "StartDate", "EndDate", pkList, fieldInfo, listOfKey, Idata2, ActionSave.Delete, user, Token, false, false, ref message);
 
                                     //closing old data relationshipdirectory B to O
-                                    SaveRelationORM(db, postingDataTable, tableNamePos, "001"
+                                    SaveRelationORM(db, new SolreraDataTable(db, tableNamePos), tableNamePos, "001"
                                     , o_objectid, vobject
                                     , dSiru["RelationshipObject"].ToString(), dSiru["RelationshipClass"].ToString()
                                     , start_date_loc, end_date_loc, ActionSave.Delete, user, Token, ref message);
@@ -1167,7 +1162,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 UpdateUsingTimeconstraint(db, postingDataTable, tableR, mdconfTab.TimeConstraint, "StartDate", "EndDate", pkList, fieldInfo, listOfKey, Idata2, ActionSave.Insert, user, Token, false, false, ref message);
 
                                 //opening new data relationshipdirectory B to O
-                                SaveRelationORM(db, postingDataTable, tableNamePos, "001"
+                                SaveRelationORM(db, new SolreraDataTable(db, tableNamePos), tableNamePos, "001"
                                 , o_objectid, vobject
                                 , dSiru["RelationshipObject"].ToString(), dSiru["RelationshipClass"].ToString()
                                 , start_date_loc, end_date_loc, ActionSave.Insert, user, Token, ref message);
@@ -1177,7 +1172,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     UpdateUsingTimeconstraint(db, postingDataTable, tableR, mdconfTab.TimeConstraint, "StartDate", "EndDate", pkList, fieldInfo, listOfKey, Idata2, ActionSave.Delete, user, Token, false, false, ref message);
 
                                     //closing old data relationshipdirectory B to O
-                                    SaveRelationORM(db, postingDataTable, tableNamePos, "001"
+                                    SaveRelationORM(db, new SolreraDataTable(db, tableNamePos), tableNamePos, "001"
                                     , o_objectid, vobject
                                     , dSiru["RelationshipObject"].ToString(), dSiru["RelationshipClass"].ToString()
                                     , start_date_loc, end_date_loc, ActionSave.Delete, user, Token, ref message);

@@ -110,12 +110,12 @@ namespace SoldeVex.PriveBex.Data.Element
             if (timeConstraint_old == "N3")
             {
                 lstWhereClause.Clear();
-                lstWhereClause.Add(new WhereClause { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = @class });
-                lstWhereClause.Add(new WhereClause { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = @object });
+                lstWhereClause.Add(new WhereClause { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = rel_class });
+                lstWhereClause.Add(new WhereClause { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = rel_object });
                 lstWhereClause.Add(new WhereClause { FieldName = "RelationshipDirectory", Operator = WhereClauseOperator.Equal, TargetValue = "B" });
                 lstWhereClause.Add(new WhereClause { FieldName = "RelationshipType", Operator = WhereClauseOperator.Equal, TargetValue = rel_type });
-                lstWhereClause.Add(new WhereClause { FieldName = "RelationshipClass", Operator = WhereClauseOperator.Equal, TargetValue = rel_class });
-                lstWhereClause.Add(new WhereClause { FieldName = "RelationshipObject", Operator = WhereClauseOperator.Equal, TargetValue = rel_object });
+                lstWhereClause.Add(new WhereClause { FieldName = "RelationshipClass", Operator = WhereClauseOperator.Equal, TargetValue = @class });
+                lstWhereClause.Add(new WhereClause { FieldName = "RelationshipObject", Operator = WhereClauseOperator.Equal, TargetValue = @object });
                 List<Business.ORM.OrmRelationship> rel_data = ORM.Instance.GetOrmRelationship(lstWhereClause);
                 if (rel_data.Count() > 0)
                 {

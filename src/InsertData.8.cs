@@ -28,7 +28,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 Dictionary<string, object> keyEntity = new Dictionary<string, object>();
 
                 IEnumerable<TableKey> tableKey = new List<TableKey>();
-                IEnumerable<TableStructure> tableStruct = new List<TableStructure>();
+                List<TableStructure> tableStruct = new List<TableStructure>();
                 SolreraDataTable tableSave = new SolreraDataTable(db, "PHROM0002");
 
                 List<WhereClause> whereClause = new List<WhereClause> { };

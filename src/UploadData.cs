@@ -282,8 +282,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                         oClauses.Clear();
                                         oClauses.Add(new WhereClause { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = ParentID });
                                         oClauses.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.LessEqualThan, TargetValue = recordUpload["StartDate"].ToString() });
-                                        oClauses.Add(new WhereClause { FieldName = "EndDate", Operator = WhereClauseOperator.LessEqualThan, TargetValue = recordUpload["EndDate"].ToString() });
-                                        oClauses.Add(new WhereClause { FieldName = "ObjectClass", Operator = WhereClauseOperator.LessEqualThan, TargetValue = recordUpload["ObjectClass"].ToString() });
+                                        oClauses.Add(new WhereClause { FieldName = "EndDate", Operator = WhereClauseOperator.GreatEqualThan, TargetValue = recordUpload["EndDate"].ToString() });
+                                        oClauses.Add(new WhereClause { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = recordUpload["ParentObjectClass"].ToString() });
                                         IEnumerable<Dictionary<string, object>> resORMHistory = db.GetData("PHROM0001", oClauses);
                                         Dictionary<string, object> resORMFirst = resORMHistory.FirstOrDefault();
                                         InitStartdate = resORMFirst["StartDate"].ToString();
@@ -524,6 +524,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 foreach (var f in fi)
                 {
                     IEnumerable<Dictionary<string, object>> emp_data;
+                    message = new SolreraMessage();
 
                     authEmployeeID = true;
 
@@ -575,7 +576,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 InfoPict.Add("Id", maxUID + 1);
                                 InfoPict.Add("FileName", f.Name);
                                 InfoPict.Add("FileData", buffer);
-                                InfoPict.Add("ContentType", "image/" + extn.ToLower());
+                                InfoPict.Add("ContentType", "image/" + extn.ToLower().TrimStart('.'));
                                 FileCatalogData.Add(InfoPict);
                                 IEnumerable<Dictionary<string, object>> resFileCatalog = InsertData.Instance.SaveTableData("SFILECATALOG", FileCatalogData, ActionSave.Insert, forceAction, simulate, Token, ref message);
                                 if (String.IsNullOrWhiteSpace(message.text))
@@ -619,7 +620,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 InfoPict.Add("Id", maxUID + 1);
                                 InfoPict.Add("FileName", f.Name);
                                 InfoPict.Add("FileData", buffer);
-                                InfoPict.Add("ContentType", "image/" + extn.ToLower());
+                                InfoPict.Add("ContentType", "image/" + extn.ToLower().TrimStart('.'));
                                 FileCatalogData.Add(InfoPict);
                                 IEnumerable<Dictionary<string, object>> resFileCatalog = InsertData.Instance.SaveTableData("SFILECATALOG", FileCatalogData, ActionSave.Insert, forceAction, simulate, Token, ref message);
                                 if (!String.IsNullOrWhiteSpace(message.text))
@@ -646,6 +647,8 @@ namespace SoldeVex.PriveBex.Data.Element
 
                                     PhrpaData.Add(Emp15Data);
                                     InsertData.Instance.SaveTableData("PHRPA0037", PhrpaData, ActionSave.Insert, forceAction, simulate, Token, ref message);
+                                    if (!String.IsNullOrWhiteSpace(message.text))
+                                        err = message.text;
                                 }
                             }
                             else
@@ -904,6 +907,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     foreach (DataRow dr in dt.Rows)
                     {
+                        reccount = dt.Rows.IndexOf(dr) + 1;
                         IEnumerable<Dictionary<string, object>> recordUploadData = GetData.Instance.ExtractMDDataFromDataRow(tableName, dr, oORMDataField, resultORMDataField);
 
                         oORMDataField.Clear();
@@ -1123,9 +1127,11 @@ namespace SoldeVex.PriveBex.Data.Element
                                         {
 
                                             float x = 0;
-                                            float.TryParse(valueFieldData, out x);
-                                            msgError = GetMessage.GetMessageWithParam("MDCKFORMAT", user.LangId, valueFieldName + "$ 2000");
-                                            msg = msgError.text.ToString();
+                                            if (!float.TryParse(valueFieldData, out x))
+                                            {
+                                                msgError = GetMessage.GetMessageWithParam("MDCKFORMAT", user.LangId, valueFieldName + "$ 2000");
+                                                msg = msgError.text.ToString();
+                                            }
                                             if (valueFieldData.Length > ts.Length)
                                             {
                                                 msgError = GetMessage.GetMessageWithParam("MDCKLENGTH", user.LangId, valueFieldName + "$" + ts.Length);
@@ -1181,7 +1187,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                     else
                                                     {
                                                         string empIDAuth = empAuth.FirstOrDefault()["EmployeeID"].ToString().Replace(" ", "");
-                                                        if (!empIDAuth.Contains(valueFieldData))
+                                                        if (!empIDAuth.Split(',').Contains(valueFieldData))
                                                         {
                                                             msgError = GetMessage.GetMessageWithParam("MDCKAUTHORIZATION", user.LangId, ts.FieldName + "$" + valueFieldData);
                                                             msg = msgError.text.ToString();
@@ -1235,7 +1241,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         {
 
                                             Dictionary<string, object> tblGetValue = new Dictionary<string, object>();
-                                            if (String.IsNullOrEmpty(uploadEmployeeID)) if (simulate) { tblGetValue.Add("EmployeeID", "Record " + reccount.ToString()); reccount++; } else { tblGetValue.Add("EmployeeID", SystUtility.GetORMID("E", user.UserName)); }
+                                            if (String.IsNullOrEmpty(uploadEmployeeID)) if (simulate) { tblGetValue.Add("EmployeeID", "Record " + reccount.ToString()); } else { tblGetValue.Add("EmployeeID", SystUtility.GetORMID("E", user.UserName)); }
                                             else tblGetValue.Add("EmployeeID", uploadEmployeeID);
                                             oClauses = new List<WhereClause>();
                                             oClauses.Clear();
@@ -1251,8 +1257,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                             if (recordEmp.Count() > 0)
                                             {
                                                 List<Dictionary<string, object>> recordPHRPA0002 = new List<Dictionary<string, object>>();
-                                                recordEmployee.Add(recordEmp.FirstOrDefault());
-                                                InsertData.Instance.SaveTableData(tableName, recordEmployee, ActionSave.Delete, forceAction, false, Token, ref message);
+                                                recordPHRPA0002.Add(recordEmp.FirstOrDefault());
+                                                InsertData.Instance.SaveTableData(tableName, recordPHRPA0002, ActionSave.Delete, forceAction, false, Token, ref message);
                                             }
 
                                             InsertData.Instance.SaveTableData(tableName, recordEmployee, ActionSave.Insert, forceAction, simulate, Token, ref message);
@@ -1325,11 +1331,11 @@ namespace SoldeVex.PriveBex.Data.Element
                             {
                                 foreach (Dictionary<string, object> cc in before)
                                 {
-                                    if (cc["RequestID"].ToString() == null)
+                                    if (cc["RequestID"].ToString() == "")
                                     {
                                         String q3;
                                         q3 = "DELETE  FROM PROJECTENGAGEMENT WHERE Assignment_Code='" + EscapeSql(projData["Assignment_Code"].ToString()) + "'" + "AND AP='" + EscapeSql(projData["AP"].ToString()) + "'" + "AND RequestID IS null";
-                                        var delProj = db.GetDataDictionaryByQuery(q2, ref msg);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref msg);
 
                                         InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                         if (!String.IsNullOrWhiteSpace(message.text))
@@ -1455,8 +1461,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                 errorcount++;
                                 al.Add(t1);
 
-                                message.id = errUid;
-                                message.text = msg;
+                                message.id = null;
+                                message.text = null;
                             }
                         }
                         else if (tableName == "PHRPYCU0300")
@@ -1531,8 +1537,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                 errorcount++;
                                 al.Add(t1);
 
-                                message.id = errUid;
-                                message.text = msg;
+                                message.id = null;
+                                message.text = null;
                             }
                         }
                         else if (tableName == "PTRFICOMPACCBALANCE")
@@ -1619,8 +1625,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                 errorcount++;
                                 al.Add(t1);
 
-                                message.id = errUid;
-                                message.text = msg;
+                                message.id = null;
+                                message.text = null;
                             }
                         }
 
@@ -1639,14 +1645,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             if (!simulate)
                             {
                                 #region MODE PASTE
-                                //delete duplikasi
-                                if (before.FirstOrDefault() != null)
-                                {
-                                    var x = projData["SubLedgerID"].ToString();
-                                    String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                    var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
-                                }
-                                else
+                                if (before.FirstOrDefault() == null)
                                 {
                                     var ERPID = SystUtility.GetERPIID(tableName, user.UserName);
                                     var recordt = proj.FirstOrDefault();
@@ -1657,6 +1656,13 @@ namespace SoldeVex.PriveBex.Data.Element
                                 CekStandardValidasi(false, projData, table, user, tableName, db, ref msg, ref errUid);
                                 if (string.IsNullOrEmpty(msg))
                                 {
+                                    //delete duplikasi
+                                    if (before.FirstOrDefault() != null)
+                                    {
+                                        var x = projData["SubLedgerID"].ToString();
+                                        String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
+                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                    }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
                                     {
@@ -1679,8 +1685,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                     errorcount++;
                                     al.Add(t1);
 
-                                    message.id = errUid;
-                                    message.text = msg;
+                                    message.id = null;
+                                    message.text = null;
                                 }
                                 #endregion
                             }
@@ -1717,8 +1723,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                         errorcount++;
                                         al.Add(t1);
 
-                                        message.id = errUid;
-                                        message.text = msg;
+                                        message.id = null;
+                                        message.text = null;
                                     }
 
                                 }
@@ -2176,7 +2182,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                         if (HeadinNming.Count() > 0)
                                                         {
                                                             Dictionary<string, object> SDim = HeadinNming.ElementAt(0);
-                                                            q = SDim["Seq"].ToString();
+                                                            q = SDim["Seq"].ToString() == "" ? "0" : SDim["Seq"].ToString();
                                                         }
                                                         if (q != "")
                                                         {
@@ -2520,7 +2526,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 {
                                     message = GetMessage.GetMessageWithParam("MDCKLENGTH", UserData.LangId, valueFieldName + "$" + tblstruct.Length);
                                     err = message.text.ToString();
-                                    msgid = "MDCKFORMAT";
+                                    msgid = "MDCKLENGTH";
                                     break;
                                 }
                             }
@@ -2576,7 +2582,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         else
                                         {
                                             string empIDAuth = empAuth.FirstOrDefault()["EmployeeID"].ToString().Replace(" ", "");
-                                            if (!empIDAuth.Contains(valueFieldData))
+                                            if (!empIDAuth.Split(',').Contains(valueFieldData))
                                             {
                                                 message = GetMessage.GetMessageWithParam("MDCKAUTHORIZATION", UserData.LangId, tblstruct.FieldName + "$" + valueFieldData);
                                                 err = message.text.ToString();
@@ -2797,7 +2803,6 @@ namespace SoldeVex.PriveBex.Data.Element
                             //Save data
 
                             SolreraMessage message1 = new SolreraMessage();
-                            SolreraResult resData1 = new SolreraResult { message = message1, success = true };
                             resultORMDataField.Remove("WageType");
                             resultORMDataField.Remove("Rate");
                             resultORMDataField.Remove("Amount");
@@ -2807,12 +2812,12 @@ namespace SoldeVex.PriveBex.Data.Element
                             colData = new List<Dictionary<string, object>>();
                             colData.Add(resultORMDataField);
 
-                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message);
+                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message1);
+                            SolreraResult resData1 = new SolreraResult { message = message1, success = String.IsNullOrWhiteSpace(message1.text) };
 
 
 
                             SolreraMessage message2 = new SolreraMessage();
-                            SolreraResult resData2 = new SolreraResult { message = message2, success = true };
 
                             resultORMDataField.Remove("WageType");
                             resultORMDataField.Remove("Rate");
@@ -2823,11 +2828,11 @@ namespace SoldeVex.PriveBex.Data.Element
                             colData = new List<Dictionary<string, object>>();
                             colData.Add(resultORMDataField);
 
-                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message);
+                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message2);
+                            SolreraResult resData2 = new SolreraResult { message = message2, success = String.IsNullOrWhiteSpace(message2.text) };
 
 
                             SolreraMessage message3 = new SolreraMessage();
-                            SolreraResult resData3 = new SolreraResult { message = message3, success = true };
 
                             resultORMDataField.Remove("WageType");
                             resultORMDataField.Remove("Rate");
@@ -2838,11 +2843,11 @@ namespace SoldeVex.PriveBex.Data.Element
                             colData = new List<Dictionary<string, object>>();
                             colData.Add(resultORMDataField);
 
-                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message);
+                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message3);
+                            SolreraResult resData3 = new SolreraResult { message = message3, success = String.IsNullOrWhiteSpace(message3.text) };
 
 
                             SolreraMessage message4 = new SolreraMessage();
-                            SolreraResult resData4 = new SolreraResult { message = message4, success = true };
 
                             resultORMDataField.Remove("WageType");
                             resultORMDataField.Remove("Rate");
@@ -2853,7 +2858,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             colData = new List<Dictionary<string, object>>();
                             colData.Add(resultORMDataField);
 
-                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message);
+                            InsertData.Instance.SaveTableData(tableName, colData, ActionSave.Insert, forceAction, simulate, Token, ref message4);
+                            SolreraResult resData4 = new SolreraResult { message = message4, success = String.IsNullOrWhiteSpace(message4.text) };
 
                             if (resData1.success && resData2.success && resData3.success && resData4.success)
                             {

@@ -319,6 +319,32 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         [Fact]
+        public void OrmSearchReachesObjectsBelowAuthorizedObject()
+        {
+            foreach (var item in new[] { ("O", "G36O1"), ("O", "G36O2"), ("O", "G36O9"), ("P", "G36P3") })
+                Row("PHROM0001", ("ObjectClass", item.Item1), ("ObjectID", item.Item2), ("StartDate", "20240101"), ("EndDate", "99991231"));
+            foreach (var link in new[] { ("O", "G36O1", "O", "G36O2"), ("O", "G36O2", "P", "G36P3") })
+                Row("PHROM0002", ("ObjectClass", link.Item1), ("ObjectID", link.Item2), ("RelationshipDirectory", "A"), ("RelationshipType", "001"),
+                    ("StartDate", "20240101"), ("EndDate", "99991231"), ("Sequence", 1), ("RelationshipClass", link.Item3), ("RelationshipObject", link.Item4));
+            AuthField("G36ORMOBJ", "ObjectID");
+            Grant("g36orm1", "G36ORMROLE", "G36ORMOBJ", "ObjectID", "G36O1");
+            String token = DatabaseFixture.Login("g36orm1");
+            var units = new List<Dictionary<String, Object>>();
+            var positions = new List<Dictionary<String, Object>>();
+            var denied = new List<Dictionary<String, Object>>();
+            String total = "";
+
+            new ORM().SearchByObjectValidation("20240601", "99991231", "", "O", "O", "", "", "G36ORMOBJ", "ORGSTRUCT", "1", "0", "100000", token, ref units, ref total);
+            new ORM().SearchByObjectValidation("20240601", "99991231", "G36P3", "P", "P", "", "", "G36ORMOBJ", "ORGSTRUCT", "1", "0", "100", token, ref positions, ref total);
+            new ORM().SearchByObjectValidation("20240601", "99991231", "", "O", "O", "", "", "G36ORMOBJ", "ORGSTRUCT", "1", "0", "100", DatabaseFixture.Login("g36orm2"), ref denied, ref total);
+
+            Assert.Equal(new[] { "G36O1", "G36O2" }, units.Select(x => x["ObjectID"].ToString()).OrderBy(x => x));
+            Assert.Single(positions);
+            Assert.Empty(denied);
+            Assert.Equal("*", Assert.Single(new ORM().GetORMAutorization("O", "", token))["ObjectID"]);
+        }
+
+        [Fact]
         public void ExportMassUserResultGivesJsonRowsInTableColumns()
         {
             String error = "";

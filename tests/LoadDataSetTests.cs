@@ -74,8 +74,9 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("today()", wizard["StartDate"]);
             Assert.Equal("", wizard["Amount"]);
             Assert.Equal(new[] { "PTESTMD", "PTESTMD2" }, tables.Select(x => x["TableName"].ToString()));
-            Assert.Equal(new[] { "Hiring", "First", "Second" }, labels.Select(x => x["LabelName"].ToString()));
+            Assert.Equal("Hiring", labels[0]["LabelName"]);
             Assert.Equal("PHRPA0015", labels[0]["TableName"]);
+            Assert.Equal(new List<String> { "First", "Second" }, Values(labels.Skip(1), "LabelName"));
         }
 
         [Fact]

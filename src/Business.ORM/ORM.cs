@@ -126,5 +126,60 @@ namespace SoldeVex.PriveBex.Business.ORM
         }
 
         #endregion
+
+        #region structure
+
+        /// <summary>
+        /// The PHROM0002 rows that match the clauses.
+        /// </summary>
+        public List<OrmRelationship> GetOrmRelationship(List<WhereClause> whereClauses)
+        {
+            return db.GetData("PHROM0002", whereClauses)
+                .Select(x => new OrmRelationship { Sequence = Convert.ToInt32(x["Sequence"]), EndDate = x["EndDate"].ToString() }).ToList();
+        }
+
+        public String GetCostCenter(String objectId, String objectClass, String date)
+        {
+            return GetCostCenter(objectId, objectClass, date, false);
+        }
+
+        /// <summary>
+        /// The cost centre of the object on the date: its own (PHROM0006.CostCenter), else, unless ownOnly, that of
+        /// the object it belongs to (PHROM0002 direction B, type 001), upwards. "" when there is none.
+        /// </summary>
+        public String GetCostCenter(String objectId, String objectClass, String date, Boolean ownOnly)
+        {
+            while (!String.IsNullOrEmpty(objectId))
+            {
+                List<WhereClause> where = ObjectOn(objectId, objectClass, date);
+                Dictionary<String, Object> own = db.GetData("PHROM0006", where).FirstOrDefault();
+                if (own != null && own["CostCenter"].ToString() != String.Empty)
+                    return own["CostCenter"].ToString();
+                if (ownOnly)
+                    break;
+
+                where = ObjectOn(objectId, objectClass, date);
+                where.Add(new WhereClause { FieldName = "RelationshipDirectory", Operator = WhereClauseOperator.Equal, TargetValue = "B" });
+                where.Add(new WhereClause { FieldName = "RelationshipType", Operator = WhereClauseOperator.Equal, TargetValue = "001" });
+                Dictionary<String, Object> parent = db.GetData("PHROM0002", where).FirstOrDefault();
+                if (parent == null)
+                    break;
+                objectId = parent["RelationshipObject"].ToString();
+                objectClass = parent["RelationshipClass"].ToString();
+            }
+            return String.Empty;
+        }
+
+        private static List<WhereClause> ObjectOn(String objectId, String objectClass, String date)
+        {
+            List<WhereClause> where = new List<WhereClause>();
+            where.Add(new WhereClause { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = objectClass });
+            where.Add(new WhereClause { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = objectId });
+            where.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanEqual, TargetValue = date });
+            where.Add(new WhereClause { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanEqual, TargetValue = date });
+            return where;
+        }
+
+        #endregion
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 
+using SoldeVex.PriveBex.Core.Util;
 using SoldeVex.PriveBex.Data.Access;
 
 namespace SoldeVex.PriveBex.HR.SysData
@@ -50,6 +51,66 @@ namespace SoldeVex.PriveBex.HR.SysData
             List<WhereClause> whereClauses = new List<WhereClause>();
             whereClauses.Add(new WhereClause() { FieldName = "ActionCode", Operator = WhereClauseOperator.Equal, TargetValue = actionCode });
             return db.GetData("SDATAACTIONMETHOD", whereClauses).OrderBy(x => Convert.ToInt32(x["Sequence"])).ToList();
+        }
+
+        #endregion
+
+        #region number range
+
+        /// <summary>
+        /// Takes the next object ID of the class from its number range (PCMEPORMOBJ.LastID, zero-padded to
+        /// the width of the stored value) and stores it as the new LastID.
+        /// </summary>
+        public static String GetORMID(String objectClass, String userName)
+        {
+            IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses.Add(new WhereClause() { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = objectClass });
+            String lastId = db.GetData("PCMEPORMOBJ", whereClauses).First()["LastID"].ToString();
+            String objectId = (Int64.Parse(lastId) + 1).ToString().PadLeft(lastId.Length, '0');
+
+            List<SolreraDataField> fields = new List<SolreraDataField>();
+            fields.Add(new SolreraDataField() { FieldName = "LastID", FieldDataType = DataType.String, DataValue = objectId });
+            fields.Add(new SolreraDataField() { FieldName = "ChangeBy", FieldDataType = DataType.String, DataValue = userName });
+            fields.Add(new SolreraDataField() { FieldName = "ChangeDate", FieldDataType = DataType.String, DataValue = DateConverter.Instance.DatetimeToDateStrDB14(DateTime.Now) });
+            db.UpdateData("PCMEPORMOBJ", fields, whereClauses);
+            return objectId;
+        }
+
+        /// <summary>
+        /// Takes the next ID of an ERP table from its document number range (PCMBSENTERPRISENUMBERDOC.CurrentID,
+        /// zero-padded to the width of the stored value) and stores it as the new CurrentID.
+        /// </summary>
+        public static String GetERPIID(String tableName, String userName)
+        {
+            IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses.Add(new WhereClause() { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName });
+            Dictionary<String, Object> range = db.GetData("PCMBSENTERPRISENUMBERDOC", whereClauses).First();
+            String currentId = range["CurrentID"].ToString();
+            String nextId = (Int64.Parse(currentId) + 1).ToString().PadLeft(currentId.Length, '0');
+
+            whereClauses.Add(new WhereClause() { FieldName = "FieldName", Operator = WhereClauseOperator.Equal, TargetValue = range["FieldName"] });
+            List<SolreraDataField> fields = new List<SolreraDataField>();
+            fields.Add(new SolreraDataField() { FieldName = "CurrentID", FieldDataType = DataType.String, DataValue = nextId });
+            fields.Add(new SolreraDataField() { FieldName = "ChangeBy", FieldDataType = DataType.String, DataValue = userName });
+            fields.Add(new SolreraDataField() { FieldName = "ChangeDate", FieldDataType = DataType.String, DataValue = DateConverter.Instance.DatetimeToDateStrDB14(DateTime.Now) });
+            db.UpdateData("PCMBSENTERPRISENUMBERDOC", fields, whereClauses);
+            return nextId;
+        }
+
+        #endregion
+
+        #region employee
+
+        /// <summary>
+        /// True when the employee has been hired, that is, has a hiring record (PHRPA0015).
+        /// </summary>
+        public static Boolean isEmpHired(IDatabase db, String employeeId)
+        {
+            List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses.Add(new WhereClause() { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = employeeId });
+            return db.GetData("PHRPA0015", whereClauses).Any();
         }
 
         #endregion

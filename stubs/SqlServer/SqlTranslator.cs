@@ -16,6 +16,8 @@ namespace SqlServerStandIn
     {
         private const String Now = "strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')";
         private readonly TsqlEngine engine;
+        // While a join condition is written: its unqualified columns and the table each belongs to (null: in several).
+        private Dictionary<String, String> joinColumns;
 
         public SqlTranslator(TsqlEngine engine)
         {
@@ -98,6 +100,20 @@ namespace SqlServerStandIn
 
         private String Spec(QuerySpecification spec)
         {
+            Dictionary<String, String> outer = joinColumns;
+            joinColumns = null;
+            try
+            {
+                return SpecText(spec);
+            }
+            finally
+            {
+                joinColumns = outer;
+            }
+        }
+
+        private String SpecText(QuerySpecification spec)
+        {
             StringBuilder sql = new StringBuilder("SELECT ");
             if (spec.UniqueRowFilter == UniqueRowFilter.Distinct) sql.Append("DISTINCT ");
             sql.Append(Join(spec.SelectElements, SelectElement));
@@ -155,11 +171,56 @@ namespace SqlServerStandIn
                     String kind = join.QualifiedJoinType == QualifiedJoinType.Inner ? " INNER JOIN "
                         : join.QualifiedJoinType == QualifiedJoinType.LeftOuter ? " LEFT JOIN "
                         : join.QualifiedJoinType == QualifiedJoinType.RightOuter ? " RIGHT JOIN " : " FULL JOIN ";
-                    return Table(join.FirstTableReference) + kind + JoinRight(join.SecondTableReference) + " ON " + Bool(join.SearchCondition);
+                    return Table(join.FirstTableReference) + kind + JoinRight(join.SecondTableReference) + " ON " + On(join);
                 case UnqualifiedJoin cross when cross.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
                     return Table(cross.FirstTableReference) + " CROSS JOIN " + JoinRight(cross.SecondTableReference);
                 case JoinParenthesisTableReference parenthesis: return "(" + Table(parenthesis.Join) + ")";
                 default: throw NotSupported(table, "this table reference");
+            }
+        }
+
+        /// <summary>
+        /// A join condition bound as SQL Server binds it: an unqualified column is looked up in the tables of this join
+        /// only (SQLite looks in the whole FROM clause, where a table joined later can make it ambiguous).
+        /// </summary>
+        private String On(QualifiedJoin join)
+        {
+            Dictionary<String, String> outer = joinColumns;
+            List<(String Qualifier, String Table)> tables = new List<(String, String)>();
+            Dictionary<String, String> columns = JoinTables(join, tables) ? new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase) : null;
+            foreach (var table in tables)
+            {
+                List<String> names = columns == null ? null : engine.Columns(table.Table);
+                if (names == null || names.Count == 0)
+                {
+                    columns = null;
+                    break;
+                }
+                foreach (String name in names)
+                    columns[name] = columns.ContainsKey(name) ? null : table.Qualifier;
+            }
+            joinColumns = columns;
+            try
+            {
+                return Bool(join.SearchCondition);
+            }
+            finally
+            {
+                joinColumns = outer;
+            }
+        }
+
+        /// <summary>Collects the named tables of a join; false when it holds another kind of table source.</summary>
+        private static Boolean JoinTables(TableReference table, List<(String, String)> tables)
+        {
+            switch (table)
+            {
+                case NamedTableReference named:
+                    tables.Add((named.Alias?.Value ?? named.SchemaObject.BaseIdentifier.Value, named.SchemaObject.BaseIdentifier.Value));
+                    return true;
+                case JoinTableReference join: return JoinTables(join.FirstTableReference, tables) & JoinTables(join.SecondTableReference, tables);
+                case JoinParenthesisTableReference parenthesis: return JoinTables(parenthesis.Join, tables);
+                default: return false;
             }
         }
 
@@ -216,7 +277,11 @@ namespace SqlServerStandIn
             {
                 case null:
                 case NullLiteral _: return "NULL";
-                case ColumnReferenceExpression column: return column.ColumnType == ColumnType.Wildcard ? "*" : ColumnName(column.MultiPartIdentifier);
+                case ColumnReferenceExpression column:
+                    if (column.ColumnType == ColumnType.Wildcard) return "*";
+                    if (joinColumns != null && column.MultiPartIdentifier.Count == 1 && joinColumns.TryGetValue(Last(column.MultiPartIdentifier), out String qualifier) && qualifier != null)
+                        return Q(qualifier) + "." + ColumnName(column.MultiPartIdentifier);
+                    return ColumnName(column.MultiPartIdentifier);
                 case IntegerLiteral integer: return Int64.TryParse(integer.Value, out Int64 number) ? number.ToString() : integer.Value;
                 case NumericLiteral _:
                 case RealLiteral _: return ((Literal)expression).Value;

@@ -239,6 +239,19 @@ namespace SqlServerStandIn
 
         public Object Value(String name) => vars.TryGetValue(VariableName(name), out Object value) ? value : null;
 
+        /// <summary>The column names of a table or view (none when there is no such object).</summary>
+        public List<String> Columns(String table)
+        {
+            List<String> names = new List<String>();
+            using (SqliteCommand command = db.Command("SELECT name FROM pragma_table_info(?1)", table))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                    names.Add(reader.GetString(0));
+            }
+            return names;
+        }
+
         /// <summary>Sets a variable, converting the value to its declared type as SQL Server does.</summary>
         private void Assign(String name, DataTypeReference type, Object value)
         {

@@ -1,0 +1,216 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using SoldeVex.PriveBex.Core.Application.Message;
+using SoldeVex.PriveBex.Core.Security;
+using SoldeVex.PriveBex.Data.Access;
+using SoldeVex.PriveBex.Service.Data.Contract;
+using Xunit;
+
+namespace SoldeVex.PriveBex.Data.Element.Tests
+{
+    public class UploadDataTests : IClassFixture<DatabaseFixture>
+    {
+        private readonly String token;
+
+        public UploadDataTests()
+        {
+            // PA_IMPORT limits the employees and OM_IMPORT the org objects a user may upload; this user may upload all.
+            if (!Rows("PCUSTAUTHORIZATIONOBJECT", "AuthorizationObjectId", "PA_IMPORT").Any())
+            {
+                Row("PCUSTAUTHORIZATIONOBJECT", ("AuthorizationObjectId", "PA_IMPORT"), ("FieldName", "EmployeeID"));
+                Row("PCUSTAUTHORIZATIONOBJECT", ("AuthorizationObjectId", "OM_IMPORT"), ("FieldName", "ObjectID"));
+            }
+            token = Session("*", "*");
+        }
+
+        #region helper
+
+        private static void Row(String table, params (String, Object)[] values)
+        {
+            DatabaseFixture.Insert(table, values.ToDictionary(x => x.Item1, x => x.Item2));
+        }
+
+        private static List<Dictionary<String, Object>> Rows(String table, String field, Object value)
+        {
+            var where = new List<WhereClause> { new WhereClause { FieldName = field, Operator = WhereClauseOperator.Equal, TargetValue = value } };
+            return DatabaseFactory.Create().GetData(table, where).ToList();
+        }
+
+        /// <summary>A new user whose role grants these employees (PA_IMPORT) and org objects (OM_IMPORT).</summary>
+        private static String Session(String employees, String objects)
+        {
+            String user = "up" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Row("SUSERPROFILE", ("UserName", user), ("RoleId", user));
+            Row("PCUSTPROFILE", ("RoleId", user), ("AuthorizationObjectId", "PA_IMPORT"), ("FieldName", "EmployeeID"), ("FieldValue", employees));
+            Row("PCUSTPROFILE", ("RoleId", user), ("AuthorizationObjectId", "OM_IMPORT"), ("FieldName", "ObjectID"), ("FieldValue", objects));
+            return DatabaseFixture.Login(user);
+        }
+
+        /// <summary>A hired employee, current in every table the employee list (PDSEMP0002) joins.</summary>
+        private static void Employee(String id)
+        {
+            foreach (String table in new[] { "PHRPA0001", "PHRPA0002", "PHRPA0003" })
+                Row(table, ("EmployeeID", id), ("StartDate", "20000101"), ("EndDate", "99991231"));
+            Row("PHRPA0015", ("EmployeeID", id), ("HiringDate", "20000101"));
+        }
+
+        private static String[] Fields(String table)
+        {
+            return DatabaseFactory.Create().GetTableStructure(table).Select(x => x.FieldName).ToArray();
+        }
+
+        /// <summary>The cells of one line under header: the given values, "" elsewhere.</summary>
+        private static String[] Line(String[] header, params (String Field, String Value)[] values)
+        {
+            return header.Select(h => values.Where(v => v.Field == h).Select(v => v.Value).FirstOrDefault() ?? "").ToArray();
+        }
+
+        /// <summary>A workbook file with one sheet per (name, lines); the first line is the header.</summary>
+        private static String Workbook(params (String Name, String[][] Lines)[] sheets)
+        {
+            IWorkbook workbook = new XSSFWorkbook();
+            foreach (var item in sheets)
+            {
+                ISheet sheet = workbook.CreateSheet(item.Name);
+                for (Int32 r = 0; r < item.Lines.Length; r++)
+                {
+                    IRow row = sheet.CreateRow(r);
+                    for (Int32 c = 0; c < item.Lines[r].Length; c++)
+                        row.CreateCell(c).SetCellValue(item.Lines[r][c]);
+                }
+            }
+            String path = Path.Combine(AppContext.BaseDirectory, Guid.NewGuid().ToString("N") + ".xlsx");
+            using (FileStream stream = File.Create(path))
+                workbook.Write(stream);
+            return path;
+        }
+
+        /// <summary>A workbook of the table's own columns (all of them unless header is given) and these lines.</summary>
+        private static String Workbook(String table, String[] header, params (String, String)[][] lines)
+        {
+            header = header ?? Fields(table);
+            return Workbook((table, new[] { header }.Concat(lines.Select(x => Line(header, x))).ToArray()));
+        }
+
+        private UploadResult UploadMD(String table, Boolean simulate, String[] header, params (String, String)[][] lines)
+        {
+            SolreraMessage message = new SolreraMessage();
+            return UploadData.Instance.UploadMDDataExecute(table, Workbook(table, header, lines), token, false, simulate, ref message);
+        }
+
+        /// <summary>The per-row results as dictionaries (the uploads return anonymous objects).</summary>
+        private static List<Dictionary<String, Object>> Results(UploadResult result)
+        {
+            return ((IEnumerable)result.data).Cast<Object>()
+                .Select(x => x as Dictionary<String, Object> ?? x.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(x))).ToList();
+        }
+
+        private static String[] Statuses(UploadResult result, String key = "MessageID")
+        {
+            return Results(result).Select(x => x["Status"] + " " + x[key]).Select(x => x.Trim()).ToArray();
+        }
+
+        #endregion
+
+        #region J38 org structure
+
+        [Fact]
+        public void UploadORMDataExecuteSavesOrgUnitsAndPositions()
+        {
+            Row("PHROM0001", ("ObjectClass", "O"), ("ObjectID", "19000001"), ("StartDate", "20000101"), ("EndDate", "99991231"), ("Abbreviation", "HO"));
+            String session = Session("", "19000001");
+            String[] header = { "RecordNo", "ParentRecordNo", "StartDate", "EndDate", "ObjectID", "ObjectClass", "ParentObjectID", "ParentObjectClass", "Abbreviation", "Description", "PositionHead" };
+            String path = Workbook(("ORM", new[] { header,
+                new[] { "1", "", "20240101", "99991231", "", "O", "19000001", "O", "SALES", "Sales", "" },
+                new[] { "2", "1", "20240101", "99991231", "", "P", "", "O", "SMGR", "Sales manager", "1" },
+                new[] { "3", "", "20240101", "99991231", "", "O", "", "", "ROOT", "Other root", "" } }));
+
+            List<Dictionary<String, Object>> saved = null;
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                SolreraMessage message = new SolreraMessage();
+                UploadResult result = UploadData.Instance.UploadORMDataExecute("PDSORMUPLOAD", "ORM", path, session, false, simulate, ref message);
+
+                Assert.Equal(new[] { "Success", "Success", "Error ORMUPLOADAUTH" }, Statuses(result));
+                Assert.Equal(simulate ? 0 : 1, Rows("PHROM0001", "Abbreviation", "SALES").Count);
+                saved = Results(result);
+            }
+            // The unit hangs under the parent given by ID, the position under the unit of row 1.
+            String unit = saved[0]["ID"].ToString(), position = saved[1]["ID"].ToString();
+            Assert.Contains(Rows("PHROM0002", "ObjectID", "19000001"), x => x["RelationshipObject"].ToString() == unit);
+            Assert.Contains(Rows("PHROM0002", "ObjectID", unit), x => x["RelationshipObject"].ToString() == position);
+            Assert.Equal("1", Rows("PHROM0001", "ObjectID", position).Single()["PositionHead"]);
+        }
+
+        #endregion
+
+        #region J39 pictures and documents
+
+        [Fact]
+        public void UploadMassPictureSavesPicturesAndDocuments()
+        {
+            foreach (String id in new[] { "MP1", "MP2", "MP3" })
+                Employee(id);
+            String session = Session("MP1,MP2", "");
+            String pictures = Path.Combine(AppContext.BaseDirectory, "mp" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pictures);
+            File.WriteAllBytes(Path.Combine(pictures, "MP1.jpg"), new Byte[] { 1, 2, 3 });
+            File.WriteAllBytes(Path.Combine(pictures, "MP2.png"), new Byte[1000001]);
+            File.WriteAllBytes(Path.Combine(pictures, "MP2.exe"), new Byte[] { 4 });
+            File.WriteAllBytes(Path.Combine(pictures, "MP3.jpg"), new Byte[] { 5 });
+            String documents = pictures + "doc";
+            Directory.CreateDirectory(documents);
+            File.WriteAllBytes(Path.Combine(documents, "MP1.pdf"), new Byte[] { 6 });
+
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                String[] result = Results(UploadData.Instance.UploadMassPicture(pictures, "01", session, false, simulate))
+                    .Select(x => x["EmployeeID"] + " " + x["Status"] + " " + x["Notes"]).OrderBy(x => x).ToArray();
+
+                Assert.Equal(new[] { "MP1 success ", "MP2 failed " + GetMessage.Get("BSMAXFILE", "EN").text, "MP2 failed System not supported .exe",
+                    "MP3 failed " + GetMessage.GetMessageWithParam("MDCKAUTHORIZATION", "EN", "EmployeeID $MP3").text }.OrderBy(x => x), result);
+                Assert.Equal(simulate ? 0 : 1, Rows("SFILECATALOG", "FileName", "MP1.jpg").Count);
+                Assert.Equal(simulate ? "" : "MP1.jpg", Rows("PHRPA0001", "EmployeeID", "MP1").Single()["Picture"]);
+            }
+            Dictionary<String, Object> picture = Rows("SFILECATALOG", "FileName", "MP1.jpg").Single();
+            Assert.Equal("image/jpg", picture["ContentType"]);
+            Assert.Equal(new Byte[] { 1, 2, 3 }, picture["FileData"]);
+            Assert.Equal(picture["Id"].ToString(), Rows("PHRPA0001", "EmployeeID", "MP1").Single()["FileID"].ToString());
+
+            Assert.Equal("success", Results(UploadData.Instance.UploadMassPicture(documents, "02", session, false, false)).Single()["Status"]);
+            Dictionary<String, Object> document = Rows("PHRPA0037", "EmployeeID", "MP1").Single();
+            Assert.Equal(new Object[] { "02", "MP1.pdf", "99991231" }, new[] { document["FileType"], document["FileName"], document["EndDate"] });
+            Assert.Equal(Rows("SFILECATALOG", "FileName", "MP1.pdf").Single()["Id"].ToString(), document["FileID"].ToString());
+        }
+
+        #endregion
+
+        #region J40 org master-data types
+
+        [Fact]
+        public void UploadORMMDTypeSavesTableOfObjects()
+        {
+            Row("PHROM0001", ("ObjectClass", "P"), ("ObjectID", "29000001"), ("StartDate", "20000101"), ("EndDate", "99991231"), ("Abbreviation", "POS1"));
+            String path = Workbook("PHROM0006", null,
+                new[] { ("ObjectClass", "P"), ("ObjectID", "29000001"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("Job", "J1"), ("VacancyStatus", "V") },
+                new[] { ("ObjectClass", "P"), ("ObjectID", "29000009"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("Job", "J1"), ("VacancyStatus", "V") });
+
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                SolreraMessage message = new SolreraMessage();
+                UploadResult result = UploadData.Instance.UploadORMMDType("PHROM0006", path, token, false, simulate, ref message);
+
+                Assert.Equal(new[] { "Success", "Error ORMUPLOADAUTH" }, Statuses(result));
+                Assert.Equal(simulate ? 0 : 1, Rows("PHROM0006", "ObjectID", "29000001").Count);
+            }
+            Assert.Equal("J1", Rows("PHROM0006", "ObjectID", "29000001").Single()["Job"]);
+        }
+
+        #endregion
+    }
+}
