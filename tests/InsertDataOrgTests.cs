@@ -230,6 +230,32 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         [Fact]
+        public void AutoSplitRecOMDataForPositionMD_UnitDataGivesHoldersTheirPositionsOrInheritedCostCentre()
+        {
+            String root = Insert("O", "CCROOT");
+            String unit = Insert("O", "CCUNIT", root);
+            String own = Insert("P", "CCOWN", unit);
+            String plain = Insert("P", "CCPLAIN", unit);
+            DatabaseFixture.Insert("PHROM0006", new Dictionary<String, Object> { { "ObjectClass", "O" }, { "ObjectID", root }, { "StartDate", "20230101" }, { "EndDate", "99991231" }, { "CostCenter", "CC5" } });
+            DatabaseFixture.Insert("PHROM0006", new Dictionary<String, Object> { { "ObjectClass", "P" }, { "ObjectID", own }, { "StartDate", "20230101" }, { "EndDate", "99991231" }, { "CostCenter", "CC7" } });
+            foreach (var holder in new[] { ("E601", own), ("E602", plain) })
+            {
+                Link("P", holder.Item2, "A", "003", "E", holder.Item1);
+                DatabaseFixture.Insert("PHRPA0002", Stamped(new Dictionary<String, Object> { { "EmployeeID", holder.Item1 }, { "StartDate", "20230101" },
+                    { "EndDate", "99991231" }, { "Position", holder.Item2 }, { "Job", "" }, { "CostCenter", "CC1" }, { "Organization", unit } }));
+            }
+            Dictionary<String, Object> row = Stamped(new Dictionary<String, Object> { { "ObjectClass", "O" }, { "ObjectID", unit }, { "StartDate", "20240301" },
+                { "EndDate", "99991231" }, { "CostCenter", "" }, { "InitStartDate", "" }, { "InitEndDate", "" } });
+            SolreraMessage message;
+
+            Maintain("PHROM0006", row, ActionSave.Insert, out message, root);
+
+            Assert.Null(message.text);
+            Assert.Equal(new[] { "CC1", "CC7" }, Rows("PHRPA0002", ("EmployeeID", "E601")).OrderBy(x => x["StartDate"].ToString()).Select(x => x["CostCenter"]));
+            Assert.Equal(new[] { "CC1", "CC5" }, Rows("PHRPA0002", ("EmployeeID", "E602")).OrderBy(x => x["StartDate"].ToString()).Select(x => x["CostCenter"]));
+        }
+
+        [Fact]
         public void UpdateRelationEmpToObject_LinksAnEmployeeAndMovesTheLink()
         {
             IDatabase db = DatabaseFactory.Create();

@@ -212,5 +212,88 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         #endregion
+
+        #region J41 master data
+
+        private static readonly String[] Hiring = { "EmployeeID", "HiringDate", "FullName", "Gender", "BirthDate" };
+
+        [Fact]
+        public void UploadMDDataExecuteSavesEveryKindOfMasterData()
+        {
+            Employee("MD1");
+            Row("PCMFICOMPCOA", ("CompanyID", "C1"), ("COAID", "COA1"));
+            var uploads = new (String Table, String[] Header, (String, String)[] Line, Func<Int32> Saved)[]
+            {
+                ("PHRPA0015", Hiring, new[] { ("HiringDate", "20240101"), ("FullName", "Ann Lee"), ("Gender", "02"), ("BirthDate", "19900101") },
+                    () => Rows("PHRPA0001", "FullName", "Ann Lee").Count),
+                ("PCMFILOCOAGL", null, new[] { ("GlAccount", "610000"), ("COAID", "COA1"), ("Description", "Salaries") },
+                    () => Rows("PCMFILOCOAGL", "GlAccount", "610000").Count),
+                ("PHRPYCU0300", null, new[] { ("WageTypeDefinition", "1000"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("Valuation", "I1") },
+                    () => Rows("PHRPYCU0300", "WageTypeDefinition", "1000").Count),
+                ("PTRFICOMPACCBALANCE", null, new[] { ("FiscalYear", "2024"), ("FiscalPeriod", "01"), ("CompanyID", "C1"), ("GlAccount", "610000"),
+                    ("BusinessUnit", "BU1"), ("CostCenter", "CC1"), ("SLType", "S"), ("SLID", "SL1"), ("Debit", "100") },
+                    () => Rows("PTRFICOMPACCBALANCE", "SLID", "SL1").Count),
+                ("PMDSL0001", null, new[] { ("Description", "Vendor A") }, () => Rows("PMDSL0001", "Description", "Vendor A").Count),
+                ("PHRPA0002", null, new[] { ("EmployeeID", "MD1"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("CompanyID", "C1") },
+                    () => Rows("PHRPA0002", "CompanyID", "C1").Count)
+            };
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                foreach (var upload in uploads)
+                {
+                    Assert.Equal("Success", Statuses(UploadMD(upload.Table, simulate, upload.Header, upload.Line)).Single());
+                    Assert.Equal(simulate ? 0 : 1, upload.Saved());
+                }
+            }
+            // Hiring numbers the employee and starts the personal data on the hiring date; hiring again replaces the row.
+            String hired = Rows("PHRPA0001", "FullName", "Ann Lee").Single()["EmployeeID"].ToString();
+            Assert.Equal("20240101", Rows("PHRPA0015", "EmployeeID", hired).Single()["HiringDate"]);
+            Assert.Equal("Success", Statuses(UploadMD("PHRPA0015", false, Hiring, new[] { ("EmployeeID", hired), ("HiringDate", "20240201"), ("FullName", "Ann Lee") })).Single());
+            Assert.Equal("20240201", Rows("PHRPA0015", "EmployeeID", hired).Single()["HiringDate"]);
+            // The GL account reaches the companies of its chart; the sub-ledger gets the next number.
+            Assert.Equal("Salaries", Rows("PCMFICOMPGL", "GlAccount", "610000").Single()["Description"]);
+            Assert.Equal("0000000001", Rows("PMDSL0001", "Description", "Vendor A").Single()["SubLedgerID"]);
+            Assert.Equal(new[] { "20000101-20231231", "20240101-99991231" },
+                Rows("PHRPA0002", "EmployeeID", "MD1").Select(x => x["StartDate"] + "-" + x["EndDate"]).OrderBy(x => x));
+
+            // Project engagements: an open row (no request) is replaced, one under a request is kept.
+            Row("PROJECTENGAGEMENT", ("Assignment_Code", "A1"), ("AP", "01"), ("Description", "Old"));
+            Row("PROJECTENGAGEMENT", ("Assignment_Code", "A2"), ("AP", "01"), ("Description", "Old"), ("RequestID", "R1"));
+            UploadResult projects = UploadMD("PROJECTENGAGEMENT", false, null, new[] { ("Assignment_Code", "A1"), ("AP", "01"), ("Description", "New") },
+                new[] { ("Assignment_Code", "A2"), ("AP", "01"), ("Description", "New") }, new[] { ("Assignment_Code", "A3"), ("AP", "01"), ("Description", "New") });
+            Assert.Equal(new[] { "Success", "Error / Already Axist", "Success" }, Statuses(projects));
+            Assert.Equal(new[] { "New", "Old", "New" }, new[] { "A1", "A2", "A3" }.Select(x => Rows("PROJECTENGAGEMENT", "Assignment_Code", x).Single()["Description"]));
+        }
+
+        [Fact]
+        public void UploadMDDataExecuteReportsEachRowsErrors()
+        {
+            // A template column missing stops the upload before any row.
+            UploadResult missing = UploadMD("PHRPYCU0300", false, Fields("PHRPYCU0300").Where(x => x != "Valuation").ToArray(), new[] { ("WageTypeDefinition", "2000") });
+            Assert.Empty(Results(missing));
+            Assert.Equal("000005", missing.message.id);
+            Assert.Empty(Rows("PHRPYCU0300", "WageTypeDefinition", "2000"));
+
+            // Every row is checked on its own: a bad date and a value outside the fixed list do not stop the good row.
+            UploadResult rows = UploadMD("PHRPYCU0300", false, null,
+                new[] { ("WageTypeDefinition", "2001"), ("StartDate", "20241301"), ("EndDate", "99991231"), ("Valuation", "I1") },
+                new[] { ("WageTypeDefinition", "2002"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("Valuation", "X9") },
+                new[] { ("WageTypeDefinition", "2003"), ("StartDate", "20240101"), ("EndDate", "99991231"), ("Valuation", "I2") });
+            Assert.Equal(new[] { "1 Error MDDATE", "2 Error MDCKCOMBO", "3 Success" }, Results(rows).Select(x => (x["No"] + " " + x["Status"] + " " + x["MessageID"]).Trim()));
+            Assert.Equal(new[] { 0, 0, 1 }, new[] { "2001", "2002", "2003" }.Select(x => Rows("PHRPYCU0300", "WageTypeDefinition", x).Count));
+
+            // A sub-ledger row that fails its check leaves the stored row alone.
+            Row("PMDSL0001", ("SubLedgerID", "SL0099"), ("Description", "Kept"));
+            Assert.Equal("Error MDCKLENGTH", Statuses(UploadMD("PMDSL0001", false, null, new[] { ("SubLedgerID", "SL0099"), ("Description", new String('x', 256)) })).Single());
+            Assert.Equal("Kept", Rows("PMDSL0001", "SubLedgerID", "SL0099").Single()["Description"]);
+
+            // The employee authorization compares whole IDs: E10 does not let E1 through.
+            SolreraMessage message = new SolreraMessage();
+            String path = Workbook("PHRPA0015", Hiring, new[] { ("EmployeeID", "E1"), ("HiringDate", "20240101"), ("FullName", "Bo Kim") });
+            Assert.Equal("Error MDCKAUTHORIZATION", Statuses(UploadData.Instance.UploadMDDataExecute("PHRPA0015", path, Session("E10", ""), false, false, ref message)).Single());
+            Assert.Empty(Rows("PHRPA0015", "EmployeeID", "E1"));
+        }
+
+        #endregion
     }
 }
