@@ -297,22 +297,16 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         [Fact]
-        public void UpdateRelationORMRelateToMD_TerminationOnlyEndsTheLink()
+        public void UpdateRelationORMRelateToMD_TerminationOnlyEndsTheLinkAndAnApplicantIsLinked()
         {
             Link("P", "P-921", "A", "003", "E", "E400");
             Link("E", "E400", "B", "003", "P", "P-921");
 
             RelateToMD("PHRPA0002", "E400", "P-921", "02");
+            RelateToMD("PHRRC0002", "A500", "P-931", "");
 
             Assert.Equal(new[] { "E400 20230101-20240229" }, Links("P-921", "A", "003"));
             Assert.Equal(new[] { "P-921 20230101-20240229" }, Links("E400", "B", "003"));
-        }
-
-        [Fact]
-        public void UpdateRelationORMRelateToMD_LinksAnApplicantToThePosition()
-        {
-            RelateToMD("PHRRC0002", "A500", "P-931", "");
-
             Assert.Equal(new[] { "A500 20240301-99991231" }, Links("P-931", "A", "004"));
             Assert.Equal(new[] { "P-931 20240301-99991231" }, Links("A500", "B", "004"));
         }

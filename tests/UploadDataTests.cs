@@ -126,9 +126,9 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             String session = Session("", "19000001");
             String[] header = { "RecordNo", "ParentRecordNo", "StartDate", "EndDate", "ObjectID", "ObjectClass", "ParentObjectID", "ParentObjectClass", "Abbreviation", "Description", "PositionHead" };
             String path = Workbook(("ORM", new[] { header,
-                new[] { "1", "", "20240101", "99991231", "", "O", "19000001", "O", "SALES", "Sales", "" },
-                new[] { "2", "1", "20240101", "99991231", "", "P", "", "O", "SMGR", "Sales manager", "1" },
-                new[] { "3", "", "20240101", "99991231", "", "O", "", "", "ROOT", "Other root", "" } }));
+                new[] { "1", "", "20240101", "20251231", "", "O", "19000001", "O", "SALES", "Sales", "" },
+                new[] { "2", "1", "20240101", "20251231", "", "P", "", "O", "SMGR", "Sales manager", "1" },
+                new[] { "3", "", "20240101", "20251231", "", "O", "", "", "ROOT", "Other root", "" } }));
 
             List<Dictionary<String, Object>> saved = null;
             foreach (Boolean simulate in new[] { true, false })
@@ -140,7 +140,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
                 Assert.Equal(simulate ? 0 : 1, Rows("PHROM0001", "Abbreviation", "SALES").Count);
                 saved = Results(result);
             }
-            // The unit hangs under the parent given by ID, the position under the unit of row 1.
+            // The unit hangs under the parent given by ID (found by the period that holds the unit's), the position under the unit of row 1.
             String unit = saved[0]["ID"].ToString(), position = saved[1]["ID"].ToString();
             Assert.Contains(Rows("PHROM0002", "ObjectID", "19000001"), x => x["RelationshipObject"].ToString() == unit);
             Assert.Contains(Rows("PHROM0002", "ObjectID", unit), x => x["RelationshipObject"].ToString() == position);
