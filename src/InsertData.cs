@@ -9,8 +9,6 @@ using SoldeVex.PriveBex.Data.Access;
 using SoldeVex.PriveBex.Business.Core;
 using SoldeVex.PriveBex.Core.Application;
 using SoldeVex.PriveBex.Core.Application.Message;
-using MinovaMessage = SoldeVex.PriveBex.Core.Application.Message.SolreraMessage;
-using MinovaDataField = SoldeVex.PriveBex.Data.Access.SolreraDataField;
 
 namespace SoldeVex.PriveBex.Data.Element
 {
@@ -32,13 +30,13 @@ namespace SoldeVex.PriveBex.Data.Element
 
         #region function
 
-        public void AlterTable(string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure, string Token, ref MinovaMessage errorMessage)
+        public void AlterTable(string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure, string Token, ref SolreraMessage errorMessage)
         {
             // This overload defaults the table type to "01", which changes the physical table.
             AlterTable(tableName, "01", tableForm, tableStructure, Token, ref errorMessage);
         }
 
-        public void AlterTable(string tableName,string tableType, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref MinovaMessage errorMessage)
+        public void AlterTable(string tableName,string tableType, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref SolreraMessage errorMessage)
         {
             IDatabase db = DatabaseFactory.Create();
             List<Dictionary<string, object>> structOnNew = new List<Dictionary<string, object>>();
@@ -81,7 +79,7 @@ namespace SoldeVex.PriveBex.Data.Element
         public void AlterTableWithStructure(IDatabase db, string tableName,string tableType, IEnumerable<Dictionary<string, object>> tableStructure,
             ref List<Dictionary<string, object>> structOnNew, 
             ref List<Dictionary<string, object>> structOnDelete,
-            ref MinovaMessage errorMessage)
+            ref SolreraMessage errorMessage)
         {
             List<WhereClause> whereStruct = new List<WhereClause>();
             whereStruct.Add(new WhereClause()
@@ -241,7 +239,7 @@ namespace SoldeVex.PriveBex.Data.Element
             }
         }
 
-        public void AlterTableFieldStructure(IDatabase db,string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure, List<Dictionary<string, object>> structOnNew, List<Dictionary<string, object>> structOnDelete,string Token, ref MinovaMessage errorMessage)
+        public void AlterTableFieldStructure(IDatabase db,string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure, List<Dictionary<string, object>> structOnNew, List<Dictionary<string, object>> structOnDelete,string Token, ref SolreraMessage errorMessage)
         {
             // The column and key lists of the dictionary tables decide which entries of each row
             // are written and which form the WHERE clause.
@@ -255,7 +253,7 @@ namespace SoldeVex.PriveBex.Data.Element
             try
             {
                 //Update form
-                List<MinovaDataField> dataField = new List<MinovaDataField>();
+                List<SolreraDataField> dataField = new List<SolreraDataField>();
                 List<WhereClause> wh = new List<WhereClause>();
 
                 foreach (Dictionary<string, object> formStr in tableForm)
@@ -279,7 +277,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             // clause.
                             if (!tableFormatField.IsPrimaryKey)
                             {
-                                dataField.Add(new MinovaDataField()
+                                dataField.Add(new SolreraDataField()
                                 {
                                     FieldName = tableFormatField.FieldName,
                                     FieldDataType = tableFormatField.FieldDataType,
@@ -336,7 +334,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     // row intact.
                     Dictionary<string, object> structForm = new Dictionary<string, object>(structStr);
 
-                    List<MinovaDataField> structDataField = new List<MinovaDataField>();
+                    List<SolreraDataField> structDataField = new List<SolreraDataField>();
                     List<WhereClause> structWhere = new List<WhereClause>();
                     foreach (TableKey tableFormatField in tableKeyTableField)
                     {
@@ -363,7 +361,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             if (tableFormatField.FieldName == structForm.Keys.ElementAt(i))
                             {
-                                structDataField.Add(new MinovaDataField()
+                                structDataField.Add(new SolreraDataField()
                                 {
                                     FieldName = structForm.Keys.ElementAt(i),
                                     FieldDataType = DataType.String, // all fields are treated as varchar
@@ -384,7 +382,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         // No copy is made here. TableName and the stamps are written into the row
                         // taken from tableStructure itself.
                         Dictionary<string, object> structForm = newStr;
-                        List<MinovaDataField> structDataField = new List<MinovaDataField>();
+                        List<SolreraDataField> structDataField = new List<SolreraDataField>();
 
                         if (structForm.ContainsKey("TableName"))
                         {
@@ -415,7 +413,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     structForm["ChangeDate"] = DateConverter.Instance.DatetimeToDateStrDB14(DateTime.Now);
                                 }
 
-                                structDataField.Add(new MinovaDataField()
+                                structDataField.Add(new SolreraDataField()
                                 {
                                     FieldName = tableFormatField.FieldName,
                                     FieldDataType = tableFormatField.FieldDataType,
@@ -444,12 +442,12 @@ namespace SoldeVex.PriveBex.Data.Element
 
         #region Tabel Creation, Verification and Registeration
 
-        public void CreateNewTable(string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref MinovaMessage errorMessage)
+        public void CreateNewTable(string tableName, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref SolreraMessage errorMessage)
         {
             // This overload defaults the table type to "01", which creates the physical table.
             CreateNewTable(tableName, "01", tableForm, tableStructure,Token, ref errorMessage);
         }
-        public void CreateNewTable(string tableName,string tableType, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref MinovaMessage errorMessage)
+        public void CreateNewTable(string tableName,string tableType, IEnumerable<Dictionary<string, object>> tableForm, IEnumerable<Dictionary<string, object>> tableStructure,string Token, ref SolreraMessage errorMessage)
         {
             IDatabase db = DatabaseFactory.Create();
 
@@ -487,7 +485,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 ((DbInstance)(db as DatabaseBase).Database).CloseTransaction();
             }
         }
-        public void CreateTableWithStructure(IDatabase db, string tableName,string Token,IEnumerable<Dictionary<string, object>> tableStructure, ref MinovaMessage errorMessage)
+        public void CreateTableWithStructure(IDatabase db, string tableName,string Token,IEnumerable<Dictionary<string, object>> tableStructure, ref SolreraMessage errorMessage)
         {
             List<Access.TableStructure> structureArray = new List<Access.TableStructure>();
             List<Access.TableStructure> indexKeyArray = new List<Access.TableStructure>();
