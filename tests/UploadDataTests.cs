@@ -110,9 +110,10 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
                 .Select(x => x as Dictionary<String, Object> ?? x.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(x))).ToList();
         }
 
-        private static String[] Statuses(UploadResult result, String key = "MessageID")
+        /// <summary>"Status MessageID" of every row.</summary>
+        private static String[] Statuses(UploadResult result)
         {
-            return Results(result).Select(x => x["Status"] + " " + x[key]).Select(x => x.Trim()).ToArray();
+            return Results(result).Select(x => (x["Status"] + " " + x["MessageID"]).Trim()).ToArray();
         }
 
         #endregion
@@ -250,8 +251,13 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("20240101", Rows("PHRPA0015", "EmployeeID", hired).Single()["HiringDate"]);
             Assert.Equal("Success", Statuses(UploadMD("PHRPA0015", false, Hiring, new[] { ("EmployeeID", hired), ("HiringDate", "20240201"), ("FullName", "Ann Lee") })).Single());
             Assert.Equal("20240201", Rows("PHRPA0015", "EmployeeID", hired).Single()["HiringDate"]);
-            // The GL account reaches the companies of its chart; the sub-ledger gets the next number.
+            // The GL account reaches the companies of its chart; uploading it or a balance again replaces the stored row.
             Assert.Equal("Salaries", Rows("PCMFICOMPGL", "GlAccount", "610000").Single()["Description"]);
+            Assert.Equal("Success", Statuses(UploadMD("PCMFILOCOAGL", false, null, new[] { ("GlAccount", "610000"), ("COAID", "COA1"), ("Description", "Wages") })).Single());
+            Assert.Equal("Wages", Rows("PCMFICOMPGL", "GlAccount", "610000").Single()["Description"]);
+            Assert.Equal("Success", Statuses(UploadMD("PTRFICOMPACCBALANCE", false, null, uploads[3].Line.Select(x => x.Item1 == "Debit" ? (x.Item1, "250") : x).ToArray())).Single());
+            Assert.Equal(250m, Convert.ToDecimal(Rows("PTRFICOMPACCBALANCE", "SLID", "SL1").Single()["Debit"]));
+            // The sub-ledger gets the next number of its range; the assignment is split at the uploaded start.
             Assert.Equal("0000000001", Rows("PMDSL0001", "Description", "Vendor A").Single()["SubLedgerID"]);
             Assert.Equal(new[] { "20000101-20231231", "20240101-99991231" },
                 Rows("PHRPA0002", "EmployeeID", "MD1").Select(x => x["StartDate"] + "-" + x["EndDate"]).OrderBy(x => x));
@@ -292,6 +298,77 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             String path = Workbook("PHRPA0015", Hiring, new[] { ("EmployeeID", "E1"), ("HiringDate", "20240101"), ("FullName", "Bo Kim") });
             Assert.Equal("Error MDCKAUTHORIZATION", Statuses(UploadData.Instance.UploadMDDataExecute("PHRPA0015", path, Session("E10", ""), false, false, ref message)).Single());
             Assert.Empty(Rows("PHRPA0015", "EmployeeID", "E1"));
+        }
+
+        #endregion
+
+        #region J42 header and detail sheets
+
+        /// <summary>Creates a table as a caller of InsertData does: the keys first, HeaderSequence and Line as numbers.</summary>
+        private void CreateTable(String table, String[] keys, params String[] fields)
+        {
+            var structure = keys.Select(x => (Name: x, Key: true)).Concat(fields.Select(x => (Name: x, Key: false))).Select(x => new Dictionary<String, Object>
+            {
+                { "TableName", table }, { "FieldName", x.Name }, { "DataType", x.Name == "HeaderSequence" || x.Name == "Line" ? "11" : "10" }, { "Length", "20" },
+                { "Prec", "0" }, { "Scale", "0" }, { "AllowNull", x.Key ? "0" : "1" }, { "IsPrimaryKey", x.Key ? "1" : "0" }, { "IsIdentity", "0" },
+                { "IsIndexKey", "0" }, { "IsDescIndexKey", "0" }
+            });
+            var form = new[] { new Dictionary<String, Object> { { "TableName", table }, { "TableDescription", table }, { "TableType", "01" }, { "TimeConstraint", "" } } };
+            SolreraMessage message = new SolreraMessage();
+            InsertData.Instance.CreateNewTable(table, form, structure, token, ref message);
+            Assert.Null(message.text);
+        }
+
+        [Fact]
+        public void UploadMultiSheetMDDataExecuteLinksDetailsToHeadersByUID()
+        {
+            Employee("MS1");
+            CreateTable("ZUPHEADER", new[] { "EmployeeID", "HeaderSequence" }, "UID", "Title");
+            CreateTable("ZUPDETAIL", new[] { "EmployeeID", "HeaderSequence", "Line" }, "UID", "Amount");
+            String path = Workbook(
+                ("ZUPHEADER", new[] { new[] { "EmployeeID", "HeaderSequence", "UID", "Title" },
+                    new[] { "MS1", "", "U1", "First" }, new[] { "MS1", "", "U2", "Second" }, new[] { "MS9", "", "U3", "Not hired" } }),
+                ("ZUPDETAIL", new[] { new[] { "EmployeeID", "HeaderSequence", "Line", "UID", "Amount" },
+                    new[] { "MS1", "", "1", "U1", "10" }, new[] { "MS1", "", "2", "U1", "20" }, new[] { "MS1", "", "1", "U2", "30" }, new[] { "MS1", "", "1", "U7", "40" } }));
+
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                SolreraMessage message = new SolreraMessage();
+                UploadResult result = UploadData.Instance.UploadMultiSheetMDDataExecute(path, token, false, simulate, ref message);
+
+                Assert.Equal(new[] { "Success", "Success", "Error MD0008", "Success", "Success", "Success", "Error UP0002" }, Statuses(result));
+                Assert.Equal(simulate ? 0 : 2, Rows("ZUPHEADER", "EmployeeID", "MS1").Count);
+            }
+            // The headers are numbered per employee from 1; each detail takes the number of the header with its UID.
+            Assert.Equal(new[] { "1 U1", "2 U2" }, Rows("ZUPHEADER", "EmployeeID", "MS1").Select(x => x["HeaderSequence"] + " " + x["UID"]).OrderBy(x => x));
+            Assert.Equal(new[] { "1 U1 10", "1 U1 20", "2 U2 30" },
+                Rows("ZUPDETAIL", "EmployeeID", "MS1").Select(x => x["HeaderSequence"] + " " + x["UID"] + " " + x["Amount"]).OrderBy(x => x));
+        }
+
+        #endregion
+
+        #region J43 initial payroll cumulatives
+
+        [Fact]
+        public void UploadInitPayCummSavesFourEncryptedRowsPerEmployee()
+        {
+            var cumulative = new[] { ("EmployeeID", "IC1"), ("LastPeriod", "202312"), ("TotReg", "1000"), ("TotIrreg", "200"), ("RegNonTax", "100"),
+                ("PreTaxDed", "50"), ("IrregNonTax", "20"), ("FuncCostReg", "30"), ("FuncCostIrreg", "10"), ("TaxReg", "40"), ("TaxIrreg", "5") };
+            // The second row repeats the employee, so its rows exist already; the third lacks the amounts.
+            String path = Workbook("INITPAYCUM", null, cumulative, cumulative, new[] { ("EmployeeID", "IC2"), ("LastPeriod", "202312") });
+
+            foreach (Boolean simulate in new[] { true, false })
+            {
+                SolreraMessage message = new SolreraMessage();
+                UploadResult result = UploadData.Instance.UploadInitPayCumm("PHRPYTR0301CUM", path, token, false, simulate, ref message);
+
+                Assert.Equal(new[] { "Success", simulate ? "Success" : "Error", "Error" }, Results(result).Select(x => x["Status"]));
+                Assert.Equal(simulate ? 0 : 4, Rows("PHRPYTR0301CUM", "EmployeeID", "IC1").Count);
+            }
+            // Taxable income = total - non-taxable - deductions - function costs; the taxes as given; all encrypted.
+            Assert.Equal(new[] { "9101 820", "9102 170", "9201 40", "9202 5" }, Rows("PHRPYTR0301CUM", "EmployeeID", "IC1")
+                .Select(x => x["WageType"] + " " + SQLUtil.SDE(x["Amount"].ToString(), "ENCRYPTION_KEY_PLACEHOLDER")).OrderBy(x => x));
+            Assert.All(Rows("PHRPYTR0301CUM", "EmployeeID", "IC1"), x => Assert.Equal("2023 12 IDR", x["PayPeriodYear"] + " " + x["PayPeriodMonth"] + " " + x["Currency"]));
         }
 
         #endregion
