@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
+using SoldeVex.PriveBex.Data.Element;
+
 namespace SoldeVex.PriveBex.Data.Core
 {
     /// <summary>
@@ -15,11 +17,7 @@ namespace SoldeVex.PriveBex.Data.Core
 
         private static StoreData instance = null;
 
-        private static readonly String[] sourceTypes = new String[]
-        {
-            "SoldeVex.PriveBex.Data.Element.LoadDataSet",
-            "SoldeVex.PriveBex.Data.Element.LoadStoreData"
-        };
+        private static readonly Type[] sourceTypes = new Type[] { typeof(LoadDataSet), typeof(LoadStoreData) };
 
         public static StoreData Instance
         {
@@ -42,11 +40,8 @@ namespace SoldeVex.PriveBex.Data.Core
         public IEnumerable<Dictionary<String, String>> LoadDataSource(String storeName, Object[] parameters, String token, ref String error)
         {
             List<Dictionary<String, String>> rows = new List<Dictionary<String, String>>();
-            foreach (String typeName in sourceTypes)
+            foreach (Type type in sourceTypes)
             {
-                Type type = typeof(StoreData).Assembly.GetType(typeName);
-                if (type == null)
-                    continue;
                 MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
                     .FirstOrDefault(x => x.Name == storeName && x.GetParameters().Length == parameters.Length);
                 if (method == null)
