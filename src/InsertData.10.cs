@@ -97,13 +97,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     FieldName = "ObjectID",
                     Operator = WhereClauseOperator.Equal,
-                    TargetValue = ParObj
+                    TargetValue = Obj
                 });
                 where.Add(new WhereClause()
                 {
                     FieldName = "ObjectClass",
                     Operator = WhereClauseOperator.Equal,
-                    TargetValue = ParClass
+                    TargetValue = Class
                 });
                 where.Add(new WhereClause()
                 {
@@ -112,7 +112,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     TargetValue = "B"
                 });
 
-                // Reads the parent's direction-B relation records. hisCount is computed but not
+                // Reads the child's direction-B relation records. hisCount is computed but not
                 // read anywhere below.
                 var resultNonHeadCount = db.GetData(entName, where);
 
@@ -144,19 +144,19 @@ namespace SoldeVex.PriveBex.Data.Element
                     UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
 
                 }
-                // New direction-B record: the parent points at the child from StartDate to EndDate
-                // with Sequence 1. N1 lets UpdateUsingTimeconstraint cut off the overlapping
-                // history on the same key.
+                // New direction-B record: the child points at the new parent from StartDate to
+                // EndDate with Sequence 1. N1 lets UpdateUsingTimeconstraint cut the child's link
+                // to the old parent on the same key to the day before StartDate.
                 data.Clear();
                 data.Add("StartDate", StartDate);
                 data.Add("EndDate", EndDate);
-                data.Add("ObjectID", ParObj);
-                data.Add("ObjectClass", ParClass);
+                data.Add("ObjectID", Obj);
+                data.Add("ObjectClass", Class);
                 data.Add("Sequence", 1);
                 data.Add("RelationshipDirectory", "B");
                 data.Add("RelationshipType", rtType);
-                data.Add("RelationshipClass", Class);
-                data.Add("RelationshipObject", Obj);
+                data.Add("RelationshipClass", ParClass);
+                data.Add("RelationshipObject", ParObj);
                 data.Add("CreateBy", oUser.UserName);
                 data.Add("CreateDate", dateDB14);
                 data.Add("ChangeBy", oUser.UserName);
@@ -191,13 +191,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     FieldName = "RelationshipObject",
                     Operator = WhereClauseOperator.Equal,
-                    TargetValue = ParObj
+                    TargetValue = Obj
                 });
                 where.Add(new WhereClause()
                 {
                     FieldName = "RelationshipClass",
                     Operator = WhereClauseOperator.Equal,
-                    TargetValue = ParClass
+                    TargetValue = Class
                 });
                 where.Add(new WhereClause()
                 {
@@ -206,18 +206,20 @@ namespace SoldeVex.PriveBex.Data.Element
                     TargetValue = "A"
                 });
 
-                // Reads the direction-A records of the old parent that point at the new parent.
-                // They are identified by ParObjOld/ParClassOld, not by Obj, so this depends on the
-                // caller passing the old parent values that match stored rows.
+                // Reads the direction-A records of the old parent that point at the child. They are
+                // identified by ParObjOld/ParClassOld, so this depends on the caller passing the
+                // old parent values that match stored rows.
                 var resultHeadCount = db.GetData(entName, where);
 
 
                 //Head
-                var hisIsExHead = resultHeadCount.Where(A => A["EndDate"].ToString() == endDate).FirstOrDefault();
+                var hisIsExHead = resultHeadCount.Where(A => String.Compare(A["EndDate"].ToString(), StartDate) >= 0).FirstOrDefault();
 
-                // Same same-date leftover handling as the direction-B branch. The key condition is
-                // widened with the relationship class and object, because the table key alone does
-                // not single out this relation among the old parent's direction-A rows.
+                // The old parent's link still open on StartDate is split on StartDate (N1 Insert)
+                // and the part from StartDate on is deleted (N2 Delete), so it ends the day before.
+                // The key condition is widened with the relationship class and object, because the
+                // table key alone does not single out this relation among the old parent's
+                // direction-A rows.
                 if (hisIsExHead != null)
                 {
                     hisIsExHead["StartDate"] = StartDate;
@@ -229,8 +231,8 @@ namespace SoldeVex.PriveBex.Data.Element
 
                     condition.Clear();
                     condition = SystData.Instance.SetKeyEntity(entityKeys, dataList);
-                    condition.Add("RelationshipClass", ParClass);
-                    condition.Add("RelationshipObject", ParObj);
+                    condition.Add("RelationshipClass", Class);
+                    condition.Add("RelationshipObject", Obj);
 
 
                     UpdateUsingTimeconstraint(db, mdt, entName, "N1", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Insert, oUser, Token, false, false, ref message);
@@ -238,19 +240,18 @@ namespace SoldeVex.PriveBex.Data.Element
                     UpdateUsingTimeconstraint(db, mdt, entName, "N2", "StartDate", "EndDate", entityKeys, entityStrs, condition, dataList, ActionSave.Delete, oUser, Token, false, false, ref message);
 
                 }
-                // New direction-A record from the child to the new parent. It is written with N3
-                // rather than N1, so it follows different time-constraint rules than the
-                // direction-B record above.
+                // New direction-A record from the new parent to the child. It is written with N3
+                // rather than N1, so it takes the next Sequence beside the parent's other children.
                 data.Clear();
                 data.Add("StartDate", StartDate);
                 data.Add("EndDate", EndDate);
-                data.Add("ObjectID", Obj);
-                data.Add("ObjectClass", Class);
+                data.Add("ObjectID", ParObj);
+                data.Add("ObjectClass", ParClass);
                 data.Add("Sequence", 1);
                 data.Add("RelationshipDirectory", "A");
                 data.Add("RelationshipType", rtType);
-                data.Add("RelationshipClass", ParClass);
-                data.Add("RelationshipObject", ParObj);
+                data.Add("RelationshipClass", Class);
+                data.Add("RelationshipObject", Obj);
                 data.Add("CreateBy", oUser.UserName);
                 data.Add("CreateDate", dateDB14);
                 data.Add("ChangeBy", oUser.UserName);

@@ -460,9 +460,8 @@ namespace SoldeVex.PriveBex.Data.Element
                     {
 
 
-                        // Unlike N1, Sequence is reset to 1 even when overlapping periods already
-                        // exist.
-                        if (columnKeys.Select(x => x.Field).Contains("Sequence") == true)
+                        // Sequence is set to 1 only when the row does not already carry one.
+                        if (columnKeys.Select(x => x.Field).Contains("Sequence") == true && string.IsNullOrEmpty(currentData.ContainsKey("Sequence") ? currentData["Sequence"]?.ToString() : null))
                             {
                                 currentData.Remove("Sequence");
                                 currentData.Add("Sequence", "1");

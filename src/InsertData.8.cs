@@ -117,10 +117,12 @@ namespace SoldeVex.PriveBex.Data.Element
 
                     keyEntity.Clear();
                     keyEntity = SystData.Instance.SetKeyEntity(tableKey, dataSubmit);
+                    keyEntity.Add("RelationshipClass", rel_object_type);
+                    keyEntity.Add("RelationshipObject", emp_id);
 
                     // Writes the new position-to-person link for s_date to e_date. It is written
-                    // only after any overlapping record has been cut back, so the two periods do
-                    // not clash.
+                    // only after this person's overlapping record has been cut back, so the two
+                    // periods do not clash; other persons' links stay as they are.
                     UpdateUsingTimeconstraint(db, tableSave, "PHROM0002", "N1", "StartDate", "EndDate", tableKey, tableStruct, keyEntity, dataSubmit, ActionSave.Insert, user, Token, false, false, ref msgMsg);
 
                     #endregion

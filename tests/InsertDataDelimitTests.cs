@@ -76,13 +76,15 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Object("O", "F102");
             Object("O", "F103");
             Link("O", "F101", "O", "F103");
+            Link("O", "F100", "O", "F102");
             SolreraMessage message = new SolreraMessage();
 
             InsertData.Instance.AssignToAnotherObject("F103", "O", "F102", "O", "F101", "O", "20240301", Always, token, false, ref message);
 
             Assert.Null(message.text);
-            Assert.Equal(new[] { "B 001 O F103 20240301-99991231 1" }, Links("F102"));
-            Assert.Equal(new[] { "A 001 O F102 20240301-99991231 1", "B 001 O F101 20200101-99991231 1" }, Links("F103"));
+            Assert.Equal(new[] { "A 001 O F103 20200101-20240229 1" }, Links("F101"));
+            Assert.Equal(new[] { "A 001 O F103 20240301-99991231 1", "B 001 O F100 20200101-99991231 1" }, Links("F102"));
+            Assert.Equal(new[] { "B 001 O F101 20200101-20240229 1", "B 001 O F102 20240301-99991231 1" }, Links("F103"));
         }
 
         [Fact]
@@ -99,7 +101,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             InsertData.Instance.AssignToAnotherObject("F113", "O", "F112", "P", "F111", "O", "20240301", Always, token, true, ref message);
 
             Assert.Null(message.text);
-            Assert.Contains(Links("F112"), x => x.StartsWith("B ") && x.EndsWith(" O F113 20240301-99991231 1"));
+            Assert.Contains(Links("F112"), x => x.StartsWith("A ") && x.EndsWith(" O F113 20240301-99991231 1"));
             var periods = Rows("PHRPA0002", "EmployeeID", "EF1").OrderBy(x => x["StartDate"].ToString())
                 .Select(x => x["StartDate"] + "-" + x["EndDate"] + " " + x["Organization"] + " " + x["MovementType"] + x["MovementReason"] + " " + x["PersonnelArea"]);
             Assert.Equal(new[] { "20200101-20240229 F111  PA01", "20240301-99991231 F113 1409 PA01" }, periods);

@@ -103,9 +103,10 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         [Fact]
-        public void SaveMaintainORM_UpdatesThenDeletesAPosition()
+        public void SaveMaintainORM_UpdatesThenDeletesAPositionBesideASibling()
         {
             String unit = Insert("O", "UDUNIT");
+            String sibling = Insert("P", "UDHEAD", unit, "1");
             String position = Insert("P", "UDPOS", unit);
             SolreraMessage message;
 
@@ -114,13 +115,16 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Maintain("PHROM0001", row, ActionSave.Update, out message, unit);
             Assert.Null(message.text);
             Assert.Equal("Renamed", Rows("PHROM0001", ("ObjectClass", "P"), ("ObjectID", position)).Single()["ObjectDescription"]);
+            Assert.Equal(new[] { "1 " + sibling, "2 " + position }, Rows("PHROM0002", ("ObjectID", unit), ("RelationshipType", "001"))
+                .Select(x => x["Sequence"] + " " + x["RelationshipObject"]).OrderBy(x => x));
             Assert.Single(Links(position, "B", "001"));
+            Assert.Single(Links(sibling, "B", "001"));
 
             Maintain("PHROM0001", Header("P", position, "UDPOS", unit, initStart: "20240101"), ActionSave.Delete, out message, unit);
             Assert.Null(message.text);
             Assert.Empty(Rows("PHROM0001", ("ObjectClass", "P"), ("ObjectID", position)));
             Assert.Empty(Rows("PHROM0002", ("ObjectID", position)));
-            Assert.Empty(Links(unit, "A", "001"));
+            Assert.Equal(new[] { sibling + " 20240101-99991231" }, Links(unit, "A", "001"));
         }
 
         [Fact]
@@ -294,6 +298,18 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(new[] { "E300 20230101-20240229" }, Links("P-911", "A", "003"));
             Assert.Equal(new[] { "E300 20240301-99991231" }, Links("P-912", "A", "003"));
             Assert.Equal(new[] { "P-911 20230101-20240229", "P-912 20240301-99991231" }, Links("E300", "B", "003"));
+        }
+
+        [Fact]
+        public void UpdateRelationORMRelateToMD_SecondHolderLeavesTheFirstHoldersLinks()
+        {
+            Link("P", "P-915", "A", "003", "E", "E350");
+            Link("E", "E350", "B", "003", "P", "P-915");
+
+            RelateToMD("PHRPA0002", "E351", "P-915", "01");
+
+            Assert.Equal(new[] { "E350 20230101-99991231", "E351 20240301-99991231" }, Links("P-915", "A", "003"));
+            Assert.Equal(new[] { "P-915 20230101-99991231" }, Links("E350", "B", "003"));
         }
 
         [Fact]
