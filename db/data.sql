@@ -1572,8 +1572,6 @@ INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale
     ('PDSORMUPLOAD', 'Abbreviation', '10', '50', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Abbreviation', '', '', '', '', '0', 1, 9),
     ('PDSORMUPLOAD', 'Description', '10', '255', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Description', '', '', '', '', '0', 1, 10),
     ('PDSORMUPLOAD', 'PositionHead', '10', '1', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'PositionHead', '', '', '', '', '0', 1, 11),
-    ('PDSORMUPLOAD', 'RelationshipObjectID', '10', '20', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'RelationshipObjectID', '', '', '', '', '0', 1, 12),
-    ('PDSORMUPLOAD', 'RelationshipObjectClass', '10', '2', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'RelationshipObjectClass', '', '', '', '', '0', 1, 13),
     ('PDSORMUPLOAD', 'isHead', '10', '1', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'isHead', '', '', '', '', '0', 1, 14)
 GO
 
@@ -1848,7 +1846,7 @@ INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale
     ('PHRPYSLIPPASS', 'Kode', '10', '20', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'Kode', '', '', '', '', '0', 1, 2),
     ('PHRPYSLIPPASS', 'StartDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'StartDate', '', '', '', 'date', '0', 1, 3),
     ('PHRPYSLIPPASS', 'EndDate', '10', '8', '0', '0', '0', '1', '0', '0', '0', '1', '0', '0', '0', 'EndDate', '', '', '', 'date', '0', 1, 4),
-    ('PHRPYSLIPPASS', 'Password', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Password', '', '', '', '', '0', 1, 5)
+    ('PHRPYSLIPPASS', 'Pass', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Pass', '', '', '', '', '0', 1, 5)
 GO
 
 -- Issue E (InsertData travel maintenance): catalog and column dictionary of the travel request tables

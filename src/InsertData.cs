@@ -94,48 +94,44 @@ namespace SoldeVex.PriveBex.Data.Element
             List<TableStructure> primaryKeyArray = new List<TableStructure>();
             List<TableStructure> indexKeyArray = new List<TableStructure>();
 
-            // Removed fields are looked for only when the stored field count exceeds the submitted
-            // count. With equal counts, a stored field missing from the submission is not flagged
-            // for deletion.
-            if (dbTableStructure.Count() > tableStructure.Count())
+            // A stored field missing from the submission is flagged for deletion, whatever the
+            // field counts; a missing key field is refused.
+            foreach (Dictionary<string, object> dbStr in dbTableStructure)
             {
-                foreach (Dictionary<string, object> dbStr in dbTableStructure)
-                {
-                    string struc_field = dbStr["FieldName"].ToString();
-                    // Flags count as set only for the exact string "1". Values such as "true" or
-                    // "Y" count as false.
-                    bool struc_primary = ((dbStr["IsPrimaryKey"].ToString() == "1") ? true : false);
+                string struc_field = dbStr["FieldName"].ToString();
+                // Flags count as set only for the exact string "1". Values such as "true" or
+                // "Y" count as false.
+                bool struc_primary = ((dbStr["IsPrimaryKey"].ToString() == "1") ? true : false);
 
-                    // Field names are matched with exact, case-sensitive string comparison.
-                    int found = tableStructure.Where(x => x["FieldName"].ToString() == struc_field).Count();
-                    if (found == 0)
+                // Field names are matched with exact, case-sensitive string comparison.
+                int found = tableStructure.Where(x => x["FieldName"].ToString() == struc_field).Count();
+                if (found == 0)
+                {
+                    if (struc_primary)
                     {
-                        if (struc_primary)
+                        // This message is always fetched in English, unlike 000005, which uses
+                        // the user's language.
+                        errorMessage = GetMessage.Get("DB0002", "EN");
+                        string errMessage = string.Empty;
+                        if (!string.IsNullOrWhiteSpace(errorMessage.text))
                         {
-                            // This message is always fetched in English, unlike 000005, which uses
-                            // the user's language.
-                            errorMessage = GetMessage.Get("DB0002", "EN");
-                            string errMessage = string.Empty;
-                            if (!string.IsNullOrWhiteSpace(errorMessage.text))
-                            {
-                                errMessage = errorMessage.text;
-                            }
-                            // This throw is outside the try block below, so it leaves this method
-                            // and reaches the caller's catch. That catch rolls back the
-                            // transaction.
-                            throw new Exception( errMessage) ;
+                            errMessage = errorMessage.text;
                         }
-                        else
+                        // This throw is outside the try block below, so it leaves this method
+                        // and reaches the caller's catch. That catch rolls back the
+                        // transaction.
+                        throw new Exception( errMessage) ;
+                    }
+                    else
+                    {
+                        structureArray.Add(new Access.TableStructure()
                         {
-                            structureArray.Add(new Access.TableStructure()
-                            {
-                                FieldName = struc_field,
-                                FlagDelete = true
-                            });
-                            // The stored row is kept so its dictionary entry can be deleted from
-                            // SDATATABLEFIELD later.
-                            structOnDelete.Add(dbStr);
-                        }
+                            FieldName = struc_field,
+                            FlagDelete = true
+                        });
+                        // The stored row is kept so its dictionary entry can be deleted from
+                        // SDATATABLEFIELD later.
+                        structOnDelete.Add(dbStr);
                     }
                 }
             }

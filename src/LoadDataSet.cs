@@ -1655,6 +1655,7 @@ namespace SoldeVex.PriveBex.Data.Element
             Query.Append("                     AND runbizdata.RegID = runmain.RegID ");
             Query.Append("                     AND runtask.RegID = runmain.RegID ");
             Query.Append("                    AND pers.EmployeeID=runmain.EmpIDAs ");
+            Query.Append("                    AND pers.StartDate <= @d1 AND pers.EndDate >= @d1 ");
             Query.Append("                    AND bizflow.BizFlowID=runtask.BizFlowIDRun ");
             if (runmains.Count() > 0)
             {
@@ -1666,6 +1667,8 @@ namespace SoldeVex.PriveBex.Data.Element
                 Query.Remove(Query.Length - 2, 2);
                 Query.Append(" ) ");
             }
+            else
+                Query.Append("  AND 1 = 0 ");
 
             Query.Append(") AS tbl ");
             StringBuilder mainQuery = new StringBuilder();
@@ -1681,6 +1684,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             where = DictionaryData.Instance.GetWhereClauseByString(strWhereEmpId);
             string whereStatement = db.ConstructSQLQueryWhereClause(where, ref whereClause);
+            whereClause = whereClause.Concat(new[] { new DbParameter { Name = "@d1", Value = d1 } }).ToArray();
 
             mainQuery.Append(Query.ToString());
             if (where.Count > 0)

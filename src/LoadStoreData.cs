@@ -1543,7 +1543,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         nilai = rowResult["Amount"].ToString();
                         row.Add("Currency", rowResult["Currency"].ToString());
                     }
-                    row.Add("Amount", "");
+                    row.Add("Amount", nilai);
 
                 }
                 else if (row["Valuation"].ToString() == "I2")
@@ -1633,7 +1633,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         nilai = rowResult["Amount"].ToString();
                         row.Add("Currency", rowResult["Currency"].ToString());
                     }
-                    row.Add("Amount", "");
+                    row.Add("Amount", nilai);
 
                 }
                 else if (row["Valuation"].ToString() == "I2")

@@ -156,7 +156,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                             List<Dictionary<string, object>> resultORMData = new List<Dictionary<string, object>>();
                                             string totalrecords = "";
                                             SolreraResult msgSearchbyObjectID = orm.SearchByObjectValidation(recordUpload["StartDate"].ToString(),
-                                                "99991231", recordUpload["ParentObjectID"].ToString(), recordUpload["ObjectClass"].ToString(), recordUpload["ObjectClass"].ToString(), "", "",
+                                                "99991231", recordUpload["ParentObjectID"].ToString(), recordUpload["ParentObjectClass"].ToString(), recordUpload["ObjectClass"].ToString(), "", "",
                                                 AuthParam, RelationStructureCode, "1", "0", "100", Token, ref resultORMData, ref totalrecords);
                                             if (resultORMData.Count() > 0) hasAuth = true;
                                         }

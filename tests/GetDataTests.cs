@@ -403,8 +403,11 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         [Fact]
         public void GetPaySlipPasswordOfEmployeeAndCodeOnToday()
         {
-            Row("PHRPYSLIPPASS", ("EmployeeID", "G37E"), ("Kode", "SLIP"), ("StartDate", "20000101"), ("EndDate", "99991231"), ("Password", "it's"));
-            Row("PHRPYSLIPPASS", ("EmployeeID", "G37E"), ("Kode", "OLD"), ("StartDate", "20000101"), ("EndDate", "20001231"), ("Password", "old"));
+            SolreraMessage message = new SolreraMessage();
+            InsertData.Instance.SaveTableData("PHRPYSLIPPASS", new[] { new Dictionary<String, Object> { { "EmployeeID", "G37E" }, { "Kode", "SLIP" },
+                { "StartDate", "20000101" }, { "EndDate", "99991231" }, { "Pass", "it's" } } }, ActionSave.Insert, DatabaseFixture.Login("g37pass"), ref message);
+            Assert.Null(message.text);
+            Row("PHRPYSLIPPASS", ("EmployeeID", "G37E"), ("Kode", "OLD"), ("StartDate", "20000101"), ("EndDate", "20001231"), ("Pass", "old"));
 
             Assert.Equal("it's", GetData.Instance.GetPaySlipPassword("G37E", "SLIP"));
             Assert.Equal("", GetData.Instance.GetPaySlipPassword("G37E", "OLD"));

@@ -151,13 +151,13 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             SolreraMessage message = new SolreraMessage();
 
             InsertData.Instance.AlterTable("TESTALTER", Form("TESTALTER", "Altered"), new[] { Field("TESTALTER", "Code", DataType.String, 10, true),
-                Field("TESTALTER", "Line", DataType.NumberInt, 0, true), Field("TESTALTER", "Name", DataType.String, 50, index: true) }, token, ref message);
+                Field("TESTALTER", "Line", DataType.NumberInt, 0, true), Field("TESTALTER", "Name", DataType.String, 50, index: true), Field("TESTALTER", "Extra", DataType.String, 10) }, token, ref message);
 
             IDatabase db = DatabaseFactory.Create();
             Assert.Null(message.text);
             Assert.Equal("Altered", Rows("SDATATABLE", "TableName", "TESTALTER").Single()["TableDescription"]);
             Assert.Equal(new[] { "Code", "Line" }, db.GetTableKey("TESTALTER").Select(x => x.Field).OrderBy(x => x));
-            Assert.Equal(new[] { "Code", "Line", "Name" }, db.GetTableStructure("TESTALTER").Select(x => x.FieldName).OrderBy(x => x));
+            Assert.Equal(new[] { "Code", "Extra", "Line", "Name" }, db.GetTableStructure("TESTALTER").Select(x => x.FieldName).OrderBy(x => x));
             Assert.Equal(50, db.GetTableStructure("TESTALTER").Single(x => x.FieldName == "Name").Length);
             db.InsertData("TESTALTER", new List<SolreraDataField> { new SolreraDataField { FieldName = "Code", DataValue = "A" },
                 new SolreraDataField { FieldName = "Line", DataValue = 1 }, new SolreraDataField { FieldName = "Name", DataValue = "x" } });
@@ -174,7 +174,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             CreateTable("TESTALTERKEY", "", Field("TESTALTERKEY", "Code", DataType.String, 10, true), Field("TESTALTERKEY", "Name", DataType.String, 20));
             SolreraMessage message = new SolreraMessage();
 
-            InsertData.Instance.AlterTable("TESTALTERKEY", Form("TESTALTERKEY", "Altered"), new[] { Field("TESTALTERKEY", "Name", DataType.String, 20) }, token, ref message);
+            InsertData.Instance.AlterTable("TESTALTERKEY", Form("TESTALTERKEY", "Altered"), new[] { Field("TESTALTERKEY", "Name", DataType.String, 20), Field("TESTALTERKEY", "Note", DataType.String, 20) }, token, ref message);
 
             Assert.Equal("DB0002", message.id);
             Assert.Equal(MessageType.Error, message.type);

@@ -232,6 +232,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             String token = DatabaseFixture.Login("wfuser");
             Row("SUSERGENERALDATA", "UserName", "wfuser", "EmployeeID", "W1");
             Person("W1", "Alice");
+            Row("PHRPA0001", "EmployeeID", "W1", "StartDate", "19900101", "EndDate", "19991231", "FullName", "Alice Young", "BirthDate", "19900101");
             Person("W2", "Bob");
             Person("W3", "Carol");
             Row("PHROM0002", "ObjectClass", "P", "ObjectID", "WP1", "RelationshipDirectory", "A", "RelationshipType", "003", "StartDate", "20000101", "EndDate", "99991231",
@@ -274,6 +275,9 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(new List<String> { "107", "108", "109", "110" }, Values(outbox, "RegID"));
             Assert.Equal("W2 - Bob", outbox.Single(x => x["RegID"].ToString() == "107")["PIC"]);
             Assert.Empty(LoadDataSet.Instance.PDSWFINBOX0002("Token[=]unknown"));
+            // a user who has created or processed nothing has an empty outbox
+            Row("SUSERGENERALDATA", "UserName", "wfidle", "EmployeeID", "W4");
+            Assert.Empty(LoadDataSet.Instance.PDSWFOUTBOX0002("Token[=]" + DatabaseFixture.Login("wfidle")));
             Assert.Equal(new List<String> { "107" }, Values(LoadDataSet.Instance.ListRegIDOutboxCreatedByMe("W1"), "RegID"));
             Assert.Equal(new List<String> { "108" }, Values(LoadDataSet.Instance.ListRegIDOutboxCreatedOnMyBehalf("W1"), "RegID"));
             Assert.Equal(new List<String> { "109", "110" }, Values(LoadDataSet.Instance.ListRegIDOutboxProcessedByMe("W1", "WP1", "", ""), "RegID"));

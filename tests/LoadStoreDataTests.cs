@@ -200,7 +200,8 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             var rows = Store.PDSPA0012("TableName[=]LSDT7S,IsActive[=]1").OrderBy(x => Text(x, "WageType")).ToList();
 
             Assert.Equal(new[] { "USD", "IDR" }, rows.Select(x => Text(x, "Currency")));
-            Assert.Equal(20m, Decimal.Parse(Text(rows[1], "Amount"), System.Globalization.CultureInfo.InvariantCulture));
+            foreach (var set in new[] { rows, Store.GetWtDesc("TableName[=]LSDT7S").OrderBy(x => Text(x, "WageType")).ToList() })
+                Assert.Equal(new[] { 10m, 20m }, set.Select(x => Decimal.Parse(Text(x, "Amount"), System.Globalization.CultureInfo.InvariantCulture)));
         }
 
         [Fact]

@@ -126,10 +126,18 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Row("PHROM0001", ("ObjectClass", "O"), ("ObjectID", "19000001"), ("StartDate", "20000101"), ("EndDate", "99991231"), ("Abbreviation", "HO"));
             String session = Session("", "19000001");
             String[] header = { "RecordNo", "ParentRecordNo", "StartDate", "EndDate", "ObjectID", "ObjectClass", "ParentObjectID", "ParentObjectClass", "Abbreviation", "Description", "PositionHead" };
-            String path = Workbook(("ORM", new[] { header,
+            String[][] lines = {
+                new[] { "4", "", "20240101", "20251231", "", "P", "19000001", "O", "HOCLERK", "Head office clerk", "" },
                 new[] { "1", "", "20240101", "20251231", "", "O", "19000001", "O", "SALES", "Sales", "" },
                 new[] { "2", "1", "20240101", "20251231", "", "P", "", "O", "SMGR", "Sales manager", "1" },
-                new[] { "3", "", "20240101", "20251231", "", "O", "", "", "ROOT", "Other root", "" } }));
+                new[] { "3", "", "20240101", "20251231", "", "O", "", "", "ROOT", "Other root", "" } };
+            // The lines are filled in under the columns of the template that GetData exports for the upload.
+            Directory.CreateDirectory("upload");
+            SolreraMessage exportMessage = new SolreraMessage();
+            String error = "";
+            String[] template = GetData.Instance.GetDataFromExcel(GetData.Instance.ExportMDNew("PDSORMUPLOAD", "", "", "", "", "", "", "", "", "", "", false,
+                ref exportMessage, session).data.ToString(), ref error).Columns.Cast<System.Data.DataColumn>().Select(x => x.ColumnName).ToArray();
+            String path = Workbook(("ORM", new[] { template }.Concat(lines.Select(x => Line(template, header.Zip(x, (h, v) => (h, v)).ToArray()))).ToArray()));
 
             List<Dictionary<String, Object>> saved = null;
             foreach (Boolean simulate in new[] { true, false })
@@ -137,14 +145,16 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
                 SolreraMessage message = new SolreraMessage();
                 UploadResult result = UploadData.Instance.UploadORMDataExecute("PDSORMUPLOAD", "ORM", path, session, false, simulate, ref message);
 
-                Assert.Equal(new[] { "Success", "Success", "Error ORMUPLOADAUTH" }, Statuses(result));
+                Assert.Equal(new[] { "Success", "Success", "Success", "Error ORMUPLOADAUTH" }, Statuses(result));
                 Assert.Equal(simulate ? 0 : 1, Rows("PHROM0001", "Abbreviation", "SALES").Count);
                 saved = Results(result);
             }
-            // The unit hangs under the parent given by ID (found by the period that holds the unit's), the position under the unit of row 1.
-            String unit = saved[0]["ID"].ToString(), position = saved[1]["ID"].ToString();
+            // The clerk and the unit hang under the parent given by ID (found by the period that holds theirs), the position under the unit of row 1.
+            String clerk = saved[0]["ID"].ToString(), unit = saved[1]["ID"].ToString(), position = saved[2]["ID"].ToString();
+            Assert.Contains(Rows("PHROM0002", "ObjectID", "19000001"), x => x["RelationshipObject"].ToString() == clerk);
             Assert.Contains(Rows("PHROM0002", "ObjectID", "19000001"), x => x["RelationshipObject"].ToString() == unit);
             Assert.Contains(Rows("PHROM0002", "ObjectID", unit), x => x["RelationshipObject"].ToString() == position);
+            Assert.Contains(Rows("PHROM0002", "ObjectID", position), x => x["RelationshipObject"].ToString() == unit);
             Assert.Equal("1", Rows("PHROM0001", "ObjectID", position).Single()["PositionHead"]);
         }
 

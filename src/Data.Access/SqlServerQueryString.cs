@@ -42,7 +42,7 @@ namespace SoldeVex.PriveBex.Data.Access
         /// </summary>
         public String QueryGetPaySlipPassword(String employeeId, String kode, String dateDB8)
         {
-            return "SELECT Password AS Pass FROM PHRPYSLIPPASS WHERE EmployeeID = " + Literal(employeeId)
+            return "SELECT Pass FROM PHRPYSLIPPASS WHERE EmployeeID = " + Literal(employeeId)
                 + " AND Kode = " + Literal(kode) + " AND StartDate <= " + Literal(dateDB8) + " AND EndDate >= " + Literal(dateDB8);
         }
 
