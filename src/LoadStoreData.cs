@@ -714,8 +714,11 @@ namespace SoldeVex.PriveBex.Data.Element
             string nolockHint = " WITH (nolock)";
             string alias = string.Empty;
             string whereCond = string.Empty;
+            List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses = DictionaryData.Instance.GetWhereClauseByString(_params);
+            DbParameter[] dbParam = new DbParameter[] { };
 
-            string[] parts = _params.Split(',');
+            string[] parts = db.ConstructSQLQueryWhereClause(whereClauses, ref dbParam).Substring(" WHERE ".Length).Split(new string[] { " AND " }, StringSplitOptions.None);
             int partCount = parts.Count();
             if (partCount == 3)
             {
@@ -734,7 +737,6 @@ namespace SoldeVex.PriveBex.Data.Element
                 nolockHint = "";
             }
 
-            DbParameter[] dbParam = new DbParameter[] { };
             DbParameter[] dbOutParam = new DbParameter[] { };
 
             string selectQuery1 = " SELECT * FROM (SELECT st.TableName , "+
@@ -802,6 +804,8 @@ namespace SoldeVex.PriveBex.Data.Element
         public IEnumerable<Dictionary<string, Object>> GetCVAllField(String _params)
         {
             IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses = DictionaryData.Instance.GetWhereClauseByString(_params);
             string command = String.Empty;
             StringBuilder builder = new StringBuilder();
             DataConfigSection dbConfigSection = System.Configuration.ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
@@ -816,6 +820,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             DbParameter[] dbParam = new DbParameter[] { };
             DbParameter[] dbOutParam = new DbParameter[] { };
+            string whereClauseConstruct = db.ConstructSQLQueryWhereClause(whereClauses, ref dbParam);
 
             string selectQuery = " SELECT " +
                                          "  hd.CVType , " +
@@ -837,7 +842,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                          " ON hd.CVDetailType = cd.CVDetailType" +
                                          " JOIN dbo.SDATAFIELDREFTXT AS rt" + nolockHint +
                                          " ON cd.FieldReference = rt.FieldName" +
-                                         " WHERE " + _params;
+                                         whereClauseConstruct;
 
             builder.Append(selectQuery);
             var fields = dbAccess.ExecuteToDictionary(
@@ -863,16 +868,17 @@ namespace SoldeVex.PriveBex.Data.Element
                 nolockHint = "";
             }
             List<WhereClause> whereClauses = new List<WhereClause>();
+            whereClauses = DictionaryData.Instance.GetWhereClauseByString(_params);
             string alias = string.Empty;
             string whereCond = string.Empty;
             string whereCond2 = string.Empty;
+            DbParameter[] dbParam = new DbParameter[] { };
 
-            string[] parts = _params.Split(',');
+            string[] parts = db.ConstructSQLQueryWhereClause(whereClauses, ref dbParam).Substring(" WHERE ".Length).Split(new string[] { " AND " }, StringSplitOptions.None);
 
             whereCond = parts[2];
             whereCond2 = parts[0] + " AND " + parts[1];
 
-            DbParameter[] dbParam = new DbParameter[] { };
             DbParameter[] dbOutParam = new DbParameter[] { };
         
 
@@ -1118,6 +1124,10 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
             }
             runPeriod = rPYear + rPMonth;
+            if (runPeriod != "")
+            {
+                whereClauses.Add(new WhereClause() { FieldName = "Periode", Operator = WhereClauseOperator.Like, TargetValue = runPeriod + "%" });
+            }
 
             if (dbType == "SQLServer")
             {

@@ -33,7 +33,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         public void DataDictionaryLookups()
         {
             Put("SDATAFIELDREF", ("FieldName", "LSDF3"), ("DataType", "10"), ("Length", 20));
-            Put("SDATAFIELDREFTXT", ("FieldName", "LSDF3"), ("LangId", "EN"), ("ScreenCaption", "Caption"), ("ShortDescription", "Short"), ("HeaderTitle", "Header"));
+            Put("SDATAFIELDREFTXT", ("FieldName", "LSDF3"), ("LangId", "EN"), ("ScreenCaption", "Caption"), ("ShortDescription", "Employee's name"), ("HeaderTitle", "Header"));
             Put("SDATATABLE", ("TableName", "LSDT3"), ("TableDescription", "Test table"), ("TableType", "01"), ("TableClass", "MD"));
             Put("SDATATABLEFIELD", ("TableName", "LSDT3"), ("FieldName", "A"), ("DataType", "10"), ("DataRef", "LSDF3"), ("DefaultValue", "LSDFN3"), ("Sequence", 1));
             Put("SDATATABLEFIELD", ("TableName", "LSDT3"), ("FieldName", "B"), ("DataType", "11"), ("DataRef", "LSDF3X"), ("Sequence", 2));
@@ -50,11 +50,12 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(new[] { "TableName", "TableDescription", "TableType" }, Store.GetTableDataTable("TableName[=]LSDT3").Single().Keys);
             Assert.Equal(2, Store.GetTableDataTableField("TableName[=]LSDT3").Count());
             Assert.Equal("B", Text(Store.GetCutStructure("TableName[=]LSDT3,DataType[=]11").Single(), "FieldName"));
-            var fields = Store.GetAllField("ref.LangId='EN',tbl.TableName='LSDT3'").ToList();
+            var fields = Store.GetAllField("ref.LangId[=]EN,tbl.TableName[=]LSDT3").ToList();
             Assert.Equal(new[] { "A", "B" }, fields.Select(x => Text(x, "FieldName")));
             Assert.Equal(new[] { "Caption", "Today()", "10" }, new[] { Text(fields[0], "ScreenCaption"), Text(fields[0], "FunctionCode"), Text(fields[0], "FieldDataType") });
             Assert.Equal(new[] { "B", "B", "" }, new[] { Text(fields[1], "ScreenCaption"), Text(fields[1], "HeaderTitle"), Text(fields[1], "FunctionCode") });
-            var cv = Store.GetCVAllField("hd.CVType='LSD3' AND rt.LangId='EN'").Single();
+            Assert.Equal("A", Text(Store.GetAllField("ref.LangId[=]EN,tbl.TableName[=]LSDT3,tbl.ShortDescription[=]Employee's name").Single(), "FieldName"));
+            var cv = Store.GetCVAllField("hd.CVType[=]LSD3,rt.LangId[=]EN,rt.ShortDescription[=]Employee's name").Single();
             Assert.Equal(new[] { "Personal", "1", "2", "1", "Header" }, new[] { Text(cv, "CVHeaderTitle"), Text(cv, "HeaderActive"), Text(cv, "Column"), Text(cv, "FieldSequence"), Text(cv, "HeaderTitle") });
         }
 
@@ -76,7 +77,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Put("SDATATABLE", ("TableName", "LSDBI4"), ("TableDescription", "Facts"), ("TableType", "01"), ("TableClass", "MD"));
             Put("PCMSTGRUP", ("StatisticGroup", "LSDSG4"), ("Description", "Headcount"));
 
-            var selection = Store.GetRptFieldSelections("ps.ReportID='LSDR4',ps.IsActive='1',ft.LangId='EN'").Single();
+            var selection = Store.GetRptFieldSelections("ps.ReportID[=]LSDR4,ps.IsActive[=]1,ft.LangId[=]EN").Single();
             Assert.Equal(new[] { "EmployeeID", "1", "Employee" }, new[] { Text(selection, "FieldName"), Text(selection, "IsRequired"), Text(selection, "ScreenCaption") });
             var steps = Store.GetAllWizardInfo("Wizard[=]LSDW4").ToList();
             Assert.Equal(new[] { "Personal", "Assignment" }, steps.Select(x => Text(x, "TableDescription")));
@@ -167,8 +168,8 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             var dated = Store.PDSPA0012("TableName[=]LSDT7").Single();
             Assert.Equal(new[] { "20000101", "99991231", "IDR" }, new[] { Text(dated, "StartDate"), Text(dated, "EndDate"), Text(dated, "Currency") });
             var report = Store.DataSetWTReport("Source[=]01,RunPeriodYear[=]2024,RunPeriodMonth[=]01,EmployeeID[=]LSD7").OrderBy(x => Text(x, "WageType")).ToList();
-            Assert.Equal(new[] { "1000", "2000" }, report.Select(x => Text(x, "WageType")));
-            Assert.Equal(new[] { "202401", "202402" }, report.Select(x => Text(x, "Periode")));
+            Assert.Equal(new[] { "1000" }, report.Select(x => Text(x, "WageType")));
+            Assert.Equal(new[] { "202401" }, report.Select(x => Text(x, "Periode")));
             Assert.Equal(new[] { "Eko", "PG", "PC" }, new[] { Text(report[0], "FullName"), Text(report[0], "PayrollGroup"), Text(report[0], "PayrollClass") });
             var results = Store.GetLookupPayResult("EmployeeID[=]LSD7").ToList();
             Assert.Equal(new[] { "032024", "012024" }, results.Select(x => Text(x, "RunPeriod")));
