@@ -230,10 +230,11 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                             colNotSame.Add(startDatePropKey);
                             colNotSame.Add(endDatePropKey);
-                            // When the right-hand piece differs from the left-hand row on any
-                            // column other than the keys and dates, the old row is deleted before
-                            // its remainder is reinserted. When they are equal, the old row was
-                            // already deleted in the startD step.
+                            // When the right-hand row is another period than the left-hand row
+                            // (another start date), or differs from it on any column other than
+                            // the keys and dates, the old row is deleted before its remainder is
+                            // reinserted. When it is the same row, it was already deleted in the
+                            // startD step.
                             if ((startD.Count() == 0))
                             {
                                 sysData.DeleteDataRows = endD.ToList();
@@ -241,7 +242,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                             else
                             {
-                                if (!SystUtility.DataEqual(endD, startD, colNotSame.ToArray()))
+                                if (!SystUtility.DataEqual(endD, startD, colNotSame.ToArray()) || endD.First()[startDatePropKey].ToString() != startD.First()[startDatePropKey].ToString())
                                 {
                                     sysData.DeleteDataRows = endD.ToList();
                                     sysData.SaveNonCommit(Token);
@@ -531,7 +532,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                             else
                             {
-                                if (!SystUtility.DataEqual(endD, startD, colNotSame.ToArray()))
+                                if (!SystUtility.DataEqual(endD, startD, colNotSame.ToArray()) || endD.First()[startDatePropKey].ToString() != startD.First()[startDatePropKey].ToString())
                                 {
                                     sysData.DeleteDataRows = endD.ToList();
                                     sysData.SaveNonCommit(Token);
@@ -691,10 +692,9 @@ namespace SoldeVex.PriveBex.Data.Element
                 string ulasanStartDate_ = "";
                 string ulasanEndDate_ = "";
 
-                // The original dates are kept only when the key uses the literal names StartDate
-                // and EndDate. Otherwise they stay empty, even though the values are looked up
-                // through the property-key parameters.
-                if (keyEntity.ContainsKey("StartDate") && keyEntity.ContainsKey("EndDate"))
+                // The original dates are kept when the key holds both date columns, whatever
+                // their names.
+                if (keyEntity.ContainsKey(startDatePropKey) && keyEntity.ContainsKey(endDatePropKey))
                 {
                     ulasanStartDate_ = keyEntity[startDatePropKey].ToString();
                     ulasanEndDate_ = keyEntity[endDatePropKey].ToString();
@@ -827,9 +827,9 @@ namespace SoldeVex.PriveBex.Data.Element
                         throw new Exception(message.text.ToString());
                     }
 
-                    // toDelStartDate equals ulasanStartDate_, so this range check can fail only
-                    // when the stored end date sorts before the start date.
-                    var toDelStartDate = ulasanStartDate_;
+                    // The delimit date is the start date of the record passed in (as under N2);
+                    // it must lie within the original period given by the key.
+                    var toDelStartDate = currentData[startDatePropKey].ToString();
                     if (ulasanStartDate_.ToString().CompareTo(toDelStartDate) > 0 || ulasanEndDate_.ToString().CompareTo(toDelStartDate) < 0 )
                     {
                         message = GetMessage.Get("CM0010", user.LangId);
@@ -861,9 +861,10 @@ namespace SoldeVex.PriveBex.Data.Element
 
                     var recInBetween1 = recInBetween;
                     recInBetween1 = AuditData(recInBetween1, user, ActionSave.Update);
-                    // The old row is placed in DeleteDataRows, but the list is cleared before it
-                    // is saved. Only the insert of the row with the new end date is committed.
+                    // The old row is deleted first, then the row with the new end date is
+                    // inserted.
                     sysData.DeleteDataRows = recInBetween.ToList();
+                    sysData.SaveNonCommit(Token);
                     var rowPick = recInBetween1.FirstOrDefault();
                     if (rowPick.ContainsKey(endDatePropKey))
                     {

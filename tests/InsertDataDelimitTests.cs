@@ -260,6 +260,50 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
+        #region J23 time constraints
+
+        [Fact]
+        public void InsertOverTwoEqualPeriodsCutsBothUnderN1AndN2()
+        {
+            foreach (var dates in new[] { new[] { "20200101", "20231231" }, new[] { "20240101", Always } })
+            {
+                DatabaseFixture.Insert("PHRTMABSQUOTA", new Dictionary<String, Object> { { "EmployeeID", "EF6" }, { "QuotaType", "01" }, { "StartDate", dates[0] }, { "EndDate", dates[1] }, { "Quota", 12 } });
+                DatabaseFixture.Insert("PHRPA0025", new Dictionary<String, Object> { { "EmployeeID", "EF6" }, { "StartDate", dates[0] }, { "EndDate", dates[1] }, { "WorkScheduleType", "WS1" } });
+            }
+            SolreraMessage n1 = new SolreraMessage();
+            SolreraMessage n2 = new SolreraMessage();
+
+            InsertData.Instance.SaveAbsenQuota("PHRTMABSQUOTA", "[{\"EmployeeID\":\"EF6\",\"QuotaType\":\"01\",\"StartDate\":\"20230601\",\"EndDate\":\"20240630\",\"Quota\":6}]", token, ref n1);
+            InsertData.Instance.SaveTableData("PHRPA0025", new[] { new Dictionary<String, Object> { { "EmployeeID", "EF6" }, { "StartDate", "20230601" }, { "EndDate", "20240630" },
+                { "WorkScheduleType", "WS2" }, { "CreateBy", "" }, { "CreateDate", "" }, { "ChangeBy", "" }, { "ChangeDate", "" } } }, ActionSave.Insert, token, ref n2);
+
+            Assert.Null(n1.text);
+            Assert.Null(n2.text);
+            Assert.Equal(new[] { "20200101-20230531 12", "20230601-20240630 6", "20240701-99991231 12" },
+                Rows("PHRTMABSQUOTA", "EmployeeID", "EF6").Select(x => x["StartDate"] + "-" + x["EndDate"] + " " + Convert.ToDecimal(x["Quota"])).OrderBy(x => x));
+            Assert.Equal(new[] { "20200101-20230531 WS1", "20230601-20240630 WS2", "20240701-99991231 WS1" },
+                Rows("PHRPA0025", "EmployeeID", "EF6").Select(x => x["StartDate"] + "-" + x["EndDate"] + " " + x["WorkScheduleType"]).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void DelimitN3RecordEndsItOnDelimitDateInPlace()
+        {
+            DatabaseFixture.Insert("PHRPA0037", new Dictionary<String, Object> { { "EmployeeID", "EF7" }, { "StartDate", "20240101" }, { "EndDate", Always }, { "Sequence", 1 }, { "Notes", "Doc" } });
+            IDatabase db = DatabaseFactory.Create();
+            SolreraDataTable table = new SolreraDataTable(db, "PHRPA0037");
+            var key = new Dictionary<String, Object> { { "EmployeeID", "EF7" }, { "StartDate", "20240101" }, { "EndDate", Always }, { "Sequence", 1 } };
+            var row = new Dictionary<String, Object> { { "EmployeeID", "EF7" }, { "StartDate", "20240630" }, { "EndDate", Always }, { "Sequence", 1 }, { "Notes", "Doc" } };
+            SolreraMessage message = new SolreraMessage();
+
+            InsertData.UpdateUsingTimeconstraint(db, table, "PHRPA0037", "N3", "StartDate", "EndDate", db.GetTableKey("PHRPA0037").ToList(), table.FieldStructure,
+                key, new[] { row }, ActionSave.Delimit, UserData.GetByToken(token), token, false, false, ref message);
+
+            Assert.Null(message.text);
+            Assert.Equal(new[] { "20240101-20240630 1 Doc" }, Rows("PHRPA0037", "EmployeeID", "EF7").Select(x => x["StartDate"] + "-" + x["EndDate"] + " " + x["Sequence"] + " " + x["Notes"]));
+        }
+
+        #endregion
+
         #region J31 absence quota
 
         [Fact]
