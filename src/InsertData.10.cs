@@ -333,7 +333,7 @@ namespace SoldeVex.PriveBex.Data.Element
         /// <summary>
         /// Copies the employee's latest assignment record in PHRPA0002 to the new organization for
         /// StartDate to EndDate, using N1 time constraint, with movement type 14 and reason 09.
-        /// Nothing is written if the employee has no record, or if every record already has
+        /// Nothing is written if the employee has no record, or if the latest record already has
         /// PersonnelArea equal to NewObject.
         /// </summary>
         public void AssignMDEmployee(IDatabase db, string EmployeeID, string StartDate, string EndDate, string NewObject, UserData User, ref SolreraMessage Message)
@@ -360,10 +360,10 @@ namespace SoldeVex.PriveBex.Data.Element
                 var mdEmp = db.GetData("PHRPA0002", where);
                 if(mdEmp.Count() > 0)
                 {
-                    // Compares PersonnelArea against NewObject, while the value written below goes
-                    // into Organization; any change to this filter must take both fields into
-                    // account.
-                    mdEmp = mdEmp.Where(A => A["PersonnelArea"].ToString() != NewObject);
+                    // Compares the latest record's PersonnelArea against NewObject, while the value
+                    // written below goes into Organization; any change to this filter must take both
+                    // fields into account.
+                    mdEmp = mdEmp.OrderByDescending(a => a["EndDate"].ToString()).Take(1).Where(A => A["PersonnelArea"].ToString() != NewObject);
                     if (mdEmp.Count() > 0)
                     {
                         // EndDate is compared as a string, which orders dates correctly only

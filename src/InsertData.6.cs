@@ -1151,9 +1151,9 @@ namespace SoldeVex.PriveBex.Data.Element
                                 foreach (TableKey keyx in pkList.ToList())
                                 {
                                     TableKey key = keyx;
-                                    // This loop removes only fields named StartDate from the key
-                                    // list.
-                                    if (key.Field == "StartDate" || key.Field == "StartDate")
+                                    // As for PHROM0007, StartDate and EndDate are removed from the
+                                    // key list.
+                                    if (key.Field == "StartDate" || key.Field == "EndDate")
                                     {
                                         pkList.Remove(key);
                                     }

@@ -38,6 +38,14 @@ namespace SoldeVex.PriveBex.Data.Element
 
                 string old_object_id = string.Empty;
 
+                // On delete the person's link moves from the deleted record's position to
+                // object_id_after; with no such position the open link only ends.
+                if (action == ActionSave.Delete)
+                {
+                    isMDImpactDeleteORM = String.IsNullOrEmpty(object_id_after);
+                    if (!isMDImpactDeleteORM) object_id = object_id_after;
+                }
+
                 // When the status counts as terminated, this branch only splits the overlapping
                 // records and inserts no new ones, so the person is left with no link from the new
                 // start date onward. Otherwise new direction A and B records are written after the
@@ -333,12 +341,12 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
                     else if (action == ActionSave.Delete)
                     {
-                        // On delete, the position from the latest later assignment is taken first.
-                        // Only if there is none is an earlier assignment used.
+                        // On delete, the position from the next later assignment is taken first.
+                        // Only if there is none is the assignment just before used.
                         List<WhereClause> whereClauses = new List<WhereClause>();
                         whereClauses.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = emp_id });
                         whereClauses.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.Greaterthan, TargetValue = s_date });
-                        Dictionary<string, object> EmpResPlus = db.GetData("PHRPA0002", whereClauses).OrderByDescending(x => x["StartDate"].ToString()).FirstOrDefault();
+                        Dictionary<string, object> EmpResPlus = db.GetData("PHRPA0002", whereClauses).OrderBy(x => x["StartDate"].ToString()).FirstOrDefault();
 
                         // GetData may return nothing, so position_old stays empty in that case.
                         if (EmpResPlus != null && EmpResPlus.Count() > 0)
@@ -351,9 +359,9 @@ namespace SoldeVex.PriveBex.Data.Element
                             whereClauses.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = emp_id });
                             whereClauses.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.Lessthan, TargetValue = s_date });
 
-                            // Ascending order with FirstOrDefault takes the earliest of the
-                            // earlier assignments, not the one just before s_date.
-                            Dictionary<string, object> EmpResMinus = db.GetData("PHRPA0002", whereClauses).OrderBy(x => x["StartDate"].ToString()).FirstOrDefault();
+                            // Descending order with FirstOrDefault takes the latest of the
+                            // earlier assignments, the one just before s_date.
+                            Dictionary<string, object> EmpResMinus = db.GetData("PHRPA0002", whereClauses).OrderByDescending(x => x["StartDate"].ToString()).FirstOrDefault();
 
                             if (EmpResMinus != null && EmpResMinus.Count() > 0)
                             {
@@ -361,8 +369,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                         }
                     }
-                    // The deleted record's Position is still passed as the object to link, so the
-                    // link is written for it as well.
+                    // The deleted record's Position is passed with position_old; on delete the
+                    // callee links position_old instead, or only ends the link when it is empty.
                     UpdateRelationEmpToObject2(db, emp_id, s_date, e_date, action, user, Token, "003", "P", position_data, position_old, "E", isThisPosOnlyOneMainHeadERTerminatedORM, ref errorMessage, forceAction);
                 }
                 if (tableName == "PHRRC0002")
@@ -377,7 +385,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         List<WhereClause> whereClauses = new List<WhereClause>();
                         whereClauses.Add(new WhereClause { FieldName = "ApplicantID", Operator = WhereClauseOperator.Equal, TargetValue = emp_id });
                         whereClauses.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.Greaterthan, TargetValue = s_date });
-                        Dictionary<string, object> EmpResPlus = db.GetData("PHRRC0002", whereClauses).OrderByDescending(x => x["StartDate"].ToString()).FirstOrDefault();
+                        Dictionary<string, object> EmpResPlus = db.GetData("PHRRC0002", whereClauses).OrderBy(x => x["StartDate"].ToString()).FirstOrDefault();
 
                         if (EmpResPlus != null && EmpResPlus.Count() > 0)
                         {
@@ -386,10 +394,10 @@ namespace SoldeVex.PriveBex.Data.Element
                         else
                         {
                             whereClauses.Clear();
-                            whereClauses.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = emp_id });
+                            whereClauses.Add(new WhereClause { FieldName = "ApplicantID", Operator = WhereClauseOperator.Equal, TargetValue = emp_id });
                             whereClauses.Add(new WhereClause { FieldName = "StartDate", Operator = WhereClauseOperator.Lessthan, TargetValue = s_date });
 
-                            Dictionary<string, object> EmpResMinus = db.GetData("PHRPA0002", whereClauses).OrderBy(x => x["StartDate"].ToString()).FirstOrDefault();
+                            Dictionary<string, object> EmpResMinus = db.GetData("PHRRC0002", whereClauses).OrderByDescending(x => x["StartDate"].ToString()).FirstOrDefault();
 
                             if (EmpResMinus != null && EmpResMinus.Count() > 0)
                             {

@@ -277,12 +277,12 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(new[] { "P-902 20240101-99991231" }, Links("E200", "B", "003"));
         }
 
-        private void RelateToMD(String table, String person, String position, String status)
+        private void RelateToMD(String table, String person, String position, String status, ActionSave action = ActionSave.Insert)
         {
             Dictionary<String, Object> data = new Dictionary<String, Object> { { "EmployeeID", person }, { "StartDate", "20240301" }, { "EndDate", "99991231" },
                 { "Position", position }, { "EmployeeStatus", status } };
             SolreraMessage message = new SolreraMessage();
-            InsertData.UpdateRelationORMRelateToMD(DatabaseFactory.Create(), person, "20240301", "99991231", table, ActionSave.Insert, UserData.GetByToken(token), token,
+            InsertData.UpdateRelationORMRelateToMD(DatabaseFactory.Create(), person, "20240301", "99991231", table, action, UserData.GetByToken(token), token,
                 new Dictionary<String, Object>(data), data, false, false, ref message);
             Assert.Null(message.text);
         }
@@ -298,6 +298,15 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(new[] { "E300 20230101-20240229" }, Links("P-911", "A", "003"));
             Assert.Equal(new[] { "E300 20240301-99991231" }, Links("P-912", "A", "003"));
             Assert.Equal(new[] { "P-911 20230101-20240229", "P-912 20240301-99991231" }, Links("E300", "B", "003"));
+
+            // Deleting the new assignment moves the link back to the position held before it.
+            DatabaseFixture.Insert("PHRPA0002", new Dictionary<String, Object> { { "EmployeeID", "E300" }, { "StartDate", "20230101" },
+                { "EndDate", "20240229" }, { "Position", "P-911" }, { "EmployeeStatus", "01" } });
+            RelateToMD("PHRPA0002", "E300", "P-912", "01", ActionSave.Delete);
+
+            Assert.Empty(Links("P-912", "A", "003"));
+            Assert.Equal(new[] { "E300 20230101-20240229", "E300 20240301-99991231" }, Links("P-911", "A", "003"));
+            Assert.Equal(new[] { "P-911 20230101-20240229", "P-911 20240301-99991231" }, Links("E300", "B", "003"));
         }
 
         [Fact]
