@@ -109,8 +109,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     Int32 startIndex = strWhereClause.IndexOf("[") + 1;
                     Int32 lastIndex = strWhereClause.IndexOf("]");
                     // The operator is the text between the first "[" and the first "]"; an entry
-                    // with no brackets gives a start of 0 and an end of -1, which makes Substring
-                    // throw.
+                    // with no bracketed operator is skipped.
+                    if (lastIndex < startIndex)
+                        continue;
                     String operatorName = strWhereClause.Substring(startIndex, lastIndex - startIndex);
                     // Splitting on the whole bracketed operator must leave exactly a field and a
                     // value. "age[>=]30" gives "age" and "30"; an empty value or a repeated

@@ -88,7 +88,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             where = DictionaryData.Instance.GetWhereClauseByString(param);
             var dt = db.GetDataPaging(tableName, where, page, start, limit);
-            TotalCount = db.GetCountData(tableName);
+            TotalCount = Convert.ToInt32(db.GetDataCountExistRecord(tableName, where));
             foreach (var item in dt)
             {
                 Dictionary<string, string> a = new Dictionary<string, string>();
@@ -472,8 +472,16 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
 
                         }
+                        else
+                        {
+                            dataExport.AddRange(dataByQuery);
+                        }
                     }
 
+                }
+                else
+                {
+                    dataExport.AddRange(dataByQuery);
                 }
 
 
@@ -492,6 +500,11 @@ namespace SoldeVex.PriveBex.Data.Element
                                 if (entry.Key.ToString() == "Amount")
                                 {
                                     dtRow[entry.Key] = DecryptData(entry.Value.ToString(), ref errorMessage);
+                                    if (!string.IsNullOrWhiteSpace(errorMessage))
+                                    {
+                                        Message = GetMessage.GetMessageWithParam("000005", "EN", errorMessage);
+                                        throw new Exception(Message.text.ToString());
+                                    }
                                 }
                                 else
                                 {
@@ -544,7 +557,8 @@ namespace SoldeVex.PriveBex.Data.Element
             dataAdd.Add(data);
 
             keys.Clear();
-            keys = SystData.Instance.SetKeyEntityTable(entityTable, dataAdd);
+            foreach (KeyValuePair<string, object> key in SystData.Instance.SetKeyEntityTable(entityTable, dataAdd))
+                keys.Add(key.Key, key.Value);
 
             return dataAdd;
         }
@@ -739,6 +753,10 @@ namespace SoldeVex.PriveBex.Data.Element
             string errorMessage = string.Empty;
             string query = queryString.QueryGetPaySlipPassword(EmployeeID, Kode, DateConverter.Instance.DatetimeToDateStrDB8(DateTime.Now));
             IEnumerable<Dictionary<string, object>> dataByQuery = db.GetDataDictionaryByQuery(query, ref errorMessage);
+            if (!string.IsNullOrWhiteSpace(errorMessage))
+            {
+                throw new Exception(errorMessage);
+            }
             if (dataByQuery.Count() > 0)
             {
                 Pass = dataByQuery.FirstOrDefault()["Pass"].ToString();

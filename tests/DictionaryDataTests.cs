@@ -43,7 +43,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         public void EntryWithoutValueOrWithRepeatedOperatorIsSkipped()
         {
             Assert.Empty(DictionaryData.Instance.GetWhereClauseByString("Field[=],A[=]1[=]2"));
-            Assert.Throws<ArgumentOutOfRangeException>(() => DictionaryData.Instance.GetWhereClauseByString("Field=1"));
+            Assert.Empty(DictionaryData.Instance.GetWhereClauseByString("Field=1"));
         }
 
         [Fact]

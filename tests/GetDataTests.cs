@@ -79,7 +79,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
         }
 
         [Fact]
-        public void GetDataTablePagingGivesPageOfFilteredRowsAndTableCount()
+        public void GetDataTablePagingGivesPageAndCountOfFilteredRows()
         {
             Row("PCMEPGROUPPICREMINDER", ("GroupID", "G32"), ("UserName", "u1"));
             Row("PCMEPGROUPPICREMINDER", ("GroupID", "G32"), ("UserName", "u2"));
@@ -89,7 +89,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             var page = GetData.Instance.GetDataTablePaging("PCMEPGROUPPICREMINDER", "GroupID[=]G32", 2, 1, 1, ref total).ToList();
 
             Assert.Equal("u2", Assert.Single(page)["UserName"]);
-            Assert.Equal(3, total);
+            Assert.Equal(2, total);
         }
 
         [Fact]
@@ -239,10 +239,13 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             DataTable table = GetData.Instance.GetDataFromExcel(WriteWorkbook(new XSSFWorkbook(), "g35x.xlsx"), ref error);
             table.Columns.Add("Extra");
 
-            var row = Assert.Single(GetData.Instance.ExtractMDDataFromDataRow("PCUSTROLE", table.Rows[0], new Dictionary<String, Object>(), new Dictionary<String, Object>()));
+            var keys = new Dictionary<String, Object> { { "Old", "x" } };
+
+            var row = Assert.Single(GetData.Instance.ExtractMDDataFromDataRow("PCUSTROLE", table.Rows[0], keys, new Dictionary<String, Object>()));
 
             Assert.Equal(new[] { "RoleId", "RoleDescription" }, row.Keys);
             Assert.Equal("G35A", row["RoleId"]);
+            Assert.Equal(new Dictionary<String, Object> { { "RoleId", "G35A" } }, keys);
         }
 
         #endregion
@@ -290,6 +293,23 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             DataRow row = Assert.Single(ReadBack(result).Rows.Cast<DataRow>());
             Assert.Equal("G36E1", row["EmployeeID"]);
             Assert.Equal("1500.00", row["Amount"]);
+        }
+
+        [Fact]
+        public void ExportMDDataExecuteGivesRowsWithoutExportModuleOrEmployeeID()
+        {
+            Row("PCMEPMDLIST", ("TableName", "PCUSTROLE"), ("ModuleType", "G36"));
+            Row("PCMEPMDLIST", ("TableName", "PCMEPGROUPPICREMINDER"), ("ModuleType", "PA"));
+            Row("PCUSTROLE", ("RoleId", "G36ROLEX"), ("RoleDescription", "exported"));
+            Row("PCMEPGROUPPICREMINDER", ("GroupID", "G36"), ("UserName", "g36pic"));
+            SolreraMessage message = new SolreraMessage();
+            String token = DatabaseFixture.Login("g36nomodule");
+
+            DataTable roles = GetData.Instance.ExportMDDataExecute("PCUSTROLE", "", "", "", "", "", "", "", "", "", "", true, ref message, token);
+            DataTable groups = GetData.Instance.ExportMDDataExecute("PCMEPGROUPPICREMINDER", "", "", "", "", "", "", "", "", "", "", true, ref message, token);
+
+            Assert.Contains(roles.Rows.Cast<DataRow>(), x => x["RoleId"].ToString() == "G36ROLEX" && x["RoleDescription"].ToString() == "exported");
+            Assert.Contains(groups.Rows.Cast<DataRow>(), x => x["UserName"].ToString() == "g36pic");
         }
 
         [Fact]
