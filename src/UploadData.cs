@@ -98,7 +98,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (dt == null)
                     {
                         message = GetMessage.GetMessageWithParam("000005", user.LangId, "Unexpected File Format or Template.");
-                        throw new Exception(totalrecord);
+                        throw new Exception(message.text);
                     }
                     else
                     {
@@ -595,7 +595,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 }
                                 else
                                 {
-                                    err = "";
+                                    err = message.text;
                                 }
                             }
                             else
@@ -777,7 +777,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (dt == null)
                     {
                         message = GetMessage.GetMessageWithParam("000005", user.LangId, "Unexpected File Format or Template.");
-                        throw new Exception(totalrecord);
+                        throw new Exception(message.text);
                     }
                     else
                     {
@@ -879,7 +879,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
                     throw new Exception(totalrecord);
                 }
-                if (tableName != "PHRPA0015")
+                if (tableName != "PHRPA0015" && dt != null)
                 {
                     List<TableStructure> tableStructure = db.GetTableStructure(tableName).ToList();
                     foreach (TableStructure tbStruct in tableStructure)
@@ -1306,8 +1306,13 @@ namespace SoldeVex.PriveBex.Data.Element
                                             successcount++;
                                             al.Add(t);
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
+                                            var _t = new { No = reccount, EmployeeID = uploadEmployeeID, FullName = newData["FullName"].ToString(), Status = "Error", MessageID = "", Message = ex.Message };
+                                            errorcount++;
+                                            al.Add(_t);
+                                            message.id = null;
+                                            message.text = null;
                                         }
                                     }
 
@@ -1913,7 +1918,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                 resData.Add("DayBeforeFlag", "0");
                                                 resDateTime = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + resStartTime);
                                                 resResMidDay = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + resEndTime);
-                                                resTimeSpan = resDateTime.Subtract(resResMidDay);
+                                                resTimeSpan = resResMidDay.Subtract(resDateTime);
                                                 resTimeSpanTicks_1 = Convert.ToDecimal(resTimeSpan.Ticks);
                                                 resData.Add("Duration", resTimeSpanTicks_1);
                                             }
@@ -1921,12 +1926,12 @@ namespace SoldeVex.PriveBex.Data.Element
                                                 resData.Add("DayBeforeFlag", "1");
                                                 resDateTime = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + resStartTime);
                                                 resResMidDay = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + "2400");
-                                                resTimeSpan = resDateTime.Subtract(resResMidDay);
+                                                resTimeSpan = resResMidDay.Subtract(resDateTime);
                                                 resTimeSpanTicks_1 = Convert.ToDecimal(resTimeSpan.Ticks);
 
                                                 resDateTime = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + "0000");
                                                 resMidDayRes = DateConverter.Instance.DateStrDB8ToDatetime(resData["StartDate"].ToString() + resEndTime);
-                                                resTimeSpan = resDateTime.Subtract(resMidDayRes);
+                                                resTimeSpan = resMidDayRes.Subtract(resDateTime);
                                                 resTimeSpanTicks_2 = Convert.ToDecimal(resTimeSpan.Ticks);
                                                 resData.Add("Duration", resTimeSpanTicks_1 + resTimeSpanTicks_2);
                                             }
@@ -2716,7 +2721,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 List<TableStructure> tableStructure = db.GetTableStructure("INITPAYCUM").ToList();
                 foreach (TableStructure tbStruct in tableStructure)
                 {
-                    if (dt.Columns.Contains(tbStruct.FieldName))
+                    if (dt == null || dt.Columns.Contains(tbStruct.FieldName))
                     {
                         continue;
                     }

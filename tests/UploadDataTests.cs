@@ -303,6 +303,10 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("Error MDCKLENGTH", Statuses(UploadMD("PMDSL0001", false, null, new[] { ("SubLedgerID", "SL0099"), ("Description", new String('x', 256)) })).Single());
             Assert.Equal("Kept", Rows("PMDSL0001", "SubLedgerID", "SL0099").Single()["Description"]);
 
+            // A hiring row that fails while the employee is written is reported, not dropped (here the sheet also carries StartDate).
+            Assert.Equal("Error", Statuses(UploadMD("PHRPA0015", false, Hiring.Concat(new[] { "StartDate" }).ToArray(),
+                new[] { ("EmployeeID", "HX1"), ("HiringDate", "20240101"), ("FullName", "Cy Dee"), ("StartDate", "20240101") })).Single());
+
             // The employee authorization compares whole IDs: E10 does not let E1 through.
             SolreraMessage message = new SolreraMessage();
             String path = Workbook("PHRPA0015", Hiring, new[] { ("EmployeeID", "E1"), ("HiringDate", "20240101"), ("FullName", "Bo Kim") });
