@@ -535,7 +535,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
                     extn = f.Extension;
 
-                    getIdEmployeePict = f.Name.Replace(extn, "");
+                    getIdEmployeePict = extn == "" ? f.Name : f.Name.Replace(extn, "");
 
                     #region Authorization
 

@@ -174,6 +174,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             File.WriteAllBytes(Path.Combine(pictures, "MP2.png"), new Byte[1000001]);
             File.WriteAllBytes(Path.Combine(pictures, "MP2.exe"), new Byte[] { 4 });
             File.WriteAllBytes(Path.Combine(pictures, "MP3.jpg"), new Byte[] { 5 });
+            File.WriteAllBytes(Path.Combine(pictures, "MP1"), new Byte[] { 7 });
             String documents = pictures + "doc";
             Directory.CreateDirectory(documents);
             File.WriteAllBytes(Path.Combine(documents, "MP1.pdf"), new Byte[] { 6 });
@@ -183,7 +184,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
                 String[] result = Results(UploadData.Instance.UploadMassPicture(pictures, "01", session, false, simulate))
                     .Select(x => x["EmployeeID"] + " " + x["Status"] + " " + x["Notes"]).OrderBy(x => x).ToArray();
 
-                Assert.Equal(new[] { "MP1 success ", "MP2 failed " + GetMessage.Get("BSMAXFILE", "EN").text, "MP2 failed System not supported .exe",
+                Assert.Equal(new[] { "MP1 success ", "MP1 failed System not supported ", "MP2 failed " + GetMessage.Get("BSMAXFILE", "EN").text, "MP2 failed System not supported .exe",
                     "MP3 failed " + GetMessage.GetMessageWithParam("MDCKAUTHORIZATION", "EN", "EmployeeID $MP3").text }.OrderBy(x => x), result);
                 Assert.Equal(simulate ? 0 : 1, Rows("SFILECATALOG", "FileName", "MP1.jpg").Count);
                 Assert.Equal(simulate ? "" : "MP1.jpg", Rows("PHRPA0001", "EmployeeID", "MP1").Single()["Picture"]);
