@@ -34,6 +34,7 @@ namespace SoldeVex.PriveBex.Data.Element
         public List<Dictionary<string, object>> DataSet1(string _params)
         {
             IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> where = DictionaryData.Instance.GetWhereClauseByString(_params);
             string errMsg = string.Empty;
             StringBuilder sQuery = new StringBuilder();
             string d1 = DateConverter.Instance.DatetimeToDateStrDB8(DateTime.Now);
@@ -55,9 +56,11 @@ namespace SoldeVex.PriveBex.Data.Element
                                                   FROM      dbo.PHRPA0001 WITH (NOLOCK)
                                                   WHERE     StartDate <= '{0}'
                                                             AND EndDate >= '{0}'
-                                                ) AS t " + _params.ToString()
-                                                  , d1);
-            List<Dictionary<string, object>> ds = db.GetDataDictionaryByQuery(mainQuery.ToString(), ref errMsg).ToList();
+                                                ) AS t "
+                                                  , d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
+            DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
+            DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
+            List<Dictionary<string, object>> ds = dbaccess.ExecuteToDictionary(whereClause, ref parameter, mainQuery.ToString(), ref errMsg);
             return ds;
         }
 
@@ -65,6 +68,13 @@ namespace SoldeVex.PriveBex.Data.Element
         public List<Dictionary<string, object>> DataSetBirthPlace(string param)
         {
             IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> where = DictionaryData.Instance.GetWhereClauseByString(param);
+            var whereClause = new DbParameter[]
+            {
+            };
+            var parameter = new DbParameter[]
+            {
+            };
             string errMsg = string.Empty;
             StringBuilder sQuery = new StringBuilder();
             string d1 = DateConverter.Instance.DatetimeToDateStrDB8(DateTime.Now);
@@ -74,8 +84,10 @@ namespace SoldeVex.PriveBex.Data.Element
                                                       WHERE   StartDate <= '{0}'
                                                               AND EndDate >= '{0}'
                                                   GROUP BY    BirthPlace ) AS t 
-                                                   " + param.ToString(), d1);
-            List<Dictionary<string, object>> items = db.GetDataDictionaryByQuery(query.ToString(), ref errMsg).ToList();
+                                                   ", d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
+            DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
+            DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
+            List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref errMsg);
             return items;
         }
 
@@ -183,7 +195,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string errMsg = string.Empty;
             StringBuilder sQuery = new StringBuilder();
             string d1 = DateConverter.Instance.DatetimeToDateStrDB8(DateTime.Now);
-            string mainQuery = @" SELECT  p.ObjectID AS PositionID ,
+            string mainQuery = @" SELECT * FROM ( SELECT  p.ObjectID AS PositionID ,
                                             p.Job AS JobID ,
                                             des_p.ObjectDescription AS Position ,
                                             lv.JobLevelDescription AS JobLevel ,
@@ -203,11 +215,8 @@ namespace SoldeVex.PriveBex.Data.Element
                                     WHERE   p.VacancyStatus = 'V'
                                             AND p.RecPublish = '1'
                                             AND p.StartDate <= '" + d1 + @"'
-                                            AND p.EndDate >= '" + d1 + "'";
-            if (_params != "")
-            {
-                mainQuery += _params;
-            }
+                                            AND p.EndDate >= '" + d1 + "' ) AS t ";
+            List<WhereClause> where = DictionaryData.Instance.GetWhereClauseByString(_params);
             DbParameter[] whereClause = new DbParameter[]
             {
             };
@@ -216,6 +225,10 @@ namespace SoldeVex.PriveBex.Data.Element
             };
             DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
             sQuery.Append(mainQuery);
+            if (where.Count > 0)
+            {
+                sQuery.Append(DatabaseFactory.Create().ConstructSQLQueryWhereClause(where, ref whereClause));
+            }
             List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref errMsg);
             return items;
         }
@@ -394,23 +407,18 @@ namespace SoldeVex.PriveBex.Data.Element
             string err = string.Empty;
             string bindWhereClause = string.Empty;
             string valueOfFirstParam = string.Empty;
-            string[] paramsin = _params.Split(',');
-            int length1 = paramsin.Count<string>();
-            valueOfFirstParam = paramsin[0];
-            for (int i = 0; i < length1; i++)
-            {
-                if (i == 0) { }
-                else
-                    bindWhereClause = bindWhereClause + " AND " + paramsin[i];
-            }
-            int len = bindWhereClause.Length;
-            bindWhereClause = bindWhereClause.Substring(5, (len - 5));
+            // the first entry is the language of the captions (ref.LangId), the others filter the rows
+            List<WhereClause> paramsin = DictionaryData.Instance.GetWhereClauseByString(_params);
+            valueOfFirstParam = paramsin[0].TargetValue.ToString();
+            paramsin.RemoveAt(0);
             var whereClause = new DbParameter[]
             {
             };
             var parameter = new DbParameter[]
             {
             };
+            bindWhereClause = DatabaseFactory.Create().ConstructSQLQueryWhereClause(paramsin, ref whereClause);
+            whereClause = whereClause.Concat(new[] { new DbParameter { Name = "@LangId", Value = valueOfFirstParam } }).ToArray();
             query = string.Format(@" SELECT * FROM ( SELECT  bd.BizProcessID ,
                                                  tb.BizFlowID ,
                                                  bd.TaskID ,
@@ -443,9 +451,9 @@ namespace SoldeVex.PriveBex.Data.Element
                                                  INNER JOIN SDATATABLEFIELD st {0} ON st.TableName = bd.TableReference
                                                                               AND st.FieldName = bd.FieldID
                                                  LEFT JOIN SDATAFIELDREFTXT ref {0} ON st.DataRef = ref.FieldName
-                                                                              AND {1}
+                                                                              AND ref.LangId = @LangId
                                      ) AS tbl 
-                                WHERE {2} ORDER BY Sequence , FieldName ", withNoLock, valueOfFirstParam, bindWhereClause);
+                                {1} ORDER BY Sequence , FieldName ", withNoLock, bindWhereClause);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref err);
             return item;
         }
@@ -501,6 +509,8 @@ namespace SoldeVex.PriveBex.Data.Element
 
         public List<Dictionary<string, object>> PDSWFDEFTABLEBODY(string _params)
         {
+            IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> where = DictionaryData.Instance.GetWhereClauseByString(_params);
             List<Dictionary<string, object>> item = new List<Dictionary<string, object>>();
 
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
@@ -523,7 +533,7 @@ namespace SoldeVex.PriveBex.Data.Element
             };
 
             query = string.Format(@" SELECT  *
-                                FROM   PCMWFDEFTABLEBODY {0} WHERE {1} ORDER BY Sequence ASC ", withNoLock, _params);
+                                FROM   PCMWFDEFTABLEBODY {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
             return item;
         }
@@ -600,7 +610,9 @@ namespace SoldeVex.PriveBex.Data.Element
 
         public List<Dictionary<string, object>> SGENERATEUSER(string _params)
         {
-            var param = "CONCAT(" + _params + ")";
+            // the fields of the password, each taken as a column name: md1.BirthDate gives [md1].[BirthDate]
+            var fields = string.Join(",", _params.Split(',').Select(x => string.Join(".", x.Split('.').Select(y => "[" + y.Trim().Replace("]", "]]") + "]"))));
+            var param = "CONCAT(" + fields + ")";
             IDatabase db = DatabaseFactory.Create();
             List<Dictionary<string, object>> item = new List<Dictionary<string, object>>();
 
@@ -612,7 +624,7 @@ namespace SoldeVex.PriveBex.Data.Element
             if (type == "SQLServer")
             {
                 withNoLock = " WITH (NOLOCK) ";
-                param = _params.Replace(',', '+');
+                param = fields.Replace(',', '+');
             }
 
             if (_params == "default")
@@ -855,6 +867,8 @@ namespace SoldeVex.PriveBex.Data.Element
 
         public List<Dictionary<string, object>> PDSPA0013(string _params)
         {
+            IDatabase db = DatabaseFactory.Create();
+            List<WhereClause> where = DictionaryData.Instance.GetWhereClauseByString(_params);
             List<Dictionary<string, object>> item = new List<Dictionary<string, object>>();
 
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
@@ -876,7 +890,7 @@ namespace SoldeVex.PriveBex.Data.Element
             {
             };
             query = string.Format(@" SELECT  *
-                                FROM   PCMEPMDLIST {0} WHERE {1} ORDER BY Sequence ASC ", withNoLock, _params);
+                                FROM   PCMEPMDLIST {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
             return item;
         }
@@ -1176,13 +1190,11 @@ namespace SoldeVex.PriveBex.Data.Element
             if (filterStartDate != null)
             {
                 startdate = filterStartDate.TargetValue.ToString();
-                where.Remove(filterStartDate);
             }
             var filterEndDate = where.Where(x => x.FieldName == "EndDate").ToList().FirstOrDefault();
             if (filterEndDate != null)
             {
                 endDate = filterEndDate.TargetValue.ToString();
-                where.Remove(filterEndDate);
             }
             StringBuilder sQuery = new StringBuilder();
             var whereClause = new DbParameter[]
@@ -1222,6 +1234,8 @@ namespace SoldeVex.PriveBex.Data.Element
             query.AppendFormat("         AND p.EndDate >= '{0}' ", d1);
             query.Append("         AND EmployeeID = runmain.EmpIDCreate ");
             query.Append("         )) AS RequesterID , ");
+            query.Append(" SUBSTRING(runmain.CreateDate, 1, 8) AS StartDate , ");
+            query.Append(" SUBSTRING(runmain.CreateDate, 1, 8) AS EndDate , ");
             query.Append("  ( SELECT    FlowName ");
             query.Append("       FROM      dbo.PCMWFCUSTFLOWTYPE AS ft ");
             query.Append("       WHERE     ft.FlowType = runmain.FlowType ");

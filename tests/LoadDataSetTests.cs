@@ -37,14 +37,18 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Row("PHRPA0001", "EmployeeID", "DS2", "StartDate", "20000101", "EndDate", "99991231", "BirthDate", "19850601", "BirthPlace", "Bandung");
             Row("PHRPA0001", "EmployeeID", "DS3", "StartDate", "20000101", "EndDate", "99991231", "BirthDate", "19850601", "BirthPlace", "Jakarta");
             Row("PHRPA0001", "EmployeeID", "DS4", "StartDate", "20000101", "EndDate", "20001231", "BirthDate", "19850601", "BirthPlace", "Bandung");
+            Row("PHRPA0001", "EmployeeID", "DS5", "StartDate", "20000101", "EndDate", "99991231", "FullName", "O'Brien", "BirthDate", "19850601", "BirthPlace", "Cote d'Ivoire");
 
-            var people = LoadDataSet.Instance.DataSet1(" WHERE EmployeeID LIKE 'DS%'");
-            var places = LoadDataSet.Instance.DataSetBirthPlace(" WHERE BirthPlace IN ('Bandung', 'Jakarta')");
+            // the filter is the caller's Field[op]Value list, its values bound as parameters
+            var people = LoadDataSet.Instance.DataSet1("EmployeeID[like]DS%,EmployeeID[<>]DS5");
+            var places = LoadDataSet.Instance.DataSetBirthPlace("BirthPlace[<>]Surabaya");
 
             Assert.Equal(new List<String> { "DS1", "DS2", "DS3" }, Values(people, "EmployeeID"));
             Assert.Equal((DateTime.Now.Year - 1990).ToString(), people.Single(x => x["EmployeeID"].ToString() == "DS1")["Age"].ToString());
             Assert.Equal("2", places.Single(x => x["BirthPlace"].ToString() == "Bandung")["Value"].ToString());
             Assert.Equal("1", places.Single(x => x["BirthPlace"].ToString() == "Jakarta")["Value"].ToString());
+            Assert.Equal("DS5", LoadDataSet.Instance.DataSet1("FullName[=]O'Brien").Single()["EmployeeID"]);
+            Assert.Equal("1", LoadDataSet.Instance.DataSetBirthPlace("BirthPlace[=]Cote d'Ivoire").Single()["Value"].ToString());
         }
 
         [Fact]
@@ -64,7 +68,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
             var header = LoadDataSet.Instance.GetHeaderMD("ModuleType[=]TQ,LangId[=]EN").Single();
             var wizard = LoadDataSet.Instance.GetWizardParam("Wizard[=]WZ1").ToDictionary(x => x["FieldName"].ToString(), x => x["FunctionCode"].ToString());
-            var tables = LoadDataSet.Instance.PDSPA0013("ModuleType = 'TQ'");
+            var tables = LoadDataSet.Instance.PDSPA0013("ModuleType[=]TQ");
             var labels = LoadDataSet.Instance.PDSCM0003("ModuleType[=]TQ");
 
             Assert.Equal("Amount", header["FieldName"]);
@@ -91,7 +95,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Row("PHROM0008", "ObjectClass", "J", "ObjectID", "RJ1", "StartDate", "20000101", "EndDate", "99991231", "Sequence", 1, "QualType", "0001", "RelationshipClass", "Q", "RelationshipObject", "RQ1");
             Row("PHROM0001", "ObjectClass", "Q", "ObjectID", "RQ1", "StartDate", "20000101", "EndDate", "99991231", "ObjectDescription", "Driving licence");
 
-            var title = LoadDataSet.Instance.GetAllJobTitle(" AND p.Job = 'RJ1'").Single();
+            var title = LoadDataSet.Instance.GetAllJobTitle("JobID[=]RJ1").Single();
             var requirement = LoadDataSet.Instance.GetAllJobReq("RJ1").Single();
 
             Assert.Equal("RP1", title["PositionID"]);
@@ -131,9 +135,9 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Row("SDATATABLEFIELD", "TableName", "PTESTWF", "FieldName", "Notes", "DataRef", "TESTWFNOTE", "DataType", "10", "Sequence", 2);
             Row("SDATAFIELDREFTXT", "FieldName", "TESTWFAMT", "LangId", "EN", "ScreenCaption", "Claim amount", "HeaderTitle", "Amount");
 
-            var field = LoadDataSet.Instance.DataSetStructureWF("ref.LangId = 'EN',BizProcessID = 'BPS',TaskID = 'TS1'").Single();
+            var field = LoadDataSet.Instance.DataSetStructureWF("ref.LangId[=]EN,BizProcessID[=]BPS,TaskID[=]TS1").Single();
             var task = LoadDataSet.Instance.PDSWFTABLETASK("BizFlowID[=]FS,TaskID[=]TS1").Single();
-            var body = LoadDataSet.Instance.PDSWFDEFTABLEBODY("BizProcessID = 'BPS'").Single();
+            var body = LoadDataSet.Instance.PDSWFDEFTABLEBODY("BizProcessID[=]BPS").Single();
 
             Assert.Equal("Amount", field["FieldName"]);
             Assert.Equal("Claim amount", field["ScreenCaption"]);
@@ -141,6 +145,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("PTESTWF ( Title : Claim)", task["TableName"]);
             Assert.Equal("PTESTWF", task["TableTxt"]);
             Assert.Equal("Claim", body["Title"]);
+            Assert.Equal("Claim amount", LoadDataSet.Instance.DataSetStructureWF("ref.LangId[=]EN").Single(x => x["TableName"].ToString() == "PTESTWF")["ScreenCaption"]);
         }
 
         [Fact]
