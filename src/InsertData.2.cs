@@ -162,19 +162,22 @@ namespace SoldeVex.PriveBex.Data.Element
             string tableDetail = tableRelation["TableDetail"].ToString();
             UserData userData = UserData.GetByToken(Token);
 
+            ((DatabaseBase)db).EnableTransaction = true;
             try
             {
+                // Header and details are saved in one transaction on db, committed at the end.
+                ((DbInstance)((DatabaseBase)db).Database).BeginTransaction();
                 // On delete, detail rows go before the header so the header is never removed while
                 // its details remain. An error after the details are deleted stops the header
-                // delete.
+                // delete and rolls the detail deletion back.
                 if (action == ActionSave.Delete)
                 {
-                    SaveTableData(tableDetail, dataDetail, action, Token, ref errorMessage);
+                    SaveTableData(tableDetail, dataDetail, action, false, false, Token, ref errorMessage, db);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
 
                     //Header
-                    SaveTableData(tableName, dataHeader, action, Token, ref errorMessage);
+                    SaveTableData(tableName, dataHeader, action, false, false, Token, ref errorMessage, db);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
                 }
@@ -182,7 +185,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     // The header is saved first so its returned key and identity values can be
                     // copied into the detail rows before they are saved.
-                    IEnumerable<Dictionary<string, object>> tableIdentity = SaveTableData(tableName, dataHeader, action, Token, ref errorMessage);
+                    IEnumerable<Dictionary<string, object>> tableIdentity = SaveTableData(tableName, dataHeader, action, false, false, Token, ref errorMessage, db);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
                     // The number the header row was given in its PCMBSENTERPRISENUMBERDOC field is
@@ -210,10 +213,9 @@ namespace SoldeVex.PriveBex.Data.Element
                                     if (DictionaryRowData.ContainsKey(relationIdentity))
                                     {
                                         isRelation = true;
-                                        // Every value of the returned header row is written in
-                                        // turn into the relation field, so the field ends up
-                                        // holding the last entry of that row.
-                                        foreach (var itemRowData in RowData)
+                                        // The identity value of the returned header row is
+                                        // written into the relation field.
+                                        foreach (var itemRowData in RowData.Where(x => x.Key == firsttableIndentity.Field))
                                         {
                                             DictionaryRowData[relationIdentity] = itemRowData.Value;
                                         }
@@ -222,7 +224,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                         }
                         // If no detail row contains the relation field, the save fails with
-                        // DB0005, but the header has already been saved.
+                        // DB0005 and the header save is rolled back.
                         if (!isRelation)
                         {
                             errorMessage = GetMessage.Get("DB0005", userData.LangId);
@@ -253,17 +255,23 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
 
                     //Detail
-                    SaveTableData(tableRelation["TableDetail"].ToString(), dataDetail, action, Token, ref errorMessage);
+                    SaveTableData(tableRelation["TableDetail"].ToString(), dataDetail, action, false, false, Token, ref errorMessage, db);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
                 }
+                ((DbInstance)((DatabaseBase)db).Database).CommitTransaction();
             }
             catch (Exception ex)
             {
                 // Any failure is reported only through errorMessage and is never thrown to the
-                // caller.
+                // caller. What was saved of the header and details is rolled back.
                 errorMessage.type = MessageType.Error;
                 errorMessage.text = ex.Message;
+                ((DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+            }
+            finally
+            {
+                ((DbInstance)((DatabaseBase)db).Database).CloseTransaction();
             }
         }
 
@@ -281,9 +289,11 @@ namespace SoldeVex.PriveBex.Data.Element
         /// ใช้บันทึกข้อมูล Table Not Commit Data
         /// </summary>
         public IEnumerable<Dictionary<string, object>> SaveTableData(string tableName, IEnumerable<Dictionary<string, object>> data,
-            ActionSave action, bool forceAction, bool simulate, string Token, ref SolreraMessage errorMessage)
+            ActionSave action, bool forceAction, bool simulate, string Token, ref SolreraMessage errorMessage, IDatabase transactionDb = null)
         {
-            IDatabase db = DatabaseFactory.Create();
+            // A caller that passes its db owns the open transaction: the rows are written in it,
+            // and it is neither begun, committed nor closed here.
+            IDatabase db = transactionDb ?? DatabaseFactory.Create();
             IEnumerable<Dictionary<string, object>> tableIndentityResult = new List<Dictionary<string, object>>();
             UserData userData = UserData.GetByToken(Token);
 
@@ -347,7 +357,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             ((DatabaseBase)db).EnableTransaction = true;
                             try
                             {
-                                ((DbInstance)((DatabaseBase)db).Database).BeginTransaction();
+                                if (transactionDb == null)
+                                    ((DbInstance)((DatabaseBase)db).Database).BeginTransaction();
                                 #region Delete
                                 if (action == ActionSave.Delete)
                                 {
@@ -409,9 +420,10 @@ namespace SoldeVex.PriveBex.Data.Element
                                                 // The next number keeps the width of the stored
                                                 // CurrentID by left-padding with zeros. For example,
                                                 // a stored "00041" gives a five-zero mask, 41 + 1 =
-                                                // 42, and the result is "00042".
+                                                // 42, and the result is "00042". Past the largest
+                                                // number of that width it grows a digit ("99" gives "100").
                                                 keyNumber = ((long.Parse(lastkeyNumber) + 1)).ToString();
-                                                keyNumber = formatNumber.Substring(0, formatNumber.Length - keyNumber.Length) + keyNumber;
+                                                keyNumber = keyNumber.PadLeft(formatNumber.Length, '0');
 
                                                 //update new current id
                                                 var dataField = new List<SolreraDataField>();
@@ -519,7 +531,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 {
                                     ((DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
                                 }
-                                else
+                                else if (transactionDb == null)
                                 {
                                     ((DbInstance)((DatabaseBase)db).Database).CommitTransaction();
                                 }
@@ -537,7 +549,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                             finally
                             {
-                                ((DbInstance)((DatabaseBase)db).Database).CloseTransaction();
+                                if (transactionDb == null)
+                                    ((DbInstance)((DatabaseBase)db).Database).CloseTransaction();
                             }
                         }
                     }

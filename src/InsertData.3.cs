@@ -230,7 +230,8 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
                 catch (Exception ex)
                 {
-
+                    response = GetMessage.GetMessageWithParam("000005", user.LangId, (ex.InnerException ?? ex).Message);
+                    throw new Exception(response.text.ToString());
                 }
             }
 
@@ -265,7 +266,8 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
                 catch (Exception ex)
                 {
-
+                    response = GetMessage.GetMessageWithParam("000005", user.LangId, (ex.InnerException ?? ex).Message);
+                    throw new Exception(response.text.ToString());
                 }
 
             }

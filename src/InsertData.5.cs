@@ -19,6 +19,9 @@ namespace SoldeVex.PriveBex.Data.Element
              , IEnumerable<TableStructure> columnFields, IEnumerable<Dictionary<string, object>> data, ActionSave action
              , UserData user, string Token, bool forceAction, bool simulate, ref SolreraMessage message)
         {
+            // A transaction the caller already has open on db (a header/detail save) stays the
+            // caller's to commit and close.
+            bool ownTransaction = ((DatabaseBase)db).Database.Transaction == null;
             // Habilitar Tarnsaccion en Base de Datos
             ((DatabaseBase)db).EnableTransaction = true;
 
@@ -27,7 +30,8 @@ namespace SoldeVex.PriveBex.Data.Element
             try
             {
                 // Iniciar Transacción
-                ((DatabaseBase)db).Database.BeginTransaction();
+                if (ownTransaction)
+                    ((DatabaseBase)db).Database.BeginTransaction();
 
                 // The validity columns are always passed as "StartDate" and "EndDate", so the
                 // target table must have columns with those names.
@@ -38,7 +42,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     ((DatabaseBase)db).Database.RollBackTransaction();
                 }
-                else
+                else if (ownTransaction)
                 {
                     ((DatabaseBase)db).Database.CommitTransaction();
                 }
@@ -56,7 +60,8 @@ namespace SoldeVex.PriveBex.Data.Element
             finally
             {
                 // Cerrar la conexión y transacción establecida
-                ((DatabaseBase)db).Database.CloseTransaction();
+                if (ownTransaction)
+                    ((DatabaseBase)db).Database.CloseTransaction();
             }
         }
     }

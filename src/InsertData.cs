@@ -322,7 +322,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
 
                 //Update For Table Structure
-                tableStructure = tableStructure.Where(x => x["TableName"].ToString() != "" || !string.IsNullOrWhiteSpace(x["TableName"].ToString()));
+                tableStructure = tableStructure.Where(x => x["TableName"].ToString() != "" && !string.IsNullOrWhiteSpace(x["TableName"].ToString()));
                 
                 foreach (Dictionary<string, object> structStr in tableStructure)
                 {

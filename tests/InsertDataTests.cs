@@ -208,6 +208,12 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal(user, saved["CreateBy"]);
             Assert.Equal(user, saved["ChangeBy"]);
             Assert.Equal(14, saved["CreateDate"].ToString().Length);
+
+            // A counter at the largest number of its width grows a digit.
+            CreateTable("TESTDOC99", "", Field("TESTDOC99", "DocNo", DataType.String, 10, true), Field("TESTDOC99", "Name", DataType.String, 20));
+            DatabaseFixture.Insert("PCMBSENTERPRISENUMBERDOC", new Dictionary<String, Object> { { "TableName", "TESTDOC99" }, { "FieldName", "DocNo" }, { "CurrentID", "99" } });
+            Assert.Null(Save("TESTDOC99", ActionSave.Insert, new Dictionary<String, Object> { { "DocNo", "" }, { "Name", "c" } }).text);
+            Assert.Equal("c", Rows("TESTDOC99", "DocNo", "100").Single()["Name"]);
         }
 
         [Fact]
@@ -258,6 +264,17 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("0101", docNo);
             Assert.Equal("order", Rows("TESTHDR", "DocNo", "0101").Single()["Title"]);
             Assert.Equal(2, Rows("TESTDTL", "DocNo", "0101").Count);
+
+            // Two detail lines with the same LineNo: the detail save fails and the header is not kept.
+            message = new SolreraMessage();
+            InsertData.Instance.SaveTableDataHeaderDetail("TESTHDR", new[] { new Dictionary<String, Object> { { "DocNo", "" }, { "Title", "second" } } },
+                new[] { new Dictionary<String, Object> { { "LineNo", 1 }, { "Item", "a" }, { "DocNo", "" } }, new Dictionary<String, Object> { { "LineNo", 1 }, { "Item", "b" }, { "DocNo", "" } } },
+                token, ref docNo, ref message);
+
+            Assert.Equal(MessageType.Error, message.type);
+            Assert.Empty(Rows("TESTHDR", "Title", "second"));
+            Assert.Empty(Rows("TESTDTL", "DocNo", "0102"));
+            Assert.Equal("0101", Rows("PCMBSENTERPRISENUMBERDOC", "TableName", "TESTHDR").Single()["CurrentID"]);
         }
 
         #endregion
@@ -357,11 +374,16 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
             Save("TESTMDPLUG", ActionSave.Insert, Period("E1", "20240101", "99991231", "A"));
             SolreraMessage message = Save("TESTMDPLUG", ActionSave.Insert, Period("E2", "20240101", "99991231", "ASK"));
+            SolreraMessage refused = Save("TESTMDPLUG", ActionSave.Insert, Period("E3", "20240101", "99991231", "FAIL"));
 
             Assert.Equal(new[] { "Validate:E1", "After:E1", "Validate:E2" }, MasterDataPlugIn.Calls.Where(x => x.EndsWith("E1") || x.EndsWith("E2")));
             Assert.Equal(MessageType.Confirmation, message.type);
             Assert.Single(Periods("TESTMDPLUG", "E1"));
             Assert.Empty(Periods("TESTMDPLUG", "E2"));
+            // A validation that throws stops the save and reports its error.
+            Assert.Equal(MessageType.Error, refused.type);
+            Assert.Contains("Value refused", refused.text);
+            Assert.Empty(Periods("TESTMDPLUG", "E3"));
         }
 
         #endregion
@@ -369,7 +391,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
     /// <summary>
     /// A master-data plug-in as registered in SDATAACTIONMETHOD: records its calls on TESTMDPLUG and asks for
-    /// confirmation of the value "ASK".
+    /// confirmation of the value "ASK", and refuses the value "FAIL".
     /// </summary>
     public class MasterDataPlugIn
     {
@@ -383,6 +405,8 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Calls.Add("Validate:" + data["EmployeeID"]);
             if (data["Value"].ToString() == "ASK")
                 dataInput["response"] = new SolreraMessage { type = MessageType.Confirmation, text = "Save anyway?" };
+            if (data["Value"].ToString() == "FAIL")
+                throw new InvalidOperationException("Value refused");
         }
 
         public void After(Dictionary<String, Object> dataInput)
