@@ -275,6 +275,14 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Empty(Rows("TESTHDR", "Title", "second"));
             Assert.Empty(Rows("TESTDTL", "DocNo", "0102"));
             Assert.Equal("0101", Rows("PCMBSENTERPRISENUMBERDOC", "TableName", "TESTHDR").Single()["CurrentID"]);
+
+            // A delete whose header row lacks its key fails after the details: the details are kept.
+            message = new SolreraMessage();
+            InsertData.Instance.SaveTableDataHeaderDetail("TESTHDR", new[] { new Dictionary<String, Object> { { "Title", "order" } } },
+                Rows("TESTDTL", "DocNo", "0101"), ActionSave.Delete, token, ref docNo, ref message);
+
+            Assert.Equal(MessageType.Error, message.type);
+            Assert.Equal(2, Rows("TESTDTL", "DocNo", "0101").Count);
         }
 
         #endregion
