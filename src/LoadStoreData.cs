@@ -245,13 +245,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     builder.Append(whereClauseConstruct);
                 } 
             
-            var checkUserId = dbAccess.ExecuteToDictionary(
+            var userRoles = dbAccess.ExecuteToDictionary(
                        dbParam,
                        ref dbOutParam,
                        builder.ToString(),
                        ref command);
 
-            return checkUserId;
+            return userRoles;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetUserPersonalization(String _params)
@@ -334,13 +334,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     builder.Append(whereClauseConstruct);
                 }
 
-                var checkUserId = dbAccess.ExecuteToDictionary( 
+                var users = dbAccess.ExecuteToDictionary( 
                         dbParam,
                         ref dbOutParam,
                         builder.ToString(),
                         ref command);
  
-            return checkUserId;
+            return users;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetFileCatalog(String _params)
@@ -998,13 +998,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     builder.Append(whereClauseConstruct);
                 }
                 builder.Append(orderBy);
-                var checkKeyAndPos = dbAccess.ExecuteToDictionary(
+                var employees = dbAccess.ExecuteToDictionary(
                        dbParam,
                        ref dbOutParam,
                        builder.ToString(),
                        ref command);
 
-                return checkKeyAndPos;
+                return employees;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetAllWizardInfo(String _params)
@@ -1285,13 +1285,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 builder.Append(whereClauseConstruct);
             }
 
-            var workschedule = dbAccess.ExecuteToDictionary(
+            var wageTypeReport = dbAccess.ExecuteToDictionary(
                    dbParam,
                    ref dbOutParam,
                    builder.ToString(),
                    ref command);
 
-            return workschedule;
+            return wageTypeReport;
         }
 
         public IEnumerable<Dictionary<string, Object>> LookupTableNameBI(String _params)
@@ -1713,13 +1713,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 builder.Append(whereClauseConstruct);
             } 
            
-              var wtDesc = dbAccess.ExecuteToDictionary(
+              var objects = dbAccess.ExecuteToDictionary(
                   dbParam,
                   ref dbOutParam,
                   builder.ToString(),
                   ref command);
  
-            return wtDesc;
+            return objects;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetAppLookUpQuickSearch(String _params)
@@ -1782,13 +1782,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     builder.Append(whereClauseConstruct);
                 }
                 builder.Append(orderBy);
-                var checkKeyAndPos = dbAccess.ExecuteToDictionary(
+                var applicants = dbAccess.ExecuteToDictionary(
                        dbParam,
                        ref dbOutParam,
                        builder.ToString(),
                        ref command);
 
-            return checkKeyAndPos;
+            return applicants;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetVacantMPP(String _params)
@@ -2104,12 +2104,12 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 builder.Append(whereClauseConstruct);
             }
-            var payresult = dbAccess.ExecuteToDictionary(
+            var genderCount = dbAccess.ExecuteToDictionary(
                   dbParam,
                   ref dbOutParam,
                   builder.ToString(),
                   ref command);
-            return payresult;
+            return genderCount;
         }
 
         public IEnumerable<Dictionary<string, Object>> GetLookupPayResult(String _params)
@@ -2713,13 +2713,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 builder.Append(whereClauseConstruct);
             }
 
-            var demofwdResult = dbAccess.ExecuteToDictionary(
+            var demoData = dbAccess.ExecuteToDictionary(
                  dbParam,
                  ref dbOutParam,
                  builder.ToString(),
                  ref command);
 
-            return demofwdResult;
+            return demoData;
         }
 
         public IEnumerable<Dictionary<string, Object>> DEMOPDSTL0007(String _params)
@@ -2751,13 +2751,13 @@ namespace SoldeVex.PriveBex.Data.Element
                 builder.Append(whereClauseConstruct);
             }
 
-            var demofwdResult = dbAccess.ExecuteToDictionary(
+            var demoData = dbAccess.ExecuteToDictionary(
                  dbParam,
                  ref dbOutParam,
                  builder.ToString(),
                  ref command);
 
-            return demofwdResult;
+            return demoData;
         }
     }
 }
