@@ -712,7 +712,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             string dbType = dbConfigSection.DatabaseType.ToString();
             string nolockHint = " WITH (nolock)";
-            string alias = string.Empty;
+            string outerWhereCond = string.Empty;
             string whereCond = string.Empty;
             List<WhereClause> whereClauses = new List<WhereClause>();
             whereClauses = DictionaryData.Instance.GetWhereClauseByString(_params);
@@ -723,12 +723,12 @@ namespace SoldeVex.PriveBex.Data.Element
             if (partCount == 3)
             {
                 whereCond = parts[0];
-                alias = parts[1] + " and " + parts[2];
+                outerWhereCond = parts[1] + " and " + parts[2];
             }
             else
             {
                 whereCond = parts[0];
-                alias = parts[1];
+                outerWhereCond = parts[1];
             }
 
             int startCountWhereClause = 0;
@@ -778,7 +778,7 @@ namespace SoldeVex.PriveBex.Data.Element
                      " ON fc.FuncName = st.DefaultValue" +
                              "           AND fc.ACTIVE = '1'" + 
                      "  LEFT JOIN sdatafieldreftxt AS ref" + nolockHint +
-                             "  ON ref.FieldName = st.DataRef and " + whereCond + ") as tbl where " + alias + " order by tbl.Sequence, tbl.FieldName";
+                             "  ON ref.FieldName = st.DataRef and " + whereCond + ") as tbl where " + outerWhereCond + " order by tbl.Sequence, tbl.FieldName";
 
              builder.Append(selectQuery1);
         
@@ -1305,7 +1305,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string dbType = dbConfigSection.DatabaseType.ToString();
             string nolockHint = " WITH (nolock)";
             string selectQuery = string.Empty;
-            string alias = string.Empty;
+            string searchText = string.Empty;
 
             DbParameter[] dbParam = new DbParameter[] { };
             DbParameter[] dbOutParam = new DbParameter[] { };
@@ -1313,11 +1313,11 @@ namespace SoldeVex.PriveBex.Data.Element
             if (_params != "")
             {
                 parts = _params.Split(']');
-                alias = parts[1].Replace("'", "''");
+                searchText = parts[1].Replace("'", "''");
             }
             else
             {
-                alias = " ";
+                searchText = " ";
             }
 
 
@@ -1340,8 +1340,8 @@ namespace SoldeVex.PriveBex.Data.Element
                 " INNER JOIN " +
                                  " SDATATYPE with (nolock) ON t.TableType = SDATATYPE.Id " +
                 " WHERE 1 = 1" +
-                " AND t.TableName like '%" + alias + "%'" +
-                " OR t.TableDescription like '%" + alias + "%') as x order by x.TableName";
+                " AND t.TableName like '%" + searchText + "%'" +
+                " OR t.TableDescription like '%" + searchText + "%') as x order by x.TableName";
 
              }
             else
@@ -1363,8 +1363,8 @@ namespace SoldeVex.PriveBex.Data.Element
                               " INNER JOIN " +
                                        " SDATATYPE with (nolock) ON t.TableType = SDATATYPE.Id " +
                               " WHERE 1 = 1" +
-                              " AND t.TableName like '%" + alias + "%'" +
-                              " OR t.TableDescription like '%" + alias + "%') as x order by x.TableName";
+                              " AND t.TableName like '%" + searchText + "%'" +
+                              " OR t.TableDescription like '%" + searchText + "%') as x order by x.TableName";
             }
 
                 builder.Append(selectQuery);
@@ -1388,7 +1388,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string dbType = dbConfigSection.DatabaseType.ToString();
             string nolockHint = " WITH (nolock)";
             string selectQuery = string.Empty;
-            string alias = string.Empty;
+            string searchText = string.Empty;
 
             DbParameter[] dbParam = new DbParameter[] { };
             DbParameter[] dbOutParam = new DbParameter[] { };
@@ -1396,11 +1396,11 @@ namespace SoldeVex.PriveBex.Data.Element
             if (_params != "")
             {
                 parts = _params.Split(']');
-                alias = parts[1].Replace("'", "''");
+                searchText = parts[1].Replace("'", "''");
             }
             else
             {
-                alias = " ";
+                searchText = " ";
             }
 
 
@@ -1410,7 +1410,7 @@ namespace SoldeVex.PriveBex.Data.Element
                               " StatisticGroup, " +
                               " Description " +
                               " from PCMSTGRUP " +
-                              " where StatisticGroup like '%" + alias + "%' or Description like '%" + alias + "%' ";
+                              " where StatisticGroup like '%" + searchText + "%' or Description like '%" + searchText + "%' ";
             }
             else
             {
@@ -1418,7 +1418,7 @@ namespace SoldeVex.PriveBex.Data.Element
                               " StatisticGroup, " +
                               " Description " +
                               " from PCMSTGRUP " +
-                              " where StatisticGroup like '%" + alias + "%' or Description like '%" + alias + "%' ";
+                              " where StatisticGroup like '%" + searchText + "%' or Description like '%" + searchText + "%' ";
             }
 
             builder.Append(selectQuery);
