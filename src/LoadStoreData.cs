@@ -719,8 +719,7 @@ namespace SoldeVex.PriveBex.Data.Element
             DbParameter[] dbParam = new DbParameter[] { };
 
             string[] parts = db.ConstructSQLQueryWhereClause(whereClauses, ref dbParam).Substring(" WHERE ".Length).Split(new string[] { " AND " }, StringSplitOptions.None);
-            int partCount = parts.Count();
-            if (partCount == 3)
+            if (parts.Count() == 3)
             {
                 whereCond = parts[0];
                 outerWhereCond = parts[1] + " and " + parts[2];
@@ -796,8 +795,7 @@ namespace SoldeVex.PriveBex.Data.Element
             IDatabase db = DatabaseFactory.Create();
             List<WhereClause> whereClauses = new List<WhereClause>();
             whereClauses = DictionaryData.Instance.GetWhereClauseByString(_params);
-            string alias = "SDATATABLEFIELD";
-            var cutStructure = db.GetData(alias, whereClauses);
+            var cutStructure = db.GetData("SDATATABLEFIELD", whereClauses);
             return cutStructure;
         }
 
