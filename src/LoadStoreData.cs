@@ -2223,7 +2223,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string empID = "";
             string position = "";
             string wfFormParam = "";
-            string wfFormParam2 = "";
+            string createDateParam = "";
             string createIDP = "";
             string subject = "";
             string fullname = "";
@@ -2290,7 +2290,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     if (w.FieldName == "CreateDateParam")
                     {
-                        wfFormParam2 = w.TargetValue.ToString();
+                        createDateParam = w.TargetValue.ToString();
                     }
                     else if (w.FieldName == "CreatorIDParam")
                     {
