@@ -56,7 +56,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -88,10 +88,10 @@ namespace SoldeVex.PriveBex.Data.Element
                 IEnumerable<Dictionary<string, object>> resAuthModule = db.GetData("PCMEPGENPARAM", oClauses);
                 if (resAuthModule.Count() > 0) AuthParam = resAuthModule.FirstOrDefault()["Value1"].ToString();
 
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
                 }
                 else
                 {
@@ -436,7 +436,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             result.success = true;
             try
             {
@@ -726,7 +726,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -766,11 +766,11 @@ namespace SoldeVex.PriveBex.Data.Element
 
                 ORM orm = new ORM();
                 List<Dictionary<string, object>> resultORMData = new List<Dictionary<string, object>>();
-                string msgError2 = "";
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                string totalrecords = "";
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
                 }
                 else
                 {
@@ -790,10 +790,10 @@ namespace SoldeVex.PriveBex.Data.Element
                             oORMDataField.Clear();
 
                             resultORMData = new List<Dictionary<string, object>>();
-                            msgError2 = "";
+                            totalrecords = "";
                             SolreraResult msgSearchbyObjectID = orm.SearchByObjectValidation(recordUpload["StartDate"].ToString(),
                                 "99991231", recordUpload["ObjectID"].ToString(), ObjectClass, ObjectClass, "", "",
-                                AuthParam, AuthParam_RelStruct, "1", "0", "100000", Token, ref resultORMData, ref msgError2);
+                                AuthParam, AuthParam_RelStruct, "1", "0", "100000", Token, ref resultORMData, ref totalrecords);
                             if (resultORMData.Count() > 0) hasAuth = true;
                             if (hasAuth)
                             {
@@ -854,7 +854,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -873,11 +873,11 @@ namespace SoldeVex.PriveBex.Data.Element
 
             try
             {
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 if (tableName != "PHRPA0015" && dt != null)
                 {
@@ -893,7 +893,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             message = GetMessage.GetMessageWithParam("MDCKCOL", user.LangId, tbStruct.FieldName);
                             uploadresult.message = message;
-                            throw new Exception(totalrecord);
+                            throw new Exception(errorMessage);
                         }
 
                     }
@@ -1412,7 +1412,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["GlAccount"].ToString();
                                         String q3 = "EXEC DELUPLOAD  '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
                                     }
 
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
@@ -1430,7 +1430,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         var code = projData["GlAccount"].ToString();
                                         var desc = projData["Description"].ToString();
                                         String q3 = "EXEC PFILOGENGLACCOUNTCOMPUPLOAD  '" + EscapeSql(PARENT_ID) + "', '" + EscapeSql(code) + "', '" + EscapeSql(desc) + "', '" + EscapeSql(Token) + "'";
-                                        var newprojECTENGAGEMENT = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var newprojECTENGAGEMENT = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
 
                                         var _t1 = new { No = reccount, ID = projData["GlAccount"].ToString(), Status = "Success", MessageID = "", Message = "" };
                                         successcount++;
@@ -1494,7 +1494,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["WageTypeDefinition"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1570,7 +1570,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 var g = EscapeSql(projData["SLType"].ToString());
                                 var h = EscapeSql(projData["SLID"].ToString());
                                 String q3 = "EXEC DELUPLOADSELECTBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "'";
-                                var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
                                 proj.Add(projData);
                                 if (!simulate)
                                 {
@@ -1580,7 +1580,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var w = 1;
                                         String q4 = "EXEC DELUPLOADBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "', '" + w + "'";
-                                        var delField = db.GetDataDictionaryByQuery(q4.ToString(), ref totalrecord);
+                                        var delField = db.GetDataDictionaryByQuery(q4.ToString(), ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1666,7 +1666,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["SubLedgerID"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -2070,7 +2070,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oMDDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultMDDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             List<HeaderTemp> headerTemp = new List<HeaderTemp>();
@@ -2089,12 +2089,12 @@ namespace SoldeVex.PriveBex.Data.Element
             bool hasHeader = false;
             try
             {
-                DataTable[] dt = GetData.Instance.GetAllDataFromExcel(tmpFilePath, ref totalrecord);
+                DataTable[] dt = GetData.Instance.GetAllDataFromExcel(tmpFilePath, ref errorMessage);
 
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 if (dt == null)
                 {
@@ -2693,7 +2693,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> colData = new List<Dictionary<string, object>>();
 
 
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -2711,11 +2711,11 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 Business.PY.PY py = new Business.PY.PY();
 
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 #region cek ada gak ini column
                 List<TableStructure> tableStructure = db.GetTableStructure("INITPAYCUM").ToList();
@@ -2729,7 +2729,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     {
                         message = GetMessage.GetMessageWithParam("MDCKCOL", user.LangId, tbStruct.FieldName);
                         uploadresult.message = message;
-                        throw new Exception(totalrecord);
+                        throw new Exception(errorMessage);
                     }
 
                 }
