@@ -75,7 +75,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> resultORMParentData = new List<Dictionary<string, object>>();
 
             List<WhereClause> oClauses = new List<WhereClause>();
-            string empID = "";
+            string objectID = "";
             try
             {
                 oClauses.Clear();
@@ -117,14 +117,14 @@ namespace SoldeVex.PriveBex.Data.Element
                             {
                                 if (recordUpload["ObjectID"].ToString() != "")
                                 {
-                                    empID = recordUpload["ObjectID"].ToString();
+                                    objectID = recordUpload["ObjectID"].ToString();
                                 }
                                 else
                                 {
-                                    if (simulate) empID = "Rec" + reccount;
-                                    else empID = SystUtility.GetORMID(recordUpload["ObjectClass"].ToString(), user.UserName);
+                                    if (simulate) objectID = "Rec" + reccount;
+                                    else objectID = SystUtility.GetORMID(recordUpload["ObjectClass"].ToString(), user.UserName);
                                     recordUpload.Remove("ObjectID");
-                                    recordUpload.Add("ObjectID", empID);
+                                    recordUpload.Add("ObjectID", objectID);
                                 }
                             }
                             ORM orm = new ORM();
@@ -442,15 +442,15 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 DirectoryInfo dir = new DirectoryInfo(FolderPath);
                 FileInfo[] fi = dir.GetFiles("*");
-                string catalogIDs = "";
+                string fileName = "";
                 foreach (FileInfo fif in fi)
                 {
-                    catalogIDs = fif.Name;
-                    byte[] buffer = File.ReadAllBytes(FolderPath + catalogIDs);
+                    fileName = fif.Name;
+                    byte[] buffer = File.ReadAllBytes(FolderPath + fileName);
 
-                    catalogIDs = catalogIDs.Trim();
-                    string[] columnFileName = catalogIDs.Split('.');
-                    catalogIDs = columnFileName[0].Trim();
+                    fileName = fileName.Trim();
+                    string[] columnFileName = fileName.Split('.');
+                    fileName = columnFileName[0].Trim();
 
 
                     Dictionary<string, object> emp_data = new Dictionary<string, object>();
@@ -915,11 +915,11 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             msg = "";
 
-                            List<TableStructure> tableStructurePHRPA0015 = db.GetTableStructure("PHRPA0001").ToList();
+                            List<TableStructure> tableStructurePHRPA0001 = db.GetTableStructure("PHRPA0001").ToList();
                             Dictionary<string, object> resultORMDataField2 = new Dictionary<string, object>();
                             Dictionary<string, object> result0001 = GetData.Instance.ExtractMDDataFromDataRow("PHRPA0001", dr, oORMDataField, resultORMDataField2).FirstOrDefault();
 
-                            foreach (TableStructure ts in tableStructurePHRPA0015)
+                            foreach (TableStructure ts in tableStructurePHRPA0001)
                             {
                                 string valueFieldName = ts.FieldName.ToString();
                                 string valueFieldData = "";
@@ -1233,9 +1233,9 @@ namespace SoldeVex.PriveBex.Data.Element
                                 recordUploadData = GetData.Instance.ExtractMDDataFromDataRow("PHRPA0001", dr, oORMDataField, newData);
                                 if (!string.IsNullOrEmpty(newData["FullName"].ToString()))
                                 {
-                                    string datePersonalIdentification = resultORMDataField["HiringDate"].ToString().Trim();
+                                    string hiringDate = resultORMDataField["HiringDate"].ToString().Trim();
                                     string uploadEmployeeID = resultORMDataField["EmployeeID"].ToString();
-                                    if (!String.IsNullOrEmpty(datePersonalIdentification))
+                                    if (!String.IsNullOrEmpty(hiringDate))
                                     {
                                         try
                                         {
@@ -1251,14 +1251,14 @@ namespace SoldeVex.PriveBex.Data.Element
                                             Dictionary<string, object> recordEmployeeData = new Dictionary<string, object>();
                                             recordEmployeeData.Add("EmployeeID", tblGetValue["EmployeeID"].ToString());
                                             recordEmployeeData.Add("PaymentUpTo", "");
-                                            recordEmployeeData.Add("HiringDate", datePersonalIdentification);
+                                            recordEmployeeData.Add("HiringDate", hiringDate);
                                             recordEmployeeData.Add("ApplicantID", "");
                                             recordEmployee.Add(recordEmployeeData);
                                             if (recordEmp.Count() > 0)
                                             {
-                                                List<Dictionary<string, object>> recordPHRPA0002 = new List<Dictionary<string, object>>();
-                                                recordPHRPA0002.Add(recordEmp.FirstOrDefault());
-                                                InsertData.Instance.SaveTableData(tableName, recordPHRPA0002, ActionSave.Delete, forceAction, false, Token, ref message);
+                                                List<Dictionary<string, object>> recordPHRPA0015 = new List<Dictionary<string, object>>();
+                                                recordPHRPA0015.Add(recordEmp.FirstOrDefault());
+                                                InsertData.Instance.SaveTableData(tableName, recordPHRPA0015, ActionSave.Delete, forceAction, false, Token, ref message);
                                             }
 
                                             InsertData.Instance.SaveTableData(tableName, recordEmployee, ActionSave.Insert, forceAction, simulate, Token, ref message);
@@ -1266,13 +1266,13 @@ namespace SoldeVex.PriveBex.Data.Element
                                             {
                                                 if (recordEmp.Count() > 0)
                                                 {
-                                                    List<Dictionary<string, object>> recordPHRPA0002 = new List<Dictionary<string, object>>();
-                                                    recordPHRPA0002.Add(recordEmp.FirstOrDefault());
-                                                    InsertData.Instance.SaveTableData(tableName, recordPHRPA0002, ActionSave.Insert, forceAction, false, Token, ref message);
+                                                    List<Dictionary<string, object>> recordPHRPA0015 = new List<Dictionary<string, object>>();
+                                                    recordPHRPA0015.Add(recordEmp.FirstOrDefault());
+                                                    InsertData.Instance.SaveTableData(tableName, recordPHRPA0015, ActionSave.Insert, forceAction, false, Token, ref message);
                                                 }
                                             }
                                             newData["EmployeeID"] = tblGetValue["EmployeeID"].ToString();
-                                            newData["StartDate"] = datePersonalIdentification;
+                                            newData["StartDate"] = hiringDate;
                                             newData["EndDate"] = "99991231";
 
                                             SolreraDataTable tbl = new SolreraDataTable(db, "PHRPA0001");
@@ -1287,7 +1287,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                             recordBIODATAData.Remove("FileID");
                                             recordBIODATAData.Add("FileID", "0");
                                             recordBIODATAData.Add("EmployeeID", tblGetValue["EmployeeID"].ToString());
-                                            recordBIODATAData.Add("StartDate", datePersonalIdentification);
+                                            recordBIODATAData.Add("StartDate", hiringDate);
                                             recordBIODATAData.Add("EndDate", "99991231");
                                             List<Dictionary<string, object>> recordBIODATA = new List<Dictionary<string, object>>();
                                             recordBIODATA.Add(recordBIODATAData);
@@ -1430,7 +1430,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         var code = projData["GlAccount"].ToString();
                                         var desc = projData["Description"].ToString();
                                         String q3 = "EXEC PFILOGENGLACCOUNTCOMPUPLOAD  '" + EscapeSql(PARENT_ID) + "', '" + EscapeSql(code) + "', '" + EscapeSql(desc) + "', '" + EscapeSql(Token) + "'";
-                                        var newprojECTENGAGEMENT = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                        var genGlAccountResult = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
 
                                         var _t1 = new { No = reccount, ID = projData["GlAccount"].ToString(), Status = "Success", MessageID = "", Message = "" };
                                         successcount++;
@@ -2678,9 +2678,9 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
 
             }
-            catch (Exception Ecx)
+            catch (Exception ex)
             {
-                err = Ecx.Message;
+                err = ex.Message;
             }
         }
         #region Upload Init Pay Cumm
