@@ -2174,24 +2174,24 @@ namespace SoldeVex.PriveBex.Data.Element
 
                                                 foreach (Dictionary<string, object> tblGetValue in recordUploadData)
                                                 {
-                                                    String q;
+                                                    String maxSeq;
                                                     Dictionary<string, object> recordorder = tblGetValue;
                                                     if (recordorder.ContainsKey("HeaderSequence"))
                                                     {
-                                                        q = "0";
+                                                        maxSeq = "0";
                                                         List<string> HSeq = new List<string>();
                                                         HSeq.Add("MAX(HeaderSequence) AS Seq");
-                                                        List<WhereClause> CordersPD = new List<WhereClause>();
-                                                        CordersPD.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = uploadEmployeeID });
-                                                        IEnumerable<Dictionary<string, object>> HeadinNming = db.GetData(sheetName, HSeq, CordersPD);
-                                                        if (HeadinNming.Count() > 0)
+                                                        List<WhereClause> seqClauses = new List<WhereClause>();
+                                                        seqClauses.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = uploadEmployeeID });
+                                                        IEnumerable<Dictionary<string, object>> maxSeqData = db.GetData(sheetName, HSeq, seqClauses);
+                                                        if (maxSeqData.Count() > 0)
                                                         {
-                                                            Dictionary<string, object> SDim = HeadinNming.ElementAt(0);
-                                                            q = SDim["Seq"].ToString() == "" ? "0" : SDim["Seq"].ToString();
+                                                            Dictionary<string, object> maxSeqRow = maxSeqData.ElementAt(0);
+                                                            maxSeq = maxSeqRow["Seq"].ToString() == "" ? "0" : maxSeqRow["Seq"].ToString();
                                                         }
-                                                        if (q != "")
+                                                        if (maxSeq != "")
                                                         {
-                                                            sequenceNum = (int.Parse(q) + 1).ToString();
+                                                            sequenceNum = (int.Parse(maxSeq) + 1).ToString();
                                                         }
                                                         recordorder["HeaderSequence"] = sequenceNum;
                                                         HeaderTemp ht = new HeaderTemp();
@@ -2638,12 +2638,12 @@ namespace SoldeVex.PriveBex.Data.Element
                                         {
                                             oClauses.Clear();
                                             oClauses.Add(new WhereClause { FieldName = "DataSourceName", Operator = WhereClauseOperator.Equal, TargetValue = storeTable["StoreTable"].ToString() });
-                                            IEnumerable<Dictionary<string, object>> Resul = db.GetData("SDATASOURCE", oClauses);
-                                            if (Resul.Count() > 0)
+                                            IEnumerable<Dictionary<string, object>> dataSource = db.GetData("SDATASOURCE", oClauses);
+                                            if (dataSource.Count() > 0)
                                             {
-                                                if (Resul.FirstOrDefault()["TableName"].ToString() != "")
+                                                if (dataSource.FirstOrDefault()["TableName"].ToString() != "")
                                                 {
-                                                    tblOri = Resul.FirstOrDefault()["TableName"].ToString();
+                                                    tblOri = dataSource.FirstOrDefault()["TableName"].ToString();
                                                     List<TableStructure> tableStructureRefTemp = db.GetTableStructure(tblOri).ToList();
                                                     List<TableStructure> tableStructureRefResultTemp = tableStructureRefTemp.Where(x => x.ValueField == "1").ToList();
                                                     if (tableStructureRefResultTemp.Count() > 0)
