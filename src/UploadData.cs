@@ -1412,7 +1412,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["GlAccount"].ToString();
                                         String q3 = "EXEC DELUPLOAD  '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
 
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
@@ -1430,7 +1430,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         var code = projData["GlAccount"].ToString();
                                         var desc = projData["Description"].ToString();
                                         String q3 = "EXEC PFILOGENGLACCOUNTCOMPUPLOAD  '" + EscapeSql(PARENT_ID) + "', '" + EscapeSql(code) + "', '" + EscapeSql(desc) + "', '" + EscapeSql(Token) + "'";
-                                        var genGlAccountResult = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                        var genGlAccountResult = db.GetDataDictionaryByQuery(q3, ref errorMessage);
 
                                         var _t1 = new { No = reccount, ID = projData["GlAccount"].ToString(), Status = "Success", MessageID = "", Message = "" };
                                         successcount++;
@@ -1494,7 +1494,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["WageTypeDefinition"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1570,7 +1570,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 var g = EscapeSql(projData["SLType"].ToString());
                                 var h = EscapeSql(projData["SLID"].ToString());
                                 String q3 = "EXEC DELUPLOADSELECTBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "'";
-                                var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                 proj.Add(projData);
                                 if (!simulate)
                                 {
@@ -1580,7 +1580,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var w = 1;
                                         String q4 = "EXEC DELUPLOADBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "', '" + w + "'";
-                                        var delField = db.GetDataDictionaryByQuery(q4.ToString(), ref errorMessage);
+                                        var delField = db.GetDataDictionaryByQuery(q4, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1666,7 +1666,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["SubLedgerID"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref errorMessage);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -2057,9 +2057,7 @@ namespace SoldeVex.PriveBex.Data.Element
             uploadresult.totalWarning = warningcount;
             uploadresult.message = message;
 
-            UploadResult VerifyResult = uploadresult;
-
-            return VerifyResult;
+            return uploadresult;
         }
         #endregion
         #region Upload Multi Sheet MD Type
