@@ -56,7 +56,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -75,7 +75,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> resultORMParentData = new List<Dictionary<string, object>>();
 
             List<WhereClause> oClauses = new List<WhereClause>();
-            string empID = "";
+            string objectID = "";
             try
             {
                 oClauses.Clear();
@@ -88,10 +88,10 @@ namespace SoldeVex.PriveBex.Data.Element
                 IEnumerable<Dictionary<string, object>> resAuthModule = db.GetData("PCMEPGENPARAM", oClauses);
                 if (resAuthModule.Count() > 0) AuthParam = resAuthModule.FirstOrDefault()["Value1"].ToString();
 
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
                 }
                 else
                 {
@@ -117,14 +117,14 @@ namespace SoldeVex.PriveBex.Data.Element
                             {
                                 if (recordUpload["ObjectID"].ToString() != "")
                                 {
-                                    empID = recordUpload["ObjectID"].ToString();
+                                    objectID = recordUpload["ObjectID"].ToString();
                                 }
                                 else
                                 {
-                                    if (simulate) empID = "Rec" + reccount;
-                                    else empID = SystUtility.GetORMID(recordUpload["ObjectClass"].ToString(), user.UserName);
+                                    if (simulate) objectID = "Rec" + reccount;
+                                    else objectID = SystUtility.GetORMID(recordUpload["ObjectClass"].ToString(), user.UserName);
                                     recordUpload.Remove("ObjectID");
-                                    recordUpload.Add("ObjectID", empID);
+                                    recordUpload.Add("ObjectID", objectID);
                                 }
                             }
                             ORM orm = new ORM();
@@ -436,21 +436,21 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             result.success = true;
             try
             {
                 DirectoryInfo dir = new DirectoryInfo(FolderPath);
                 FileInfo[] fi = dir.GetFiles("*");
-                string catalogIDs = "";
+                string fileName = "";
                 foreach (FileInfo fif in fi)
                 {
-                    catalogIDs = fif.Name;
-                    byte[] buffer = File.ReadAllBytes(FolderPath + catalogIDs);
+                    fileName = fif.Name;
+                    byte[] buffer = File.ReadAllBytes(FolderPath + fileName);
 
-                    catalogIDs = catalogIDs.Trim();
-                    string[] columnFileName = catalogIDs.Split('.');
-                    catalogIDs = columnFileName[0].Trim();
+                    fileName = fileName.Trim();
+                    string[] columnFileName = fileName.Split('.');
+                    fileName = columnFileName[0].Trim();
 
 
                     Dictionary<string, object> emp_data = new Dictionary<string, object>();
@@ -726,7 +726,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -766,11 +766,11 @@ namespace SoldeVex.PriveBex.Data.Element
 
                 ORM orm = new ORM();
                 List<Dictionary<string, object>> resultORMData = new List<Dictionary<string, object>>();
-                string msgError2 = "";
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                string totalrecords = "";
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
                 }
                 else
                 {
@@ -790,10 +790,10 @@ namespace SoldeVex.PriveBex.Data.Element
                             oORMDataField.Clear();
 
                             resultORMData = new List<Dictionary<string, object>>();
-                            msgError2 = "";
+                            totalrecords = "";
                             SolreraResult msgSearchbyObjectID = orm.SearchByObjectValidation(recordUpload["StartDate"].ToString(),
                                 "99991231", recordUpload["ObjectID"].ToString(), ObjectClass, ObjectClass, "", "",
-                                AuthParam, AuthParam_RelStruct, "1", "0", "100000", Token, ref resultORMData, ref msgError2);
+                                AuthParam, AuthParam_RelStruct, "1", "0", "100000", Token, ref resultORMData, ref totalrecords);
                             if (resultORMData.Count() > 0) hasAuth = true;
                             if (hasAuth)
                             {
@@ -854,7 +854,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oORMDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultORMDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -873,11 +873,11 @@ namespace SoldeVex.PriveBex.Data.Element
 
             try
             {
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 if (tableName != "PHRPA0015" && dt != null)
                 {
@@ -893,7 +893,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             message = GetMessage.GetMessageWithParam("MDCKCOL", user.LangId, tbStruct.FieldName);
                             uploadresult.message = message;
-                            throw new Exception(totalrecord);
+                            throw new Exception(errorMessage);
                         }
 
                     }
@@ -915,11 +915,11 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             msg = "";
 
-                            List<TableStructure> tableStructurePHRPA0015 = db.GetTableStructure("PHRPA0001").ToList();
+                            List<TableStructure> tableStructurePHRPA0001 = db.GetTableStructure("PHRPA0001").ToList();
                             Dictionary<string, object> resultORMDataField2 = new Dictionary<string, object>();
                             Dictionary<string, object> result0001 = GetData.Instance.ExtractMDDataFromDataRow("PHRPA0001", dr, oORMDataField, resultORMDataField2).FirstOrDefault();
 
-                            foreach (TableStructure ts in tableStructurePHRPA0015)
+                            foreach (TableStructure ts in tableStructurePHRPA0001)
                             {
                                 string valueFieldName = ts.FieldName.ToString();
                                 string valueFieldData = "";
@@ -1233,9 +1233,9 @@ namespace SoldeVex.PriveBex.Data.Element
                                 recordUploadData = GetData.Instance.ExtractMDDataFromDataRow("PHRPA0001", dr, oORMDataField, newData);
                                 if (!string.IsNullOrEmpty(newData["FullName"].ToString()))
                                 {
-                                    string datePersonalIdentification = resultORMDataField["HiringDate"].ToString().Trim();
+                                    string hiringDate = resultORMDataField["HiringDate"].ToString().Trim();
                                     string uploadEmployeeID = resultORMDataField["EmployeeID"].ToString();
-                                    if (!String.IsNullOrEmpty(datePersonalIdentification))
+                                    if (!String.IsNullOrEmpty(hiringDate))
                                     {
                                         try
                                         {
@@ -1251,14 +1251,14 @@ namespace SoldeVex.PriveBex.Data.Element
                                             Dictionary<string, object> recordEmployeeData = new Dictionary<string, object>();
                                             recordEmployeeData.Add("EmployeeID", tblGetValue["EmployeeID"].ToString());
                                             recordEmployeeData.Add("PaymentUpTo", "");
-                                            recordEmployeeData.Add("HiringDate", datePersonalIdentification);
+                                            recordEmployeeData.Add("HiringDate", hiringDate);
                                             recordEmployeeData.Add("ApplicantID", "");
                                             recordEmployee.Add(recordEmployeeData);
                                             if (recordEmp.Count() > 0)
                                             {
-                                                List<Dictionary<string, object>> recordPHRPA0002 = new List<Dictionary<string, object>>();
-                                                recordPHRPA0002.Add(recordEmp.FirstOrDefault());
-                                                InsertData.Instance.SaveTableData(tableName, recordPHRPA0002, ActionSave.Delete, forceAction, false, Token, ref message);
+                                                List<Dictionary<string, object>> recordPHRPA0015 = new List<Dictionary<string, object>>();
+                                                recordPHRPA0015.Add(recordEmp.FirstOrDefault());
+                                                InsertData.Instance.SaveTableData(tableName, recordPHRPA0015, ActionSave.Delete, forceAction, false, Token, ref message);
                                             }
 
                                             InsertData.Instance.SaveTableData(tableName, recordEmployee, ActionSave.Insert, forceAction, simulate, Token, ref message);
@@ -1266,13 +1266,13 @@ namespace SoldeVex.PriveBex.Data.Element
                                             {
                                                 if (recordEmp.Count() > 0)
                                                 {
-                                                    List<Dictionary<string, object>> recordPHRPA0002 = new List<Dictionary<string, object>>();
-                                                    recordPHRPA0002.Add(recordEmp.FirstOrDefault());
-                                                    InsertData.Instance.SaveTableData(tableName, recordPHRPA0002, ActionSave.Insert, forceAction, false, Token, ref message);
+                                                    List<Dictionary<string, object>> recordPHRPA0015 = new List<Dictionary<string, object>>();
+                                                    recordPHRPA0015.Add(recordEmp.FirstOrDefault());
+                                                    InsertData.Instance.SaveTableData(tableName, recordPHRPA0015, ActionSave.Insert, forceAction, false, Token, ref message);
                                                 }
                                             }
                                             newData["EmployeeID"] = tblGetValue["EmployeeID"].ToString();
-                                            newData["StartDate"] = datePersonalIdentification;
+                                            newData["StartDate"] = hiringDate;
                                             newData["EndDate"] = "99991231";
 
                                             SolreraDataTable tbl = new SolreraDataTable(db, "PHRPA0001");
@@ -1287,7 +1287,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                             recordBIODATAData.Remove("FileID");
                                             recordBIODATAData.Add("FileID", "0");
                                             recordBIODATAData.Add("EmployeeID", tblGetValue["EmployeeID"].ToString());
-                                            recordBIODATAData.Add("StartDate", datePersonalIdentification);
+                                            recordBIODATAData.Add("StartDate", hiringDate);
                                             recordBIODATAData.Add("EndDate", "99991231");
                                             List<Dictionary<string, object>> recordBIODATA = new List<Dictionary<string, object>>();
                                             recordBIODATA.Add(recordBIODATAData);
@@ -1412,7 +1412,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["GlAccount"].ToString();
                                         String q3 = "EXEC DELUPLOAD  '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
 
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
@@ -1430,7 +1430,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                         var code = projData["GlAccount"].ToString();
                                         var desc = projData["Description"].ToString();
                                         String q3 = "EXEC PFILOGENGLACCOUNTCOMPUPLOAD  '" + EscapeSql(PARENT_ID) + "', '" + EscapeSql(code) + "', '" + EscapeSql(desc) + "', '" + EscapeSql(Token) + "'";
-                                        var newprojECTENGAGEMENT = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var genGlAccountResult = db.GetDataDictionaryByQuery(q3, ref errorMessage);
 
                                         var _t1 = new { No = reccount, ID = projData["GlAccount"].ToString(), Status = "Success", MessageID = "", Message = "" };
                                         successcount++;
@@ -1494,7 +1494,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["WageTypeDefinition"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1570,7 +1570,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 var g = EscapeSql(projData["SLType"].ToString());
                                 var h = EscapeSql(projData["SLID"].ToString());
                                 String q3 = "EXEC DELUPLOADSELECTBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "'";
-                                var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                 proj.Add(projData);
                                 if (!simulate)
                                 {
@@ -1580,7 +1580,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var w = 1;
                                         String q4 = "EXEC DELUPLOADBLC '" + a + "', '" + b + "', '" + c + "','" + d + "', '" + e + "', '" + f + "','" + g + "', '" + h + "', '" + w + "'";
-                                        var delField = db.GetDataDictionaryByQuery(q4.ToString(), ref totalrecord);
+                                        var delField = db.GetDataDictionaryByQuery(q4, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -1666,7 +1666,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     {
                                         var x = projData["SubLedgerID"].ToString();
                                         String q3 = "EXEC DELUPLOAD '" + EscapeSql(x) + "', '" + EscapeSql(tableName) + "'";
-                                        var delProj = db.GetDataDictionaryByQuery(q3.ToString(), ref totalrecord);
+                                        var delProj = db.GetDataDictionaryByQuery(q3, ref errorMessage);
                                     }
                                     InsertData.Instance.SaveDbContentTable(tableName, proj, ActionSave.Insert, Token, ref message);
                                     if (!String.IsNullOrWhiteSpace(message.text))
@@ -2057,9 +2057,7 @@ namespace SoldeVex.PriveBex.Data.Element
             uploadresult.totalWarning = warningcount;
             uploadresult.message = message;
 
-            UploadResult VerifyResult = uploadresult;
-
-            return VerifyResult;
+            return uploadresult;
         }
         #endregion
         #region Upload Multi Sheet MD Type
@@ -2070,7 +2068,7 @@ namespace SoldeVex.PriveBex.Data.Element
             ArrayList al = new ArrayList();
             Dictionary<string, object> oMDDataField = new Dictionary<string, object>();
             Dictionary<string, object> resultMDDataField = new Dictionary<string, object>();
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             List<HeaderTemp> headerTemp = new List<HeaderTemp>();
@@ -2089,12 +2087,12 @@ namespace SoldeVex.PriveBex.Data.Element
             bool hasHeader = false;
             try
             {
-                DataTable[] dt = GetData.Instance.GetAllDataFromExcel(tmpFilePath, ref totalrecord);
+                DataTable[] dt = GetData.Instance.GetAllDataFromExcel(tmpFilePath, ref errorMessage);
 
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 if (dt == null)
                 {
@@ -2174,24 +2172,24 @@ namespace SoldeVex.PriveBex.Data.Element
 
                                                 foreach (Dictionary<string, object> tblGetValue in recordUploadData)
                                                 {
-                                                    String q;
+                                                    String maxSeq;
                                                     Dictionary<string, object> recordorder = tblGetValue;
                                                     if (recordorder.ContainsKey("HeaderSequence"))
                                                     {
-                                                        q = "0";
+                                                        maxSeq = "0";
                                                         List<string> HSeq = new List<string>();
                                                         HSeq.Add("MAX(HeaderSequence) AS Seq");
-                                                        List<WhereClause> CordersPD = new List<WhereClause>();
-                                                        CordersPD.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = uploadEmployeeID });
-                                                        IEnumerable<Dictionary<string, object>> HeadinNming = db.GetData(sheetName, HSeq, CordersPD);
-                                                        if (HeadinNming.Count() > 0)
+                                                        List<WhereClause> seqClauses = new List<WhereClause>();
+                                                        seqClauses.Add(new WhereClause { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = uploadEmployeeID });
+                                                        IEnumerable<Dictionary<string, object>> maxSeqData = db.GetData(sheetName, HSeq, seqClauses);
+                                                        if (maxSeqData.Count() > 0)
                                                         {
-                                                            Dictionary<string, object> SDim = HeadinNming.ElementAt(0);
-                                                            q = SDim["Seq"].ToString() == "" ? "0" : SDim["Seq"].ToString();
+                                                            Dictionary<string, object> maxSeqRow = maxSeqData.ElementAt(0);
+                                                            maxSeq = maxSeqRow["Seq"].ToString() == "" ? "0" : maxSeqRow["Seq"].ToString();
                                                         }
-                                                        if (q != "")
+                                                        if (maxSeq != "")
                                                         {
-                                                            sequenceNum = (int.Parse(q) + 1).ToString();
+                                                            sequenceNum = (int.Parse(maxSeq) + 1).ToString();
                                                         }
                                                         recordorder["HeaderSequence"] = sequenceNum;
                                                         HeaderTemp ht = new HeaderTemp();
@@ -2638,12 +2636,12 @@ namespace SoldeVex.PriveBex.Data.Element
                                         {
                                             oClauses.Clear();
                                             oClauses.Add(new WhereClause { FieldName = "DataSourceName", Operator = WhereClauseOperator.Equal, TargetValue = storeTable["StoreTable"].ToString() });
-                                            IEnumerable<Dictionary<string, object>> Resul = db.GetData("SDATASOURCE", oClauses);
-                                            if (Resul.Count() > 0)
+                                            IEnumerable<Dictionary<string, object>> dataSource = db.GetData("SDATASOURCE", oClauses);
+                                            if (dataSource.Count() > 0)
                                             {
-                                                if (Resul.FirstOrDefault()["TableName"].ToString() != "")
+                                                if (dataSource.FirstOrDefault()["TableName"].ToString() != "")
                                                 {
-                                                    tblOri = Resul.FirstOrDefault()["TableName"].ToString();
+                                                    tblOri = dataSource.FirstOrDefault()["TableName"].ToString();
                                                     List<TableStructure> tableStructureRefTemp = db.GetTableStructure(tblOri).ToList();
                                                     List<TableStructure> tableStructureRefResultTemp = tableStructureRefTemp.Where(x => x.ValueField == "1").ToList();
                                                     if (tableStructureRefResultTemp.Count() > 0)
@@ -2678,9 +2676,9 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
 
             }
-            catch (Exception Ecx)
+            catch (Exception ex)
             {
-                err = Ecx.Message;
+                err = ex.Message;
             }
         }
         #region Upload Init Pay Cumm
@@ -2693,7 +2691,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> colData = new List<Dictionary<string, object>>();
 
 
-            string totalrecord = string.Empty;
+            string errorMessage = string.Empty;
             SolreraResult result = new SolreraResult();
             UploadResult uploadresult = new UploadResult();
             result.success = true;
@@ -2711,11 +2709,11 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 Business.PY.PY py = new Business.PY.PY();
 
-                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref totalrecord);
-                if (!string.IsNullOrWhiteSpace(totalrecord))
+                DataTable dt = GetData.Instance.GetDataFromExcel(tmpFilePath, ref errorMessage);
+                if (!string.IsNullOrWhiteSpace(errorMessage))
                 {
-                    message = GetMessage.GetMessageWithParam("000005", user.LangId, totalrecord);
-                    throw new Exception(totalrecord);
+                    message = GetMessage.GetMessageWithParam("000005", user.LangId, errorMessage);
+                    throw new Exception(errorMessage);
                 }
                 #region cek ada gak ini column
                 List<TableStructure> tableStructure = db.GetTableStructure("INITPAYCUM").ToList();
@@ -2729,7 +2727,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     {
                         message = GetMessage.GetMessageWithParam("MDCKCOL", user.LangId, tbStruct.FieldName);
                         uploadresult.message = message;
-                        throw new Exception(totalrecord);
+                        throw new Exception(errorMessage);
                     }
 
                 }
