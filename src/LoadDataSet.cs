@@ -60,7 +60,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                   , d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
             DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
-            List<Dictionary<string, object>> ds = dbaccess.ExecuteToDictionary(whereClause, ref parameter, mainQuery.ToString(), ref errMsg);
+            List<Dictionary<string, object>> ds = dbaccess.ExecuteToDictionary(whereClause, ref parameter, mainQuery, ref errMsg);
             return ds;
         }
 
@@ -87,7 +87,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                    ", d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
             DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
-            List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref errMsg);
+            List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref errMsg);
             return items;
         }
 
@@ -534,7 +534,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             query = string.Format(@" SELECT  *
                                 FROM   PCMWFDEFTABLEBODY {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
-            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
+            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref err);
             return item;
         }
 
@@ -700,7 +700,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
                     string result = tokenTemp.Substring(start, end - start);
@@ -708,7 +708,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
@@ -730,8 +730,8 @@ namespace SoldeVex.PriveBex.Data.Element
             string posID = wfInboxDb.GetPositionOfEmp(currentUser.emp_id);
             whereRoles.Clear();
             whereRoles.Add(new WhereClause() { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = currentUser.emp_id });
-            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1.ToString() });
-            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1.ToString() });
+            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1 });
+            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1 });
             var checkIsDelegated = db.GetData("PHRPA0018", whereRoles);
 
             if (checkIsDelegated.Count() > 0)
@@ -891,7 +891,7 @@ namespace SoldeVex.PriveBex.Data.Element
             };
             query = string.Format(@" SELECT  *
                                 FROM   PCMEPMDLIST {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
-            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
+            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref err);
             return item;
         }
 
@@ -915,7 +915,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
                     string result = tokenTemp.Substring(start, end - start);
@@ -923,7 +923,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
@@ -946,8 +946,8 @@ namespace SoldeVex.PriveBex.Data.Element
             string posID = wfInboxDb.GetPositionOfEmp(currentUser.emp_id);
             whereRoles.Clear();
             whereRoles.Add(new WhereClause() { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = currentUser.emp_id });
-            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1.ToString() });
-            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1.ToString() });
+            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1 });
+            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1 });
             var checkIsDelegated = db.GetData("PHRPA0018", whereRoles);
 
             if (checkIsDelegated.Count() > 0)
@@ -1483,7 +1483,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
                     string result = tokenTemp.Substring(start, end - start);
@@ -1491,7 +1491,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
