@@ -1866,8 +1866,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVTPCLASS(string _params)
@@ -1928,8 +1927,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVTPPROVID(string _params)
@@ -1990,8 +1988,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> GetEmployeeTVAccom(string _params)
@@ -2106,8 +2103,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVACCOMCLASS(string _params)
@@ -2168,8 +2164,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         private static string EscapeSqlValue(object value)
