@@ -1822,8 +1822,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<WhereClause> where = new List<WhereClause>();
             where = DictionaryData.Instance.GetWhereClauseByString(_params);
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -1880,8 +1879,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -1941,8 +1939,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -2056,8 +2053,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVAccom(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -2117,8 +2113,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVAccom(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
