@@ -703,9 +703,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
                         token = splitToken[1];
@@ -918,9 +918,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
                         token = splitToken[1];
@@ -1486,9 +1486,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
                         token = splitToken[1];
