@@ -1518,7 +1518,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> runmainsEmpIdCreate = ListRegIDOutboxCreatedByMe(currentUser.emp_id);
             List<Dictionary<string, object>> runmainsEmpIdAs = ListRegIDOutboxCreatedOnMyBehalf(currentUser.emp_id);
             List<Dictionary<string, object>> runmainsEmployeeId = ListRegIDOutboxProcessedByMe(currentUser.emp_id, posID, startdate, endDate);
-            List<Dictionary<string, object>> runmainsEmployeeIdOnMyBahalf = ListRegIDOutboxProcessedOnMyBehalf(currentUser.emp_id, posID, startdate, endDate);
+            List<Dictionary<string, object>> runmainsEmployeeIdOnMyBehalf = ListRegIDOutboxProcessedOnMyBehalf(currentUser.emp_id, posID, startdate, endDate);
             if (runmainsEmpIdCreate.Count() > 0)
             {
                 runmains.AddRange(runmainsEmpIdCreate);
@@ -1531,9 +1531,9 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 runmains.AddRange(runmainsEmployeeId);
             }
-            if (runmainsEmployeeIdOnMyBahalf.Count() > 0)
+            if (runmainsEmployeeIdOnMyBehalf.Count() > 0)
             {
-                runmains.AddRange(runmainsEmployeeIdOnMyBahalf);
+                runmains.AddRange(runmainsEmployeeIdOnMyBehalf);
             }
 
             
