@@ -1830,12 +1830,12 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportType"].ToString();
-                    if (_param == "*") {
+                    var transportType = row["TransportType"].ToString();
+                    if (transportType == "*") {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportType='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportType='" + EscapeSqlValue(transportType) + "' ";
                     _i++;
                 }
             }
@@ -1887,13 +1887,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportClass"].ToString();
-                    if (_param == "*")
+                    var transportClass = row["TransportClass"].ToString();
+                    if (transportClass == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportClass='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportClass='" + EscapeSqlValue(transportClass) + "' ";
                     _i++;
                 }
             }
@@ -1947,13 +1947,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportProvider"].ToString();
-                    if (_param == "*")
+                    var transportProvider = row["TransportProvider"].ToString();
+                    if (transportProvider == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportProvider='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportProvider='" + EscapeSqlValue(transportProvider) + "' ";
                     _i++;
                 }
             }
@@ -2061,13 +2061,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["AccommodationType"].ToString();
-                    if (_param == "*")
+                    var accommodationType = row["AccommodationType"].ToString();
+                    if (accommodationType == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "    AccomodationType='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "    AccomodationType='" + EscapeSqlValue(accommodationType) + "' ";
                     _i++;
                 }
             }
@@ -2121,13 +2121,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["AccommodationClass"].ToString();
-                    if (_param == "*")
+                    var accommodationClass = row["AccommodationClass"].ToString();
+                    if (accommodationClass == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "AccommodationClass='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "AccommodationClass='" + EscapeSqlValue(accommodationClass) + "' ";
                     _i++;
                 }
             }
