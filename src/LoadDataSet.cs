@@ -60,7 +60,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                   , d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
             DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
-            List<Dictionary<string, object>> ds = dbaccess.ExecuteToDictionary(whereClause, ref parameter, mainQuery.ToString(), ref errMsg);
+            List<Dictionary<string, object>> ds = dbaccess.ExecuteToDictionary(whereClause, ref parameter, mainQuery, ref errMsg);
             return ds;
         }
 
@@ -87,7 +87,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                                    ", d1) + db.ConstructSQLQueryWhereClause(where, ref whereClause);
             DataConfigSection section = ConfigurationManager.GetSection("SolreraDataAccess") as DataConfigSection;
             DbAccess dbaccess = new DbAccess(section.DatabaseType, section.Server, section.Database, section.User, section.Password);
-            List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref errMsg);
+            List<Dictionary<string, object>> items = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref errMsg);
             return items;
         }
 
@@ -534,7 +534,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             query = string.Format(@" SELECT  *
                                 FROM   PCMWFDEFTABLEBODY {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
-            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
+            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref err);
             return item;
         }
 
@@ -700,15 +700,15 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
@@ -730,8 +730,8 @@ namespace SoldeVex.PriveBex.Data.Element
             string posID = wfInboxDb.GetPositionOfEmp(currentUser.emp_id);
             whereRoles.Clear();
             whereRoles.Add(new WhereClause() { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = currentUser.emp_id });
-            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1.ToString() });
-            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1.ToString() });
+            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1 });
+            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1 });
             var checkIsDelegated = db.GetData("PHRPA0018", whereRoles);
 
             if (checkIsDelegated.Count() > 0)
@@ -891,7 +891,7 @@ namespace SoldeVex.PriveBex.Data.Element
             };
             query = string.Format(@" SELECT  *
                                 FROM   PCMEPMDLIST {0} {1} ORDER BY Sequence ASC ", withNoLock, db.ConstructSQLQueryWhereClause(where, ref whereClause));
-            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query.ToString(), ref err);
+            item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, query, ref err);
             return item;
         }
 
@@ -915,15 +915,15 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
@@ -946,8 +946,8 @@ namespace SoldeVex.PriveBex.Data.Element
             string posID = wfInboxDb.GetPositionOfEmp(currentUser.emp_id);
             whereRoles.Clear();
             whereRoles.Add(new WhereClause() { FieldName = "EmployeeID", Operator = WhereClauseOperator.Equal, TargetValue = currentUser.emp_id });
-            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1.ToString() });
-            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1.ToString() });
+            whereRoles.Add(new WhereClause() { FieldName = "StartDate", Operator = WhereClauseOperator.LessThanOrEqual, TargetValue = d1 });
+            whereRoles.Add(new WhereClause() { FieldName = "EndDate", Operator = WhereClauseOperator.GreaterThanOrEqual, TargetValue = d1 });
             var checkIsDelegated = db.GetData("PHRPA0018", whereRoles);
 
             if (checkIsDelegated.Count() > 0)
@@ -1483,15 +1483,15 @@ namespace SoldeVex.PriveBex.Data.Element
                 if (allParams[i].Contains("Token"))
                 {
                     var tokenTemp = allParams[i];
-                    strWhereEmpId = _params.Replace(tokenTemp.ToString(), "");
+                    strWhereEmpId = _params.Replace(tokenTemp, "");
                     int start = tokenTemp.IndexOf("[") + 1;
                     int end = tokenTemp.IndexOf("]");
-                    string result = tokenTemp.Substring(start, end - start);
+                    string filterOperator = tokenTemp.Substring(start, end - start);
 
-                    var splitToken = tokenTemp.Split(new string[] { "[" + result + "]" }, StringSplitOptions.RemoveEmptyEntries);
+                    var splitToken = tokenTemp.Split(new string[] { "[" + filterOperator + "]" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitToken.Length == 2)
                     {
-                        token = splitToken[1].ToString();
+                        token = splitToken[1];
                     }
                 }
             }
@@ -1518,7 +1518,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<Dictionary<string, object>> runmainsEmpIdCreate = ListRegIDOutboxCreatedByMe(currentUser.emp_id);
             List<Dictionary<string, object>> runmainsEmpIdAs = ListRegIDOutboxCreatedOnMyBehalf(currentUser.emp_id);
             List<Dictionary<string, object>> runmainsEmployeeId = ListRegIDOutboxProcessedByMe(currentUser.emp_id, posID, startdate, endDate);
-            List<Dictionary<string, object>> runmainsEmployeeIdOnMyBahalf = ListRegIDOutboxProcessedOnMyBehalf(currentUser.emp_id, posID, startdate, endDate);
+            List<Dictionary<string, object>> runmainsEmployeeIdOnMyBehalf = ListRegIDOutboxProcessedOnMyBehalf(currentUser.emp_id, posID, startdate, endDate);
             if (runmainsEmpIdCreate.Count() > 0)
             {
                 runmains.AddRange(runmainsEmpIdCreate);
@@ -1531,9 +1531,9 @@ namespace SoldeVex.PriveBex.Data.Element
             {
                 runmains.AddRange(runmainsEmployeeId);
             }
-            if (runmainsEmployeeIdOnMyBahalf.Count() > 0)
+            if (runmainsEmployeeIdOnMyBehalf.Count() > 0)
             {
-                runmains.AddRange(runmainsEmployeeIdOnMyBahalf);
+                runmains.AddRange(runmainsEmployeeIdOnMyBehalf);
             }
 
             
@@ -1822,8 +1822,7 @@ namespace SoldeVex.PriveBex.Data.Element
             List<WhereClause> where = new List<WhereClause>();
             where = DictionaryData.Instance.GetWhereClauseByString(_params);
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -1831,12 +1830,12 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportType"].ToString();
-                    if (_param == "*") {
+                    var transportType = row["TransportType"].ToString();
+                    if (transportType == "*") {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportType='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportType='" + EscapeSqlValue(transportType) + "' ";
                     _i++;
                 }
             }
@@ -1866,8 +1865,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVTPCLASS(string _params)
@@ -1881,8 +1879,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -1890,13 +1887,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportClass"].ToString();
-                    if (_param == "*")
+                    var transportClass = row["TransportClass"].ToString();
+                    if (transportClass == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportClass='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportClass='" + EscapeSqlValue(transportClass) + "' ";
                     _i++;
                 }
             }
@@ -1928,8 +1925,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVTPPROVID(string _params)
@@ -1943,8 +1939,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVRoute(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -1952,13 +1947,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["TransportProvider"].ToString();
-                    if (_param == "*")
+                    var transportProvider = row["TransportProvider"].ToString();
+                    if (transportProvider == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "TransportProvider='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "TransportProvider='" + EscapeSqlValue(transportProvider) + "' ";
                     _i++;
                 }
             }
@@ -1990,8 +1985,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> GetEmployeeTVAccom(string _params)
@@ -2059,8 +2053,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVAccom(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -2068,13 +2061,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["AccommodationType"].ToString();
-                    if (_param == "*")
+                    var accommodationType = row["AccommodationType"].ToString();
+                    if (accommodationType == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "    AccomodationType='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "    AccomodationType='" + EscapeSqlValue(accommodationType) + "' ";
                     _i++;
                 }
             }
@@ -2106,8 +2099,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         public List<Dictionary<string, object>> PDSTVACCOMCLASS(string _params)
@@ -2121,8 +2113,7 @@ namespace SoldeVex.PriveBex.Data.Element
             string withNoLock = "";
             string where_clause = "";
             List<Dictionary<string, object>> items = GetEmployeeTVAccom(_params);
-            int _count = items.Count;
-            if (_count > 0)
+            if (items.Count > 0)
             {
                 int _i = 0;
                 foreach (Dictionary<string, object> row in items)
@@ -2130,13 +2121,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (_i == 0) { }
                     else where_clause += " OR ";
 
-                    var _param = row["AccommodationClass"].ToString();
-                    if (_param == "*")
+                    var accommodationClass = row["AccommodationClass"].ToString();
+                    if (accommodationClass == "*")
                     {
                         where_clause = "";
                         break;
                     }
-                    where_clause = where_clause + "AccommodationClass='" + EscapeSqlValue(_param) + "' ";
+                    where_clause = where_clause + "AccommodationClass='" + EscapeSqlValue(accommodationClass) + "' ";
                     _i++;
                 }
             }
@@ -2168,8 +2159,7 @@ namespace SoldeVex.PriveBex.Data.Element
             sQuery.Append(query);
             item = dbaccess.ExecuteToDictionary(whereClause, ref parameter, sQuery.ToString(), ref err);
 
-            List<Dictionary<string, object>> ds = item;
-            return ds;
+            return item;
         }
 
         private static string EscapeSqlValue(object value)
