@@ -57,7 +57,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     {
                         WhereClause wc = new WhereClause();
                         wc.FieldName = entry.Key.ToString();
-                        wc.Operator = 0;
+                        wc.Operator = WhereClauseOperator.Equal;
                         wc.TargetValue = entry.Value.ToString();
                         where.Add(wc);
                         cntLine = cntLine + 1;
@@ -280,7 +280,7 @@ namespace SoldeVex.PriveBex.Data.Element
         public IEnumerable<Dictionary<string, object>> GetDataFile(string FileName)
         {
             var where = new List<WhereClause>();
-            where.Add(new WhereClause { FieldName = "FileName", Operator = 0, TargetValue = FileName });
+            where.Add(new WhereClause { FieldName = "FileName", Operator = WhereClauseOperator.Equal, TargetValue = FileName });
             var dataReturn = db.GetData("SFILECATALOG", where);
             return dataReturn;
         }
@@ -398,12 +398,12 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
 
                 var where = new List<WhereClause>();
-                where.Add(new WhereClause { FieldName = "TableName", Operator = 0, TargetValue = tableName });
+                where.Add(new WhereClause { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName });
                 string moduleType = db.GetData("PCMEPMDLIST", where).FirstOrDefault()["ModuleType"].ToString();
 
                 where.Clear();
-                where.Add(new WhereClause { FieldName = "Parameter", Operator = 0, TargetValue = "PHRPA_EXPORT_MODULE" });
-                where.Add(new WhereClause { FieldName = "Module", Operator = 0, TargetValue = moduleType });
+                where.Add(new WhereClause { FieldName = "Parameter", Operator = WhereClauseOperator.Equal, TargetValue = "PHRPA_EXPORT_MODULE" });
+                where.Add(new WhereClause { FieldName = "Module", Operator = WhereClauseOperator.Equal, TargetValue = moduleType });
                 string ObjID = "";
                 var dataParam = db.GetData("PCMEPGENPARAM", where);
                 if(dataParam.Count() > 0)
@@ -675,7 +675,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             List<WhereClause> where = new List<WhereClause>();
             where.Clear();
-            where.Add(new WhereClause { FieldName = "TableName", Operator = 0, TargetValue = tableName });
+            where.Add(new WhereClause { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName });
             var dataMDList = db.GetData("PCMEPORMMDLIST", where);
             if (dataMDList.Count() > 0)
             {
@@ -685,9 +685,9 @@ namespace SoldeVex.PriveBex.Data.Element
             }
 
             where.Clear();
-            where.Add(new WhereClause { FieldName = "Parameter", Operator = 0, TargetValue = "PHROMMDTYPE_IMPORT_MODULE" });
-            where.Add(new WhereClause { FieldName = "Module", Operator = 0, TargetValue = "ORM" });
-            where.Add(new WhereClause { FieldName = "Value1", Operator = 0, TargetValue = ObjectClass });
+            where.Add(new WhereClause { FieldName = "Parameter", Operator = WhereClauseOperator.Equal, TargetValue = "PHROMMDTYPE_IMPORT_MODULE" });
+            where.Add(new WhereClause { FieldName = "Module", Operator = WhereClauseOperator.Equal, TargetValue = "ORM" });
+            where.Add(new WhereClause { FieldName = "Value1", Operator = WhereClauseOperator.Equal, TargetValue = ObjectClass });
             var dataBSGroup = db.GetData("PCMEPGENPARAM", where);
             if (dataBSGroup.Count() > 0)
             {
