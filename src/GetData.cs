@@ -357,22 +357,22 @@ namespace SoldeVex.PriveBex.Data.Element
             DataTable dt = new DataTable();
             Token = Token.Replace(" ", "+");
 
-            IEnumerable<TableStructure> objAuthObject = new List<TableStructure>();
+            IEnumerable<TableStructure> tableStructure = new List<TableStructure>();
             string errorMessage = string.Empty;
             List<Dictionary<string, object>> dataExport = new List<Dictionary<string, object>>();
 
             // Import 15
             if (tableName == "PHRPA0015")
             {
-                objAuthObject = db.GetTableStructure("PHRPA0001");
+                tableStructure = db.GetTableStructure("PHRPA0001");
                 dt.Columns.Add("HiringDate", typeof(string));
             }
             else
             {
-                objAuthObject = db.GetTableStructure(tableName);
+                tableStructure = db.GetTableStructure(tableName);
             }
             
-            foreach (TableStructure d in objAuthObject)
+            foreach (TableStructure d in tableStructure)
             {
                 dt.Columns.Add(d.FieldName, typeof(string));
             }
@@ -537,10 +537,10 @@ namespace SoldeVex.PriveBex.Data.Element
                                 Dictionary<string, object> keys, 
                                 Dictionary<string, object> data)
         {
-            IEnumerable<TableStructure> objAuthObject = db.GetTableStructure(entityTable);
+            IEnumerable<TableStructure> tableStructure = db.GetTableStructure(entityTable);
 
             data.Clear();
-            foreach (TableStructure tableStruct in objAuthObject)
+            foreach (TableStructure tableStruct in tableStructure)
             {
                 if (rowData.Table.Columns.Contains(tableStruct.FieldName))
                 {
