@@ -231,8 +231,7 @@ namespace SoldeVex.PriveBex.Data.Element
             }
             else
             {
-                var Instance = StoreData.Instance;
-                dataReturn = Instance.LoadDataSource(tblCat.StoreTable, new object[] { param }, Token, ref errorMessage).ToList();
+                dataReturn = StoreData.Instance.LoadDataSource(tblCat.StoreTable, new object[] { param }, Token, ref errorMessage).ToList();
             }
 
             if (!string.IsNullOrWhiteSpace(menuId))
@@ -281,8 +280,7 @@ namespace SoldeVex.PriveBex.Data.Element
         {
             var where = new List<WhereClause>();
             where.Add(new WhereClause { FieldName = "FileName", Operator = WhereClauseOperator.Equal, TargetValue = FileName });
-            var dataReturn = db.GetData("SFILECATALOG", where);
-            return dataReturn;
+            return db.GetData("SFILECATALOG", where);
         }
 
         public IEnumerable<TableStructure> GetTableStructure(string tableName)
@@ -565,8 +563,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
         public string GetLastObjID(string class_, string user)
         {
-            string objectId = SystUtility.GetORMID(class_, user);
-            return objectId;
+            return SystUtility.GetORMID(class_, user);
         }
 
         public string DecryptData(string st, ref string errorMessage)
