@@ -46,9 +46,7 @@ namespace SoldeVex.PriveBex.Data.Element
         {
             List<WhereClause> where = new List<WhereClause>();
             List<Dictionary<string, string>> ls = new List<Dictionary<string, string>>();
-            List<Dictionary<string, string>> dataReturn = new List<Dictionary<string, string>>();
             List<Dictionary<string, object>> data = _data.ToList();
-            var cntLine = 0;
             if (data.Count > 0)
             {
                 foreach (var ocek in data)
@@ -60,7 +58,6 @@ namespace SoldeVex.PriveBex.Data.Element
                         wc.Operator = WhereClauseOperator.Equal;
                         wc.TargetValue = entry.Value.ToString();
                         where.Add(wc);
-                        cntLine = cntLine + 1;
                     }
                 }
             }
@@ -83,7 +80,6 @@ namespace SoldeVex.PriveBex.Data.Element
         public IEnumerable<Dictionary<string, string>> GetDataTablePaging(string tableName, string param, int page, int start, int limit, ref int TotalCount)
         {
             List<Dictionary<string, string>> dataReturn = new List<Dictionary<string, string>>();
-            List<Dictionary<string, string>> ls = new List<Dictionary<string, string>>();
             List<WhereClause> where = new List<WhereClause>();
 
             where = DictionaryData.Instance.GetWhereClauseByString(param);
@@ -661,7 +657,6 @@ namespace SoldeVex.PriveBex.Data.Element
 
             IEnumerable<TableStructure> tableStructure = new List<TableStructure>();
             string errorMessage = string.Empty;
-            IEnumerable<Dictionary<string, object>> _dataORMType = new List<Dictionary<string, object>>();
 
             tableStructure = db.GetTableStructure(tableName);
 
