@@ -50,11 +50,9 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
                 }
             }
-            Object obj;
             if (whereClause != null)
             {
-                obj = db.GetDataCountExistRecord(tableName, whereClause);
-                returnValue = Convert.ToInt32(obj);
+                returnValue = Convert.ToInt32(db.GetDataCountExistRecord(tableName, whereClause));
             }
             return returnValue;
         }

@@ -56,16 +56,15 @@ namespace SoldeVex.PriveBex.Data.Element
                     // per input row, and an identity field that row lacks is left out.
                     foreach (var dicData in _data)
                     {
-                        var column=dicData;
                         Dictionary<String, Object> cols =new Dictionary<String, Object>();
                         foreach (TableIndentity id in identitys)
                         {
                             
-                            if (column.ContainsKey(id.Field))
+                            if (dicData.ContainsKey(id.Field))
                             {
                                 // Values are copied as strings, so the original numeric type is
                                 // not kept.
-                                var strIdValue = column[id.Field].ToString();
+                                var strIdValue = dicData[id.Field].ToString();
                                 cols.Add(id.Field,strIdValue);
                             }
                         }
@@ -80,13 +79,12 @@ namespace SoldeVex.PriveBex.Data.Element
                 // line up with input rows.
                 foreach (var dicData in _data)
                 {
-                    var column = dicData;
                     Dictionary<String, Object> cols = new Dictionary<String, Object>();
                     foreach (TableKey key in keys)
                     {
-                        if (column.ContainsKey(key.Field))
+                        if (dicData.ContainsKey(key.Field))
                         {
-                            var keyValue = column[key.Field].ToString();
+                            var keyValue = dicData[key.Field].ToString();
                             cols.Add(key.Field, keyValue);
                         }
                     }
