@@ -164,7 +164,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         }
                         returnValue.Add(new WhereClause()
                         {
-                            FieldName = arrValues[0].ToString(),
+                            FieldName = arrValues[0],
                             Operator = whereClauseOperator,
                             TargetValue = arrValues[1]
                         });

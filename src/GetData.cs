@@ -54,7 +54,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     foreach (KeyValuePair<string, object> entry in ocek)
                     {
                         WhereClause wc = new WhereClause();
-                        wc.FieldName = entry.Key.ToString();
+                        wc.FieldName = entry.Key;
                         wc.Operator = WhereClauseOperator.Equal;
                         wc.TargetValue = entry.Value.ToString();
                         where.Add(wc);
@@ -161,7 +161,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 if (cek.Length > 1)
                                     dataReturn = dataReturn.Join(cek, p => p[property].ToString(), v => v, (p, v) => p).ToList();
                                 else
-                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0]).ToList();
                             }
                         }
                     }
@@ -250,7 +250,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 if (cek.Length > 1)
                                     dataReturn = dataReturn.Join(cek, p => p[property].ToString(), v => v, (p, v) => p).ToList();
                                 else
-                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0]).ToList();
                             }
 
 
@@ -429,7 +429,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     }
                                     else
                                     {
-                                        dataByQuery = dataByQuery.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                        dataByQuery = dataByQuery.Where(x => x[property].ToString() == cek[0]).ToList();
                                     }
                                 }
                             }
@@ -452,7 +452,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 for (int i = 0; i < empID.Length; i++)
                                 {
                                     var dataEmplye = new List<Dictionary<string, object>>();
-                                    var valueEmploye = empID[i].ToString();
+                                    var valueEmploye = empID[i];
                                     dataEmplye = dataByQuery.AsParallel().Where(a => a["EmployeeID"].ToString() == valueEmploye.Replace(" ", "")).ToList();
                                     if (dataEmplye.Count() > 0)
                                     {
@@ -491,7 +491,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             if (tableName == "PHRPA0004" || tableName == "PHRPA0005")
                             {
-                                if (entry.Key.ToString() == "Amount")
+                                if (entry.Key == "Amount")
                                 {
                                     dtRow[entry.Key] = DecryptData(entry.Value.ToString(), ref errorMessage);
                                     if (!string.IsNullOrWhiteSpace(errorMessage))
