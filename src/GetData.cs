@@ -46,9 +46,7 @@ namespace SoldeVex.PriveBex.Data.Element
         {
             List<WhereClause> where = new List<WhereClause>();
             List<Dictionary<string, string>> ls = new List<Dictionary<string, string>>();
-            List<Dictionary<string, string>> dataReturn = new List<Dictionary<string, string>>();
             List<Dictionary<string, object>> data = _data.ToList();
-            var cntLine = 0;
             if (data.Count > 0)
             {
                 foreach (var ocek in data)
@@ -56,11 +54,10 @@ namespace SoldeVex.PriveBex.Data.Element
                     foreach (KeyValuePair<string, object> entry in ocek)
                     {
                         WhereClause wc = new WhereClause();
-                        wc.FieldName = entry.Key.ToString();
-                        wc.Operator = 0;
+                        wc.FieldName = entry.Key;
+                        wc.Operator = WhereClauseOperator.Equal;
                         wc.TargetValue = entry.Value.ToString();
                         where.Add(wc);
-                        cntLine = cntLine + 1;
                     }
                 }
             }
@@ -83,7 +80,6 @@ namespace SoldeVex.PriveBex.Data.Element
         public IEnumerable<Dictionary<string, string>> GetDataTablePaging(string tableName, string param, int page, int start, int limit, ref int TotalCount)
         {
             List<Dictionary<string, string>> dataReturn = new List<Dictionary<string, string>>();
-            List<Dictionary<string, string>> ls = new List<Dictionary<string, string>>();
             List<WhereClause> where = new List<WhereClause>();
 
             where = DictionaryData.Instance.GetWhereClauseByString(param);
@@ -165,7 +161,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 if (cek.Length > 1)
                                     dataReturn = dataReturn.Join(cek, p => p[property].ToString(), v => v, (p, v) => p).ToList();
                                 else
-                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0]).ToList();
                             }
                         }
                     }
@@ -231,8 +227,7 @@ namespace SoldeVex.PriveBex.Data.Element
             }
             else
             {
-                var Instance = StoreData.Instance;
-                dataReturn = Instance.LoadDataSource(tblCat.StoreTable, new object[] { param }, Token, ref errorMessage).ToList();
+                dataReturn = StoreData.Instance.LoadDataSource(tblCat.StoreTable, new object[] { param }, Token, ref errorMessage).ToList();
             }
 
             if (!string.IsNullOrWhiteSpace(menuId))
@@ -255,7 +250,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 if (cek.Length > 1)
                                     dataReturn = dataReturn.Join(cek, p => p[property].ToString(), v => v, (p, v) => p).ToList();
                                 else
-                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                    dataReturn = dataReturn.Where(x => x[property].ToString() == cek[0]).ToList();
                             }
 
 
@@ -280,9 +275,8 @@ namespace SoldeVex.PriveBex.Data.Element
         public IEnumerable<Dictionary<string, object>> GetDataFile(string FileName)
         {
             var where = new List<WhereClause>();
-            where.Add(new WhereClause { FieldName = "FileName", Operator = 0, TargetValue = FileName });
-            var dataReturn = db.GetData("SFILECATALOG", where);
-            return dataReturn;
+            where.Add(new WhereClause { FieldName = "FileName", Operator = WhereClauseOperator.Equal, TargetValue = FileName });
+            return db.GetData("SFILECATALOG", where);
         }
 
         public IEnumerable<TableStructure> GetTableStructure(string tableName)
@@ -357,22 +351,22 @@ namespace SoldeVex.PriveBex.Data.Element
             DataTable dt = new DataTable();
             Token = Token.Replace(" ", "+");
 
-            IEnumerable<TableStructure> objAuthObject = new List<TableStructure>();
+            IEnumerable<TableStructure> tableStructure = new List<TableStructure>();
             string errorMessage = string.Empty;
             List<Dictionary<string, object>> dataExport = new List<Dictionary<string, object>>();
 
             // Import 15
             if (tableName == "PHRPA0015")
             {
-                objAuthObject = db.GetTableStructure("PHRPA0001");
+                tableStructure = db.GetTableStructure("PHRPA0001");
                 dt.Columns.Add("HiringDate", typeof(string));
             }
             else
             {
-                objAuthObject = db.GetTableStructure(tableName);
+                tableStructure = db.GetTableStructure(tableName);
             }
             
-            foreach (TableStructure d in objAuthObject)
+            foreach (TableStructure d in tableStructure)
             {
                 dt.Columns.Add(d.FieldName, typeof(string));
             }
@@ -398,12 +392,12 @@ namespace SoldeVex.PriveBex.Data.Element
                 }
 
                 var where = new List<WhereClause>();
-                where.Add(new WhereClause { FieldName = "TableName", Operator = 0, TargetValue = tableName });
+                where.Add(new WhereClause { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName });
                 string moduleType = db.GetData("PCMEPMDLIST", where).FirstOrDefault()["ModuleType"].ToString();
 
                 where.Clear();
-                where.Add(new WhereClause { FieldName = "Parameter", Operator = 0, TargetValue = "PHRPA_EXPORT_MODULE" });
-                where.Add(new WhereClause { FieldName = "Module", Operator = 0, TargetValue = moduleType });
+                where.Add(new WhereClause { FieldName = "Parameter", Operator = WhereClauseOperator.Equal, TargetValue = "PHRPA_EXPORT_MODULE" });
+                where.Add(new WhereClause { FieldName = "Module", Operator = WhereClauseOperator.Equal, TargetValue = moduleType });
                 string ObjID = "";
                 var dataParam = db.GetData("PCMEPGENPARAM", where);
                 if(dataParam.Count() > 0)
@@ -435,7 +429,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     }
                                     else
                                     {
-                                        dataByQuery = dataByQuery.Where(x => x[property].ToString() == cek[0].ToString()).ToList();
+                                        dataByQuery = dataByQuery.Where(x => x[property].ToString() == cek[0]).ToList();
                                     }
                                 }
                             }
@@ -458,7 +452,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 for (int i = 0; i < empID.Length; i++)
                                 {
                                     var dataEmplye = new List<Dictionary<string, object>>();
-                                    var valueEmploye = empID[i].ToString();
+                                    var valueEmploye = empID[i];
                                     dataEmplye = dataByQuery.AsParallel().Where(a => a["EmployeeID"].ToString() == valueEmploye.Replace(" ", "")).ToList();
                                     if (dataEmplye.Count() > 0)
                                     {
@@ -497,7 +491,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         {
                             if (tableName == "PHRPA0004" || tableName == "PHRPA0005")
                             {
-                                if (entry.Key.ToString() == "Amount")
+                                if (entry.Key == "Amount")
                                 {
                                     dtRow[entry.Key] = DecryptData(entry.Value.ToString(), ref errorMessage);
                                     if (!string.IsNullOrWhiteSpace(errorMessage))
@@ -537,10 +531,10 @@ namespace SoldeVex.PriveBex.Data.Element
                                 Dictionary<string, object> keys, 
                                 Dictionary<string, object> data)
         {
-            IEnumerable<TableStructure> objAuthObject = db.GetTableStructure(entityTable);
+            IEnumerable<TableStructure> tableStructure = db.GetTableStructure(entityTable);
 
             data.Clear();
-            foreach (TableStructure tableStruct in objAuthObject)
+            foreach (TableStructure tableStruct in tableStructure)
             {
                 if (rowData.Table.Columns.Contains(tableStruct.FieldName))
                 {
@@ -565,8 +559,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
         public string GetLastObjID(string class_, string user)
         {
-            string objectId = SystUtility.GetORMID(class_, user);
-            return objectId;
+            return SystUtility.GetORMID(class_, user);
         }
 
         public string DecryptData(string st, ref string errorMessage)
@@ -664,7 +657,6 @@ namespace SoldeVex.PriveBex.Data.Element
 
             IEnumerable<TableStructure> tableStructure = new List<TableStructure>();
             string errorMessage = string.Empty;
-            IEnumerable<Dictionary<string, object>> _dataORMType = new List<Dictionary<string, object>>();
 
             tableStructure = db.GetTableStructure(tableName);
 
@@ -675,7 +667,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
             List<WhereClause> where = new List<WhereClause>();
             where.Clear();
-            where.Add(new WhereClause { FieldName = "TableName", Operator = 0, TargetValue = tableName });
+            where.Add(new WhereClause { FieldName = "TableName", Operator = WhereClauseOperator.Equal, TargetValue = tableName });
             var dataMDList = db.GetData("PCMEPORMMDLIST", where);
             if (dataMDList.Count() > 0)
             {
@@ -685,9 +677,9 @@ namespace SoldeVex.PriveBex.Data.Element
             }
 
             where.Clear();
-            where.Add(new WhereClause { FieldName = "Parameter", Operator = 0, TargetValue = "PHROMMDTYPE_IMPORT_MODULE" });
-            where.Add(new WhereClause { FieldName = "Module", Operator = 0, TargetValue = "ORM" });
-            where.Add(new WhereClause { FieldName = "Value1", Operator = 0, TargetValue = ObjectClass });
+            where.Add(new WhereClause { FieldName = "Parameter", Operator = WhereClauseOperator.Equal, TargetValue = "PHROMMDTYPE_IMPORT_MODULE" });
+            where.Add(new WhereClause { FieldName = "Module", Operator = WhereClauseOperator.Equal, TargetValue = "ORM" });
+            where.Add(new WhereClause { FieldName = "Value1", Operator = WhereClauseOperator.Equal, TargetValue = ObjectClass });
             var dataBSGroup = db.GetData("PCMEPGENPARAM", where);
             if (dataBSGroup.Count() > 0)
             {
