@@ -1831,13 +1831,13 @@ INSERT INTO PCMBSENTERPRISENUMBERDOC (TableName, FieldName, CurrentID) VALUES
     ('PMDSL0001', 'SubLedgerID', '0000000000')
 GO
 
--- Issue B (LoadStoreData): gender codes that GetEmployeeGender counts ('01' men, '02' women)
+-- Gender codes that GetEmployeeGender counts ('01' men, '02' women)
 INSERT INTO PHRPAGENDER (Gender, Description) VALUES
     ('01', 'Male'),
     ('02', 'Female')
 GO
 
--- Issue G (GetData): catalog and column dictionary of the pay-slip password table
+-- Catalog and column dictionary of the pay-slip password table
 INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
     ('PHRPYSLIPPASS', 'Pay-slip passwords', '01', 'MD', '1', '1', 'N', '')
 GO
@@ -1849,7 +1849,7 @@ INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale
     ('PHRPYSLIPPASS', 'Pass', '10', '100', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'Pass', '', '', '', '', '0', 1, 5)
 GO
 
--- Issue E (InsertData travel maintenance): catalog and column dictionary of the travel request tables
+-- Catalog and column dictionary of the travel request tables
 INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
     ('PHRTV0001', 'Travel requests', '01', 'TRX', '1', '1', 'N', ''),
     ('PHRTV0002', 'Travel request routes', '01', 'TRX', '1', '1', 'N', ''),
@@ -1906,7 +1906,7 @@ INSERT INTO SDATATABLEFIELD (TableName, FieldName, DataType, Length, Prec, Scale
     ('PHRTV0004', 'ChangeDate', '10', '14', '0', '0', '1', '0', '0', '0', '0', '0', '0', '0', '0', 'ChangeDate', '', '', '', '', '0', 1, 9)
 GO
 
--- Issue F (InsertData.SaveAbsenQuota): the absence quota table, its dictionary and its time rule (N1 per employee and quota type)
+-- The absence quota table, its dictionary and its time rule (N1 per employee and quota type)
 INSERT INTO SDATATABLE (TableName, TableDescription, TableType, TableClass, DevStatus, IsEditable, TimeConstraint, StoreTable) VALUES
     ('PHRTMABSQUOTA', 'Absence quotas', '01', 'MD', '1', '1', 'Y', '')
 GO
@@ -1925,6 +1925,6 @@ INSERT INTO PCMEPMDCON (TableName, TimeConstraint, MdSubFieldName, Payroll) VALU
     ('PHRTMABSQUOTA', 'N1', '', '0')
 GO
 
--- Issue H (UploadData): the valuations a wage-type definition may take (the master-data upload checks them)
+-- The valuations a wage-type definition may take (the master-data upload checks them)
 UPDATE SDATATABLEFIELD SET FixedValue = 'I1=Valuation table 1,I2=Valuation table 2' WHERE TableName = 'PHRPYCU0300' AND FieldName = 'Valuation'
 GO

@@ -1802,7 +1802,7 @@ BEGIN
 END
 GO
 
--- Issue G (GetData): pay-slip passwords, read by GetData.GetPaySlipPassword (IQueryString.QueryGetPaySlipPassword):
+-- Pay-slip passwords, read by GetData.GetPaySlipPassword (IQueryString.QueryGetPaySlipPassword):
 -- the password of an employee for a pay-slip code, valid from StartDate to EndDate
 CREATE TABLE PHRPYSLIPPASS (
     EmployeeID VARCHAR(20) NOT NULL,
@@ -1814,7 +1814,7 @@ CREATE TABLE PHRPYSLIPPASS (
 )
 GO
 
--- Issue E (InsertData travel maintenance, TravelManagement): travel requests, a header with its routes,
+-- Travel requests, a header with its routes,
 -- accommodations and costs, all keyed by TravelID
 CREATE TABLE PHRTV0001 (
     TravelID VARCHAR(20) NOT NULL,
@@ -1877,7 +1877,7 @@ CREATE TABLE PHRTV0004 (
 )
 GO
 
--- Issue F (InsertData.SaveAbsenQuota): absence quotas of an employee per quota type, time-dependent
+-- Absence quotas of an employee per quota type, time-dependent
 CREATE TABLE PHRTMABSQUOTA (
     EmployeeID VARCHAR(20) NOT NULL,
     QuotaType VARCHAR(10) NOT NULL,
