@@ -63,7 +63,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             return path;
         }
 
-        #region J32 table rows, paging, file catalog
+        #region table rows, paging, file catalog
 
         [Fact]
         public void GetDataTableAndGetTableDataReadFilteredRows()
@@ -104,7 +104,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J33 stores with authorization
+        #region stores with authorization
 
         [Fact]
         public void GetStoreReadsTableNewestPeriodFirst()
@@ -168,7 +168,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J34 structure and captions
+        #region structure and captions
 
         [Fact]
         public void GetTableStructureAndFieldRefTxt()
@@ -186,7 +186,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J35 Excel files
+        #region Excel files
 
         [Fact]
         public void GetDataFromExcelReadsFirstSheetOfXlsx()
@@ -250,7 +250,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J36 exports
+        #region exports
 
         private static DataTable ReadBack(SolreraResult result)
         {
@@ -393,7 +393,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J37 IDs and pay-slip password
+        #region IDs and pay-slip password
 
         [Fact]
         public void GetLastObjIDGivesSuccessiveIDs()

@@ -67,7 +67,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J28 assign to another object
+        #region assign to another object
 
         [Fact]
         public void AssignToAnotherObjectLinksObjectToNewParent()
@@ -121,7 +121,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J29 delimit
+        #region delimit
 
         [Fact]
         public void DelimitObjectEndsHeaderAndLinksOnDelimitDate()
@@ -180,7 +180,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J30 delete with children
+        #region delete with children
 
         [Fact]
         public void DeleteObjectWithChildDeletesSubtree()
@@ -260,7 +260,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J23 time constraints
+        #region time constraints
 
         [Fact]
         public void InsertOverTwoEqualPeriodsCutsBothUnderN1AndN2()
@@ -304,7 +304,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J31 absence quota
+        #region absence quota
 
         [Fact]
         public void SaveAbsenQuotaSavesRowsUnderTableTimeRule()

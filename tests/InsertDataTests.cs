@@ -106,7 +106,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J19 create table
+        #region create table
 
         [Fact]
         public void CreateNewTableMakesTableAndDictionary()
@@ -141,7 +141,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J20 alter table
+        #region alter table
 
         [Fact]
         public void AlterTableChangesColumnsKeyAndDictionary()
@@ -184,7 +184,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J21 save table data
+        #region save table data
 
         [Fact]
         public void SaveTableDataInsertsUpdatesAndDeletesWithStampsAndNumbers()
@@ -243,7 +243,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J22 header and detail
+        #region header and detail
 
         [Fact]
         public void SaveTableDataHeaderDetailCopiesHeaderKeyAndHandsBackNumber()
@@ -287,7 +287,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J23 time-dependent master data
+        #region time-dependent master data
 
         [Fact]
         public void SaveMasterDataN1CutsOldPeriodAndStretchesOnDelete()

@@ -118,7 +118,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J38 org structure
+        #region org structure
 
         [Fact]
         public void UploadORMDataExecuteSavesOrgUnitsAndPositions()
@@ -160,7 +160,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J39 pictures and documents
+        #region pictures and documents
 
         [Fact]
         public void UploadMassPictureSavesPicturesAndDocuments()
@@ -202,7 +202,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J40 org master-data types
+        #region org master-data types
 
         [Fact]
         public void UploadORMMDTypeSavesTableOfObjects()
@@ -225,7 +225,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J41 master data
+        #region master data
 
         private static readonly String[] Hiring = { "EmployeeID", "HiringDate", "FullName", "Gender", "BirthDate" };
 
@@ -317,7 +317,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J42 header and detail sheets
+        #region header and detail sheets
 
         /// <summary>Creates a table as a caller of InsertData does: the keys first, HeaderSequence and Line as numbers.</summary>
         private void CreateTable(String table, String[] keys, params String[] fields)
@@ -362,7 +362,7 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
 
         #endregion
 
-        #region J43 initial payroll cumulatives
+        #region initial payroll cumulatives
 
         [Fact]
         public void UploadInitPayCummSavesFourEncryptedRowsPerEmployee()
