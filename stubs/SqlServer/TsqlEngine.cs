@@ -429,10 +429,10 @@ namespace SqlServerStandIn
                     indexes.ForEach(sql => db.Execute(sql));
                     break;
                 case AlterTableAddTableElementStatement add:
-                    Alter(add.SchemaObjectName, model2 => model2.Add(add.Definition, translator));
+                    Alter(add.SchemaObjectName, table => table.Add(add.Definition, translator));
                     break;
                 case AlterTableDropTableElementStatement drop:
-                    Alter(drop.SchemaObjectName, model2 => DropElements(model2, drop));
+                    Alter(drop.SchemaObjectName, table => DropElements(table, drop));
                     break;
                 case AlterTableAlterColumnStatement alter:
                     if (alter.DataType == null || (alter.AlterTableAlterColumnOption != AlterTableAlterColumnOption.NoOptionDefined
@@ -440,13 +440,13 @@ namespace SqlServerStandIn
                     {
                         throw SqlTranslator.NotSupported(alter, "this ALTER COLUMN form");
                     }
-                    Alter(alter.SchemaObjectName, model2 =>
+                    Alter(alter.SchemaObjectName, table =>
                     {
-                        TableModel.Column column = model2.Find(alter.ColumnIdentifier.Value)
-                            ?? throw new SqlServerException("Cannot find the column '" + alter.ColumnIdentifier.Value + "' in table '" + model2.Name + "'.");
+                        TableModel.Column column = table.Find(alter.ColumnIdentifier.Value)
+                            ?? throw new SqlServerException("Cannot find the column '" + alter.ColumnIdentifier.Value + "' in table '" + table.Name + "'.");
                         column.Type = TableModel.TypeText(alter.DataType);
-                        model2.IdentType = String.Equals(model2.IdentCol, column.Name, StringComparison.OrdinalIgnoreCase) ? column.Type : model2.IdentType;
-                        column.NotNull = alter.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull || model2.Pk.Contains(column.Name, StringComparer.OrdinalIgnoreCase);
+                        table.IdentType = String.Equals(table.IdentCol, column.Name, StringComparison.OrdinalIgnoreCase) ? column.Type : table.IdentType;
+                        column.NotNull = alter.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull || table.Pk.Contains(column.Name, StringComparer.OrdinalIgnoreCase);
                         return new List<String>();
                     });
                     break;
