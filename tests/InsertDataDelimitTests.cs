@@ -9,7 +9,7 @@ using Xunit;
 namespace SoldeVex.PriveBex.Data.Element.Tests
 {
     /// <summary>
-    /// Org objects moved, ended and deleted (InsertData.10-.12), and absence quotas saved. Objects are set up with
+    /// Org objects moved, ended and deleted, and absence quotas saved. Objects are set up with
     /// PHROM0001 rows and PHROM0002 links stored both ways: A from the parent, B from the child.
     /// </summary>
     public class InsertDataDelimitTests : IClassFixture<DatabaseFixture>
