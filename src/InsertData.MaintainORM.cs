@@ -97,7 +97,7 @@ namespace SoldeVex.PriveBex.Data.Element
             // the rollback in the catch block.
             try
             {
-                ((DbInstance)(db as DatabaseBase).Database).BeginTransaction();
+                (db as DatabaseBase).Database.BeginTransaction();
                 // isValid is set to false only right before a throw, so in practice the save
                 // continues only when no check has thrown.
                 bool isValid = true;
@@ -1363,11 +1363,11 @@ namespace SoldeVex.PriveBex.Data.Element
                     // have been assigned.
                     if (simulate)
                     {
-                        ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
+                        (db as DatabaseBase).Database.RollBackTransaction();
                     }
                     else
                     {
-                        ((DbInstance)(db as DatabaseBase).Database).CommitTransaction();
+                        (db as DatabaseBase).Database.CommitTransaction();
                     }
                 }
             }
@@ -1379,12 +1379,12 @@ namespace SoldeVex.PriveBex.Data.Element
                 message.type = MessageType.W;
                 message.text = messageErrorDbString = e.Message;
 
-                ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
+                (db as DatabaseBase).Database.RollBackTransaction();
 
             }
             finally
             {
-                ((DbInstance)(db as DatabaseBase).Database).CloseTransaction();
+                (db as DatabaseBase).Database.CloseTransaction();
             }
         }
 

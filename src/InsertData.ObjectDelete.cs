@@ -83,7 +83,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         // undoes the earlier ones.
                         try
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).BeginTransaction();
+                            ((DatabaseBase)db).Database.BeginTransaction();
                             foreach (var data in ListObject)
                             {
                                 // The key is the object ID and the value is its class, as stored
@@ -95,18 +95,18 @@ namespace SoldeVex.PriveBex.Data.Element
                                     break;
                             }
                             if (message.type != MessageType.Succeed)
-                                ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                                ((DatabaseBase)db).Database.RollBackTransaction();
                             else
-                                ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).CommitTransaction();
+                                ((DatabaseBase)db).Database.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                            ((DatabaseBase)db).Database.RollBackTransaction();
                             throw;
                         }
                         finally
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).CloseTransaction();
+                            ((DatabaseBase)db).Database.CloseTransaction();
                         }
                     }
                 }
@@ -195,7 +195,7 @@ namespace SoldeVex.PriveBex.Data.Element
 
                         try
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).BeginTransaction();
+                            ((DatabaseBase)db).Database.BeginTransaction();
                             foreach (var item1 in temp1)
                             {
                                 string table = (string)item1["TableName"].ToString();
@@ -243,16 +243,16 @@ namespace SoldeVex.PriveBex.Data.Element
                                     dt.SaveNonCommit(User.Token);
                                 }
                             }
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).CommitTransaction();
+                            ((DatabaseBase)db).Database.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                            ((DatabaseBase)db).Database.RollBackTransaction();
                             throw;
                         }
                         finally
                         {
-                            ((SoldeVex.PriveBex.Data.Access.DbInstance)((DatabaseBase)db).Database).CloseTransaction();
+                            ((DatabaseBase)db).Database.CloseTransaction();
                         }
                     }
                 }

@@ -166,7 +166,7 @@ namespace SoldeVex.PriveBex.Data.Element
             try
             {
                 // Header and details are saved in one transaction on db, committed at the end.
-                ((DbInstance)((DatabaseBase)db).Database).BeginTransaction();
+                ((DatabaseBase)db).Database.BeginTransaction();
                 // On delete, detail rows go before the header so the header is never removed while
                 // its details remain. An error after the details are deleted stops the header
                 // delete and rolls the detail deletion back.
@@ -259,7 +259,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
                 }
-                ((DbInstance)((DatabaseBase)db).Database).CommitTransaction();
+                ((DatabaseBase)db).Database.CommitTransaction();
             }
             catch (Exception ex)
             {
@@ -267,11 +267,11 @@ namespace SoldeVex.PriveBex.Data.Element
                 // caller. What was saved of the header and details is rolled back.
                 errorMessage.type = MessageType.Error;
                 errorMessage.text = ex.Message;
-                ((DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                ((DatabaseBase)db).Database.RollBackTransaction();
             }
             finally
             {
-                ((DbInstance)((DatabaseBase)db).Database).CloseTransaction();
+                ((DatabaseBase)db).Database.CloseTransaction();
             }
         }
 
@@ -358,7 +358,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             try
                             {
                                 if (transactionDb == null)
-                                    ((DbInstance)((DatabaseBase)db).Database).BeginTransaction();
+                                    ((DatabaseBase)db).Database.BeginTransaction();
                                 #region Delete
                                 if (action == ActionSave.Delete)
                                 {
@@ -529,11 +529,11 @@ namespace SoldeVex.PriveBex.Data.Element
                                 // the rows as they were processed.
                                 if (simulate)
                                 {
-                                    ((DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                                    ((DatabaseBase)db).Database.RollBackTransaction();
                                 }
                                 else if (transactionDb == null)
                                 {
-                                    ((DbInstance)((DatabaseBase)db).Database).CommitTransaction();
+                                    ((DatabaseBase)db).Database.CommitTransaction();
                                 }
                             }
                             catch (Exception ex)
@@ -542,7 +542,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 // catch turns it into errorMessage, so callers see an error type
                                 // and an empty result instead of an exception.
                                 errorMessage = GetMessage.GetMessageWithParam("000005", userData.LangId, ex.Message);
-                                ((DbInstance)((DatabaseBase)db).Database).RollBackTransaction();
+                                ((DatabaseBase)db).Database.RollBackTransaction();
                                 // After the rollback, the exception text carries the localised
                                 // message 000005 wrapping the original error text.
                                 throw new Exception(errorMessage.text.ToString());
@@ -550,7 +550,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             finally
                             {
                                 if (transactionDb == null)
-                                    ((DbInstance)((DatabaseBase)db).Database).CloseTransaction();
+                                    ((DatabaseBase)db).Database.CloseTransaction();
                             }
                         }
                     }

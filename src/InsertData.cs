@@ -45,7 +45,7 @@ namespace SoldeVex.PriveBex.Data.Element
             (db as DatabaseBase).EnableTransaction = true;
             try
             {
-                ((DbInstance)(db as DatabaseBase).Database).BeginTransaction();
+                (db as DatabaseBase).Database.BeginTransaction();
                 AlterTableWithStructure(db, tableName, tableType, tableStructure,ref structOnNew,ref structOnDelete, ref errorMessage);
                 // Inner steps report failure through errorMessage.text instead of throwing. This
                 // check turns that into an exception so the transaction rolls back.
@@ -60,7 +60,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     throw new Exception(errorMessage.text.ToString());
                 }
 
-                ((DbInstance)(db as DatabaseBase).Database).CommitTransaction();
+                (db as DatabaseBase).Database.CommitTransaction();
             }
             catch (Exception ex)
             {
@@ -68,11 +68,11 @@ namespace SoldeVex.PriveBex.Data.Element
                 // the same text.
                 errorMessage.type = MessageType.Error;
                 errorMessage.text = ex.Message;
-                ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
+                (db as DatabaseBase).Database.RollBackTransaction();
             }
             finally
             {
-                ((DbInstance)(db as DatabaseBase).Database).CloseTransaction();
+                (db as DatabaseBase).Database.CloseTransaction();
             }
         }
 
@@ -450,7 +450,7 @@ namespace SoldeVex.PriveBex.Data.Element
             (db as DatabaseBase).EnableTransaction = true;
             try
             {
-                ((DbInstance)(db as DatabaseBase).Database).BeginTransaction();
+                (db as DatabaseBase).Database.BeginTransaction();
                 // For other types no physical table is created; only the dictionary entries are
                 // saved.
                 if(tableType=="01")
@@ -468,17 +468,17 @@ namespace SoldeVex.PriveBex.Data.Element
                     throw new Exception(errorMessage.text.ToString());
                 }
 
-                ((DbInstance)(db as DatabaseBase).Database).CommitTransaction();
+                (db as DatabaseBase).Database.CommitTransaction();
             }
             catch (Exception ex)
             {
                 errorMessage.type = MessageType.Error;
                 errorMessage.text = ex.Message;
-                ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
+                (db as DatabaseBase).Database.RollBackTransaction();
             }
             finally
             {
-                ((DbInstance)(db as DatabaseBase).Database).CloseTransaction();
+                (db as DatabaseBase).Database.CloseTransaction();
             }
         }
         public void CreateTableWithStructure(IDatabase db, string tableName,string Token,IEnumerable<Dictionary<string, object>> tableStructure, ref SolreraMessage errorMessage)
