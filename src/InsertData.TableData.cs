@@ -185,7 +185,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     // The header is saved first so its returned key and identity values can be
                     // copied into the detail rows before they are saved.
-                    IEnumerable<Dictionary<string, object>> tableIdentity = SaveTableData(tableName, dataHeader, action, false, false, Token, ref errorMessage, db);
+                    IEnumerable<Dictionary<string, object>> headerKeyValues = SaveTableData(tableName, dataHeader, action, false, false, Token, ref errorMessage, db);
                     if (errorMessage.type == MessageType.Error)
                     { throw new Exception(errorMessage.text.ToString()); }
                     // The number the header row was given in its PCMBSENTERPRISENUMBERDOC field is
@@ -202,7 +202,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         TableIndentity firsttableIndentity = tableIndentity.FirstOrDefault();
                         string relationIdentity = tableRelation["RelationIdentity"].ToString();
                         bool isRelation = false;
-                        foreach (var item in tableIdentity)
+                        foreach (var item in headerKeyValues)
                         {
                             Dictionary<string, object> RowData = item;
                             if (RowData.ContainsKey(firsttableIndentity.Field))
@@ -233,7 +233,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
                     else
                     {
-                        foreach (var item in tableIdentity)
+                        foreach (var item in headerKeyValues)
                         {
                             Dictionary<string, object> RowData = item;
                             foreach (var itemDetail in dataDetail)
