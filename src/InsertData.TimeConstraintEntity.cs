@@ -32,34 +32,33 @@ namespace SoldeVex.PriveBex.Data.Element
 
             var keyEntity = new Dictionary<String, object>();
             keyEntity = SystData.Instance.SetKeyEntity(columnKeys, Idata);
-            var dataEntity = new Dictionary<String, object>();
 
-            var dataEntity1 = Idata.FirstOrDefault();
+            var dataEntity = Idata.FirstOrDefault();
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             var mdConf = SystData.Instance.GetMDConfig(tableName);
 
             IEnumerable<Dictionary<string, object>> EmpInfo;
-            string empid1 = "";
-            string empid2 = "";
+            string dataEmpId = "";
+            string keyEmpId = "";
 
-            if (dataEntity1.ContainsKey("EmployeeID"))
+            if (dataEntity.ContainsKey("EmployeeID"))
             {
-                empid1 = dataEntity1["EmployeeID"].ToString();
+                dataEmpId = dataEntity["EmployeeID"].ToString();
             }
             if (keyEntity.ContainsKey("EmployeeID"))
             {
-                empid2 = keyEntity["EmployeeID"].ToString();
+                keyEmpId = keyEntity["EmployeeID"].ToString();
             }
 
-            var emp_id = action == ActionSave.Insert ? empid1 : empid2;
+            var emp_id = action == ActionSave.Insert ? dataEmpId : keyEmpId;
 
           
               string s_date = "";
               try
               {
                   s_date = action == ActionSave.Insert
-                               ? dataEntity1[startDatePropKey].ToString()
+                               ? dataEntity[startDatePropKey].ToString()
                                : keyEntity[startDatePropKey].ToString();
               }
               catch
@@ -70,7 +69,7 @@ namespace SoldeVex.PriveBex.Data.Element
               try
               {
                   e_date = action == ActionSave.Insert
-                               ? dataEntity1[endDatePropKey].ToString()
+                               ? dataEntity[endDatePropKey].ToString()
                                : keyEntity[endDatePropKey].ToString();
               }
               catch
@@ -110,7 +109,7 @@ namespace SoldeVex.PriveBex.Data.Element
             dataInput.Add("action", action);
             dataInput.Add("tableName", tableName);
             dataInput.Add("keyEntity", keyEntity);
-            dataInput.Add("dataEntity", dataEntity1);
+            dataInput.Add("dataEntity", dataEntity);
             dataInput.Add("forceAction", forceAction);
             dataInput.Add("integrate", integrate);
             dataInput.Add("simulate", simulate);
