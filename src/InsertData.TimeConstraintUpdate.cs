@@ -59,15 +59,15 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     if (item.FieldDataType == DataType.NumberInt)
                     {
-                        var qw = currentData.Where(p => p.Key == item.FieldName);
-                        if (qw.Count() > 0)
+                        var fieldEntries = currentData.Where(p => p.Key == item.FieldName);
+                        if (fieldEntries.Count() > 0)
                         {
-                            var vasf = currentData[item.FieldName] != null ? currentData[item.FieldName].ToString() : "0";
-                            if (vasf == "")
+                            var fieldValue = currentData[item.FieldName] != null ? currentData[item.FieldName].ToString() : "0";
+                            if (fieldValue == "")
                             {
-                                vasf = "0";
+                                fieldValue = "0";
                             }
-                            decimal jenisgaji = decimal.Parse(vasf);
+                            decimal jenisgaji = decimal.Parse(fieldValue);
                             currentData[item.FieldName] = jenisgaji.ToString();
                         }
                     }
@@ -84,7 +84,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     // Rate defaults to "0" when the key is missing. That default is encrypted too,
                     // but it is written back only if Rate was present.
-                    string sdata = currentData.Keys.Contains("Rate")? currentData["Rate"].ToString():"0";
+                    string rate = currentData.Keys.Contains("Rate")? currentData["Rate"].ToString():"0";
                     string amount = currentData["Amount"] != null ? currentData["Amount"].ToString() : "";
                     decimal d;
                     // A non-numeric Amount only sets the message. The method then goes on and
@@ -93,7 +93,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     {                        
                         message = GetMessage.Get("CM0002", user.LangId.ToString());                        
                     }
-                    sdata = SQLUtil.SEN(sdata, "ENCRYPTION_KEY_PLACEHOLDER");
+                    rate = SQLUtil.SEN(rate, "ENCRYPTION_KEY_PLACEHOLDER");
 
                     // An empty Amount is kept as an empty string and is not encrypted.
                     if (amount != "")
@@ -102,7 +102,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         
                     }
                     if(currentData.Keys.Contains("Rate"))
-                    currentData["Rate"] = sdata;
+                    currentData["Rate"] = rate;
                     currentData["Amount"] = amount;
                 }
             }
