@@ -299,15 +299,15 @@ namespace SoldeVex.PriveBex.Data.Element
                         TargetValue = dr["StartDate"].ToString()
                     });
 
-                    var data_datch = db.GetData(tableName, SWhere);
+                    var data_abbr = db.GetData(tableName, SWhere);
 
                     // The query already filters on a different ObjectID and the same class. The
                     // repeated test below only checks the first row, which is enough because any
                     // row means a clash.
-                    if (data_datch.Count() > 0 && action != ActionSave.Delete)
+                    if (data_abbr.Count() > 0 && action != ActionSave.Delete)
                     {
-                        if (data_datch.FirstOrDefault()["ObjectID"].ToString() != dr["ObjectID"].ToString() &&
-                            data_datch.FirstOrDefault()["ObjectClass"].ToString() == dr["ObjectClass"].ToString())
+                        if (data_abbr.FirstOrDefault()["ObjectID"].ToString() != dr["ObjectID"].ToString() &&
+                            data_abbr.FirstOrDefault()["ObjectClass"].ToString() == dr["ObjectClass"].ToString())
                         {
                             isValid = false;
                             message.type = MessageType.W;
@@ -340,8 +340,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             if (vKeys != null && vKeys.Count() > 0 && dr["ObjectID"].ToString() == "")
                             {
                                 //get id dr master
-                                string data2 = "";
-                                string messageErrorDb2 = "";
+                                string zeroMask = "";
+                                string nextObjectId = "";
                                 List<WhereClause> SWhere2 = new List<WhereClause>();
                                 SWhere2.Add(new WhereClause()
                                 {
@@ -355,30 +355,30 @@ namespace SoldeVex.PriveBex.Data.Element
                                 var datafull = db.GetData("PCMEPORMOBJ", SWhere2).FirstOrDefault();
 
                                 String last_data = datafull["LastID"].ToString();
-                                // data2 becomes a string of zeros as long as the stored LastID, so
+                                // zeroMask becomes a string of zeros as long as the stored LastID, so
                                 // new numbers keep the same width.
                                 for (int cntInt = 0; cntInt < last_data.Length; cntInt++)
                                 {
-                                    data2 += "0";
+                                    zeroMask += "0";
                                 }
 
                                 // The counter must be numeric for long.Parse. A non-numeric value
                                 // throws a FormatException and rolls back the save.
-                                messageErrorDb2 = ((long.Parse(last_data) + 1)).ToString();
+                                nextObjectId = ((long.Parse(last_data) + 1)).ToString();
 
                                 // This left-pads the incremented number to the old width. For
                                 // example, LastID "00041" becomes 42, and "00000" cut to 3
                                 // characters plus "42" gives "00042". If the number gains a digit,
                                 // as "99" becomes 100, the Substring length goes negative and
                                 // throws, which rolls back the save.
-                                messageErrorDb2 = data2.Substring(0, data2.Length - messageErrorDb2.Length) + messageErrorDb2;
+                                nextObjectId = zeroMask.Substring(0, zeroMask.Length - nextObjectId.Length) + nextObjectId;
 
-                                last_data = messageErrorDb2;
+                                last_data = nextObjectId;
                                 // Writing the number back into dr makes the later relationship
                                 // calls and the final table insert use the new ID. o_objectid is
                                 // not changed here.
-                                dr["ObjectID"] = messageErrorDb2;
-                                newObjectID = messageErrorDb2;
+                                dr["ObjectID"] = nextObjectId;
+                                newObjectID = nextObjectId;
 
 
                                 //update $master - last id
@@ -420,8 +420,8 @@ namespace SoldeVex.PriveBex.Data.Element
                             else if (dr["ObjectID"].ToString() == "")
                             {
                                 //get id dr master
-                                string data2 = "";
-                                string messageErrorDb2 = "";
+                                string zeroMask = "";
+                                string nextObjectId = "";
                                 List<WhereClause> SWhere2 = new List<WhereClause>();
                                 SWhere2.Add(new WhereClause()
                                 {
@@ -435,16 +435,16 @@ namespace SoldeVex.PriveBex.Data.Element
                                 String last_data = datafull["LastID"].ToString();
                                 for (int cntInt = 0; cntInt < last_data.Length; cntInt++)
                                 {
-                                    data2 += "0";
+                                    zeroMask += "0";
                                 }
 
-                                messageErrorDb2 = ((long.Parse(last_data) + 1)).ToString();
+                                nextObjectId = ((long.Parse(last_data) + 1)).ToString();
 
-                                messageErrorDb2 = data2.Substring(0, data2.Length - messageErrorDb2.Length) + messageErrorDb2;
+                                nextObjectId = zeroMask.Substring(0, zeroMask.Length - nextObjectId.Length) + nextObjectId;
 
-                                last_data = messageErrorDb2;
-                                dr["ObjectID"] = messageErrorDb2;
-                                newObjectID = messageErrorDb2;
+                                last_data = nextObjectId;
+                                dr["ObjectID"] = nextObjectId;
+                                newObjectID = nextObjectId;
 
                                 //update $master - last id
                                 List<SolreraDataField> SData = new List<SolreraDataField>();
