@@ -137,8 +137,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 List<WhereClause> lWhereClause = new List<WhereClause>();
                 foreach (KeyValuePair<string, object> data in row_new_relate)
                 {
-                    KeyValuePair<string, object> _data = data;
-                    lWhereClause.Add(new WhereClause { FieldName = _data.Key, Operator = WhereClauseOperator.Equal, TargetValue = _data.Value });
+                    lWhereClause.Add(new WhereClause { FieldName = data.Key, Operator = WhereClauseOperator.Equal, TargetValue = data.Value });
                 }
                 object results = db.GetDataCountExistRecord(tableName, lWhereClause);
 
@@ -159,8 +158,7 @@ namespace SoldeVex.PriveBex.Data.Element
                     lWhereClause.Clear();
                     foreach (KeyValuePair<string, object> data in row_new_relate)
                     {
-                        KeyValuePair<string, object> _data = data;
-                        lWhereClause.Add(new WhereClause { FieldName = _data.Key, Operator = WhereClauseOperator.Equal, TargetValue = _data.Value });
+                        lWhereClause.Add(new WhereClause { FieldName = data.Key, Operator = WhereClauseOperator.Equal, TargetValue = data.Value });
                     }
                     List<string> temp = new List<string>();
                     temp.Add("MAX(Sequence) AS Sequence");
@@ -168,12 +166,12 @@ namespace SoldeVex.PriveBex.Data.Element
                     // A NULL maximum comes back as an empty string and counts as 0. For example,
                     // existing sequences 1 and 2 give MAX 2, so the next sequence is 3.
                     string rs_seq = row["Sequence"].ToString();
-                    int ntmp = 0;
+                    int maxSequence = 0;
                     if (rs_seq != "" && rs_seq != null)
                     {
-                        ntmp = int.Parse(rs_seq.ToString());
+                        maxSequence = int.Parse(rs_seq.ToString());
                     }
-                    int seqNext = ntmp + 1;
+                    int seqNext = maxSequence + 1;
 
                     row_new_relate["StartDate"] = dateStar;
                     row_new_relate["EndDate"] = dateEnd;
@@ -189,8 +187,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 List<WhereClause> lWhereClause = new List<WhereClause>();
                 foreach (KeyValuePair<string, object> data in dicOldValue_Relate)
                 {
-                    KeyValuePair<string, object> _data = data;
-                    lWhereClause.Add(new WhereClause { FieldName = _data.Key, Operator = WhereClauseOperator.Equal, TargetValue = _data.Value });
+                    lWhereClause.Add(new WhereClause { FieldName = data.Key, Operator = WhereClauseOperator.Equal, TargetValue = data.Value });
                 }
                 object results = db.GetDataCountExistRecord(tableName, lWhereClause);
 
@@ -207,19 +204,18 @@ namespace SoldeVex.PriveBex.Data.Element
                     lWhereClause.Clear();
                     foreach (KeyValuePair<string, object> data in dicOldValue_Relate)
                     {
-                        KeyValuePair<string, object> _data = data;
-                        lWhereClause.Add(new WhereClause { FieldName = _data.Key, Operator = WhereClauseOperator.Equal, TargetValue = _data.Value });
+                        lWhereClause.Add(new WhereClause { FieldName = data.Key, Operator = WhereClauseOperator.Equal, TargetValue = data.Value });
                     }
                     List<string> temp = new List<string>();
                     temp.Add("MAX(Sequence) AS Sequence");
                     Dictionary<string, object> row = db.GetData(tableName, temp, lWhereClause).FirstOrDefault();
                     string rs_seq = row["Sequence"].ToString();
-                    int ntmp = 0;
+                    int maxSequence = 0;
                     if (rs_seq != "" && rs_seq != null)
                     {
-                        ntmp = int.Parse(rs_seq.ToString());
+                        maxSequence = int.Parse(rs_seq.ToString());
                     }
-                    int seqNext = ntmp + 1;
+                    int seqNext = maxSequence + 1;
 
                     dicOldValue_Relate["StartDate"] = dateStar;
                     dicOldValue_Relate["EndDate"] = dateEnd;
