@@ -302,10 +302,10 @@ namespace SoldeVex.PriveBex.Data.Element
                 {
                     string position_data = dataEntity["Position"].ToString();
                     string position_old = "";
-                    bool isThisPosOnlyOneMainHeadERTerminatedORM = false;
+                    bool isEmpStatTerminated = false;
                     // Only inserts and updates of a non-empty position check the status. Deletes
                     // always pass false for the terminated flag.
-                    if ((int)action == (int)ActionSave.Insert || action == ActionSave.Update)
+                    if (action == ActionSave.Insert || action == ActionSave.Update)
                     {
                         if (!String.IsNullOrEmpty(position_data))
                         {
@@ -333,7 +333,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                 // Any match of the record's status with a listed code sends the
                                 // call to the split-only branch.
                                 if (singleValueOfEmpStatTerminate.Where(a => a == emp_stat_code).Count() > 0)
-                                    isThisPosOnlyOneMainHeadERTerminatedORM = true;
+                                    isEmpStatTerminated = true;
                             }
 
                             #endregion
@@ -371,13 +371,13 @@ namespace SoldeVex.PriveBex.Data.Element
                     }
                     // The deleted record's Position is passed with position_old; on delete the
                     // callee links position_old instead, or only ends the link when it is empty.
-                    UpdateRelationEmpToObject2(db, emp_id, s_date, e_date, action, user, Token, "003", "P", position_data, position_old, "E", isThisPosOnlyOneMainHeadERTerminatedORM, ref errorMessage, forceAction);
+                    UpdateRelationEmpToObject2(db, emp_id, s_date, e_date, action, user, Token, "003", "P", position_data, position_old, "E", isEmpStatTerminated, ref errorMessage, forceAction);
                 }
                 if (tableName == "PHRRC0002")
                 {
                     string position_data = dataEntity["Position"].ToString();
                     string position_old = "";
-                    bool isThisPosOnlyOneMainHeadERTerminatedORM = false;
+                    bool isEmpStatTerminated = false;
                     // Applicant records never set the terminated flag, so they always take the
                     // branch that inserts new records.
                     if (action == ActionSave.Delete)
@@ -405,7 +405,7 @@ namespace SoldeVex.PriveBex.Data.Element
                             }
                         }
                     }
-                    UpdateRelationEmpToObject2(db, emp_id, s_date, e_date, action, user, Token, "004", "P", position_data, position_old, "A", isThisPosOnlyOneMainHeadERTerminatedORM, ref errorMessage, forceAction);
+                    UpdateRelationEmpToObject2(db, emp_id, s_date, e_date, action, user, Token, "004", "P", position_data, position_old, "A", isEmpStatTerminated, ref errorMessage, forceAction);
                 }
             }
         }
