@@ -97,7 +97,7 @@ namespace SoldeVex.PriveBex.Data.Element
             });
             Dictionary<string, object> recManning = db.GetData("PHROM0002", wheres).FirstOrDefault();
 
-            bool IsError = false;
+            bool isChanged = false;
             if (recManning != null)
             {
                 wheres.Clear();
@@ -142,7 +142,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         if (job_catalog.CompareTo(RecData_PersonalAction["Job"].ToString()) != 0)
                         {
                             RecData_PersonalAction["Job"] = job_catalog;
-                            IsError = true;
+                            isChanged = true;
                         }
                     }
                     if (!string.IsNullOrWhiteSpace(cost_center))
@@ -150,7 +150,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         if (cost_center.CompareTo(RecData_PersonalAction["CostCenter"].ToString()) != 0)
                         {
                             RecData_PersonalAction["CostCenter"] = cost_center;
-                            IsError = true;
+                            isChanged = true;
                         }
                     }
                     if (!string.IsNullOrWhiteSpace(organization))
@@ -158,14 +158,14 @@ namespace SoldeVex.PriveBex.Data.Element
                         if (organization.CompareTo(RecData_PersonalAction["Organization"].ToString()) != 0)
                         {
                             RecData_PersonalAction["Organization"] = organization;
-                            IsError = true;
+                            isChanged = true;
                         }
                     }
 
-                    // IsError is true only when a non-blank argument differed from the stored
+                    // isChanged is true only when a non-blank argument differed from the stored
                     // value. A blank argument keeps the stored value and never triggers the insert
                     // on its own.
-                    if (IsError)
+                    if (isChanged)
                     {
                         List<Dictionary<string, object>> listRecData_PersonalAction = new List<Dictionary<string, object>>();
                         listRecData_PersonalAction.Add(RecData_PersonalAction);
