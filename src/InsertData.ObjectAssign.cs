@@ -44,7 +44,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 // EndDate string to this value.
                 string endDate = SoldeVex.PriveBex.Core.Util.DateConverter.Instance.DatetimeToDateStrDB8(SoldeVex.PriveBex.Core.Util.DateConverter.Instance.DateStrDB8ToDatetime(StartDate).AddDays(-1));
 
-                List<string> front = new List<string>()
+                List<string> selectFields = new List<string>()
                 {
                     "RelationType"
                 };
@@ -67,7 +67,7 @@ namespace SoldeVex.PriveBex.Data.Element
                 // and then for the reversed pair, so either orientation of the configuration row
                 // is accepted. If neither exists, rtType stays empty and the new records are
                 // written with an empty RelationshipType.
-                Dictionary<string, object> existData = db.GetData("PCMEPORMOBJREL", front, where).FirstOrDefault();
+                Dictionary<string, object> existData = db.GetData("PCMEPORMOBJREL", selectFields, where).FirstOrDefault();
 
                 if (existData == null)
                 {
@@ -85,7 +85,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         TargetValue = ParClass
                     });
 
-                    existData = db.GetData("PCMEPORMOBJREL", front, where).FirstOrDefault();
+                    existData = db.GetData("PCMEPORMOBJREL", selectFields, where).FirstOrDefault();
                 }
 
                 if (existData != null)
@@ -309,8 +309,7 @@ namespace SoldeVex.PriveBex.Data.Element
                         res = res.Where(A => A["RelationshipDirectory"].ToString() == "A");
                         if (res.Count() > 0)
                         {
-                            var data2 = res.FirstOrDefault();
-                            this.AssignMDEmployee(db, data2["RelationshipObject"].ToString(), StartDate, EndDate, Obj, oUser, ref message);
+                            this.AssignMDEmployee(db, res.FirstOrDefault()["RelationshipObject"].ToString(), StartDate, EndDate, Obj, oUser, ref message);
 
                         }
                     }
