@@ -55,8 +55,8 @@ namespace SoldeVex.PriveBex.Data.Element {
                 wheres.Add(new WhereClause { FieldName = "Language", Operator = WhereClauseOperator.Equal, TargetValue = _UserData.LangId });
                 // Each row names a table that holds data for this object class. The loop delimits
                 // the object's rows in every one of those tables.
-                var Decs = db.GetData("PCMEPORMMDLIST", wheres);
-                foreach (var _item in Decs)
+                var mdTables = db.GetData("PCMEPORMMDLIST", wheres);
+                foreach (var _item in mdTables)
                 {
                     var listObjcet = new List<Dictionary<string, object>>();
                     // get by table
@@ -222,8 +222,7 @@ namespace SoldeVex.PriveBex.Data.Element {
 	                                // The mirror rows are delimited under "N2" rather than the
 	                                // configured constraint, which matches how the object rows are
 	                                // treated above.
-	                                var timeCnstr = "N2";
-	                                UpdateUsingTimeconstraint(db, dt, _table, timeCnstr, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, listObject, ActionSave.Delimit, _UserData, Token, false, false, ref message);
+	                                UpdateUsingTimeconstraint(db, dt, _table, "N2", "StartDate", "EndDate", _primaryKey, tableStructure, _pk, listObject, ActionSave.Delimit, _UserData, Token, false, false, ref message);
 	                            }
 	                        }
 	                    }
@@ -313,12 +312,12 @@ namespace SoldeVex.PriveBex.Data.Element {
                 var _pk = new Dictionary<string, object>();
                 _pk = SystData.Instance.SetKeyEntity(_primaryKey, dataCollection);
 
-                var GetTmCntrsEmp = SystData.Instance.GetMDConfig(_table);
+                var mdConf = SystData.Instance.GetMDConfig(_table);
 
                 // The insert runs before the delete. The time-constraint insert reshapes any
                 // overlapping rows, and the delete then removes the slice matching this key.
-                UpdateUsingTimeconstraint(db, dt, _table, GetTmCntrsEmp.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Insert, _UserData, Token, false, false, ref message);
-                UpdateUsingTimeconstraint(db, dt, _table, GetTmCntrsEmp.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Delete, _UserData, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, dt, _table, mdConf.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Insert, _UserData, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, dt, _table, mdConf.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Delete, _UserData, Token, false, false, ref message);
 
                 wheres.Clear();
                 wheres.Add(new WhereClause { FieldName = "RelationshipObject", Operator = WhereClauseOperator.Equal, TargetValue = Obj });
@@ -339,8 +338,8 @@ namespace SoldeVex.PriveBex.Data.Element {
                 // The key is rebuilt because dataCollection now holds the reverse row. Reusing the
                 // earlier _pk would target the unit's A row again.
                 _pk = SystData.Instance.SetKeyEntity(_primaryKey, dataCollection);
-                UpdateUsingTimeconstraint(db, dt, _table, GetTmCntrsEmp.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Insert, _UserData, Token, false, false, ref message);
-                UpdateUsingTimeconstraint(db, dt, _table, GetTmCntrsEmp.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Delete, _UserData, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, dt, _table, mdConf.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Insert, _UserData, Token, false, false, ref message);
+                UpdateUsingTimeconstraint(db, dt, _table, mdConf.TimeConstraint, "StartDate", "EndDate", _primaryKey, tableStructure, _pk, dataCollection, ActionSave.Delete, _UserData, Token, false, false, ref message);
 
             }
             catch (Exception ex)
