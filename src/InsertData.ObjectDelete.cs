@@ -136,21 +136,20 @@ namespace SoldeVex.PriveBex.Data.Element
         {
             try
             {
-                var temp1 = new Dictionary<string, string>();
-                var temp2 = new List<WhereClause>();
+                var where = new List<WhereClause>();
                 foreach (var item in ListObject)
                 {
                     // The child is recorded whether or not it has children of its own.
                     Result.Add(new Dictionary<string, string> { { item["RelationshipObject"].ToString(), item["RelationshipClass"].ToString() } });
 
-                    temp2.Clear();
-                    temp2.Add(new WhereClause() { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = item["RelationshipObject"].ToString() });
-                    temp2.Add(new WhereClause() { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = item["RelationshipClass"].ToString() });
-                    temp2.Add(new WhereClause() { FieldName = "RelationshipDirectory", Operator = WhereClauseOperator.Equal, TargetValue = "A" });
+                    where.Clear();
+                    where.Add(new WhereClause() { FieldName = "ObjectID", Operator = WhereClauseOperator.Equal, TargetValue = item["RelationshipObject"].ToString() });
+                    where.Add(new WhereClause() { FieldName = "ObjectClass", Operator = WhereClauseOperator.Equal, TargetValue = item["RelationshipClass"].ToString() });
+                    where.Add(new WhereClause() { FieldName = "RelationshipDirectory", Operator = WhereClauseOperator.Equal, TargetValue = "A" });
 
                     // This uses the same lookup as the root: direction "A" links, filtered by
                     // DelimitDate when one is given.
-                    var rsData = db.GetData("PHROM0002", temp2);
+                    var rsData = db.GetData("PHROM0002", where);
                     if (rsData.Count() > 0)
                     {
                         if (!string.IsNullOrEmpty(DelimitDate))
@@ -188,17 +187,17 @@ namespace SoldeVex.PriveBex.Data.Element
                     // This lists the tables that hold data for the unit's class in the user's
                     // language. A class with no listed tables is skipped without deleting
                     // anything.
-                    var temp1 = db.GetData("PCMEPORMMDLIST", where);
-                    if (temp1.Count() > 0)
+                    var mdTables = db.GetData("PCMEPORMMDLIST", where);
+                    if (mdTables.Count() > 0)
                     {
                         ((DatabaseBase)db).EnableTransaction = true;
 
                         try
                         {
                             ((DatabaseBase)db).Database.BeginTransaction();
-                            foreach (var item1 in temp1)
+                            foreach (var mdTable in mdTables)
                             {
-                                string table = (string)item1["TableName"].ToString();
+                                string table = mdTable["TableName"].ToString();
                                 // The relationship table needs two passes. Other tables are keyed
                                 // only by the unit's class and ID.
                                 if (table != "PHROM0002")
@@ -238,7 +237,7 @@ namespace SoldeVex.PriveBex.Data.Element
                                     // The second pass removes links where this unit is the target,
                                     // so no other unit keeps pointing at it.
                                     deleteData = db.GetData(table, where);
-                                    ((List<Dictionary<string, object>>)dt.DeleteDataRows).Clear();
+                                    dt.DeleteDataRows.Clear();
                                     dt.DeleteDataRows = deleteData.ToList();
                                     dt.SaveNonCommit(User.Token);
                                 }
