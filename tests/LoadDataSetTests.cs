@@ -49,6 +49,9 @@ namespace SoldeVex.PriveBex.Data.Element.Tests
             Assert.Equal("1", places.Single(x => x["BirthPlace"].ToString() == "Jakarta")["Value"].ToString());
             Assert.Equal("DS5", LoadDataSet.Instance.DataSet1("FullName[=]O'Brien").Single()["EmployeeID"]);
             Assert.Equal("1", LoadDataSet.Instance.DataSetBirthPlace("BirthPlace[=]Cote d'Ivoire").Single()["Value"].ToString());
+            // Age and Value are numbers computed in the query: the filter's text value compares with them as a number
+            Assert.Equal(new List<String> { "DS2", "DS3", "DS5" }, Values(LoadDataSet.Instance.DataSet1("EmployeeID[like]DS%,Age[>=]" + (DateTime.Now.Year - 1987)), "EmployeeID"));
+            Assert.Equal("Bandung", LoadDataSet.Instance.DataSetBirthPlace("Value[>=]2").Single()["BirthPlace"]);
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace SqlServerStandIn
         private readonly TsqlEngine engine;
         // While a join condition is written: its unqualified columns and the table each belongs to (null: in several).
         private Dictionary<String, String> joinColumns;
+        // The columns of this query's derived tables that hold a number (a DATEDIFF or COUNT, say), compared as one.
+        private HashSet<String> numberColumns = new HashSet<String>(StringComparer.OrdinalIgnoreCase);
 
         public SqlTranslator(TsqlEngine engine)
         {
@@ -101,7 +103,9 @@ namespace SqlServerStandIn
         private String Spec(QuerySpecification spec)
         {
             Dictionary<String, String> outer = joinColumns;
+            HashSet<String> outerNumbers = numberColumns;
             joinColumns = null;
+            numberColumns = new HashSet<String>(StringComparer.OrdinalIgnoreCase);
             try
             {
                 return SpecText(spec);
@@ -109,6 +113,7 @@ namespace SqlServerStandIn
             finally
             {
                 joinColumns = outer;
+                numberColumns = outerNumbers;
             }
         }
 
@@ -166,6 +171,8 @@ namespace SqlServerStandIn
                 case NamedTableReference named: return Q(named.SchemaObject.BaseIdentifier.Value) + Alias(named.Alias);
                 case QueryDerivedTable derived:
                     if (derived.Columns != null && derived.Columns.Count > 0) throw NotSupported(derived, "column names on a derived table");
+                    if (derived.QueryExpression is QuerySpecification inner)
+                        numberColumns.UnionWith(inner.SelectElements.OfType<SelectScalarExpression>().Where(s => s.ColumnName != null && IsNumeric(s.Expression)).Select(s => s.ColumnName.Value));
                     return "(" + Query(derived.QueryExpression) + ")" + Alias(derived.Alias);
                 case QualifiedJoin join:
                     String kind = join.QualifiedJoinType == QualifiedJoinType.Inner ? " INNER JOIN "
@@ -456,7 +463,7 @@ namespace SqlServerStandIn
             return otherIsNumeric ? "CAST(" + Expr(expression) + " AS NUMERIC)" : "(" + Expr(expression) + ") COLLATE NOCASE";
         }
 
-        /// <summary>A number literal, or a variable/parameter whose value is a number.</summary>
+        /// <summary>A number literal, a variable/parameter whose value is a number, a DATEDIFF or COUNT, or a derived table's column holding one.</summary>
         private Boolean IsNumeric(ScalarExpression expression)
         {
             switch (expression)
@@ -464,6 +471,8 @@ namespace SqlServerStandIn
                 case IntegerLiteral _: case NumericLiteral _: case RealLiteral _: case MoneyLiteral _: return true;
                 case UnaryExpression unary: return IsNumeric(unary.Expression);
                 case ParenthesisExpression parenthesis: return IsNumeric(parenthesis.Expression);
+                case FunctionCall call: return call.FunctionName.Value.ToUpperInvariant() is "DATEDIFF" or "COUNT" or "COUNT_BIG";
+                case ColumnReferenceExpression column: return column.ColumnType == ColumnType.Regular && numberColumns.Contains(Last(column.MultiPartIdentifier));
                 case VariableReference variable:
                     Object value = engine.Value(variable.Name);
                     return value is Int16 || value is Int32 || value is Int64 || value is Byte || value is Decimal || value is Double || value is Single;
